@@ -368,6 +368,25 @@ namespace Cremation
 			return title;
 		}
 		#endregion
+		#region "기간 시작/끝 만들기"
+		/// <summary> /// 기간의 시작 시각 (cdate용 yyyy-MM-dd HH:mm:ss) /// </summary>
+		/// <param name="type">day, month, year</param>
+		public string make_start(DateTime date, string type)
+		{
+			DateTime start = date.Date;
+			if(type == "month") start = new DateTime(date.Year, date.Month, 1);
+			if(type == "year") start = new DateTime(date.Year, 1, 1);
+			return start.ToString("yyyy-MM-dd HH:mm:ss");
+		}
+		/// <summary> /// 기간의 끝 시각 (그날 또는 그해의 23:59:59) /// </summary>
+		/// <param name="type">day, year</param>
+		public string make_end(DateTime date, string type)
+		{
+			DateTime end = date.Date;
+			if(type == "year") end = new DateTime(date.Year, 12, 31);
+			return end.ToString("yyyy-MM-dd") + " 23:59:59";
+		}
+		#endregion
 		#region "데이터 입력하기"
 		/// <summary>/// 망인 정보 입력하기  /// </summary>
 		/// <param name="deceased_datas">[0]=망인성함[1]=주민번호[2]=현본적지1[3]=현본적지2[4]=사망일[5]=장례식장[6]=사망시간[7]=사망원인[8]=장법[9]=비고[10]=망인종류[11]=화장종류 </param>

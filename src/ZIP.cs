@@ -195,8 +195,7 @@ namespace Cremation
 					cb_zip.Items.Clear();
 
 					DataTable dt = new DataTable();
-					DBZIP dbzip = new DBZIP();
-					dt = dbzip.runs(tb_input.Text.Trim());
+					dt = Dbconn.dbzip(tb_input.Text.Trim());
 
 					if(dt.Rows.Count != 0)
 					{
