@@ -940,7 +940,7 @@ namespace Cremation
 
 		}
 		#endregion
-		private void style(Control parent)
+		internal static void style(Control parent)
 		{
 			// An exception stops styling of the remaining controls at that level and is swallowed.
 			try
