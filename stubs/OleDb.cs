@@ -1,0 +1,158 @@
+// Stands in for the Microsoft Jet 4.0 OLE DB provider (System.Data.OleDb over an Access .mdb),
+// which Mono does not have. Here the work goes to SQLite through Mono.Data.Sqlite: the connection
+// string's "Data Source" names a SQLite file. Only the members the program calls are given, and
+// only what Jet does for the program's SQL:
+// - cdate(x) is x; date text (yyyy-MM-dd, yyyy-MM-dd H:mm:ss, or the current culture's short date
+//   and DateTime.ToString() forms) in a parameter or a quoted literal, and a DateTime parameter,
+//   become "yyyy-MM-dd HH:mm:ss", the one form dates are stored and compared in;
+// - select @@IDENTITY is last_insert_rowid(); '+' next to a quoted string is '||';
+// - @name placeholders are bound by position, in the order the values were added.
+// Declared datetime columns read back as DateTime (Mono.Data.Sqlite does that); an expression such
+// as MAX(i_date) that gives a stored date reads back as DateTime too.
+// The Excel ISAM (Extended Properties='Excel 8.0') is not provided.
+namespace System.Data.OleDb
+{
+	using System.Collections.Generic;
+	using System.Data.Common;
+	using System.Globalization;
+	using System.Text;
+	using System.Text.RegularExpressions;
+	using Mono.Data.Sqlite;
+
+	public class OleDbConnection
+	{
+		internal SqliteConnection Sqlite;
+
+		public OleDbConnection(string connectionString)
+		{
+			var cs = new DbConnectionStringBuilder();
+			cs.ConnectionString = connectionString;
+			string file = ((string)cs["Data Source"]).Replace('\\', '/');
+			// Jet will not open a missing file; SQLite would make an empty one.
+			Sqlite = new SqliteConnection("Data Source=" + file + ";FailIfMissing=True");
+		}
+
+		public ConnectionState State { get { return Sqlite.State; } }
+		public void Open() { Sqlite.Open(); }
+		public void Close() { Sqlite.Close(); }
+	}
+
+	public class OleDbParameterCollection
+	{
+		internal List<object> Values = new List<object>();
+
+		// OLE DB ignores the name: values go to the placeholders in the order they were added.
+		public void Add(string parameterName, object value) { Values.Add(value); }
+		public void Clear() { Values.Clear(); }
+	}
+
+	public class OleDbCommand
+	{
+		public OleDbConnection Connection { get; set; }
+		public string CommandText { get; set; }
+		public OleDbParameterCollection Parameters { get; private set; }
+
+		public OleDbCommand() { Parameters = new OleDbParameterCollection(); }
+
+		public int ExecuteNonQuery() { return ToSqlite().ExecuteNonQuery(); }
+		public object ExecuteScalar() { return ToSqlite().ExecuteScalar(); }
+		public OleDbDataReader ExecuteReader() { return new OleDbDataReader(ToSqlite().ExecuteReader()); }
+
+		static readonly string Canonical = "yyyy-MM-dd HH:mm:ss";
+		static readonly Regex Literal = new Regex("'(?:[^']|'')*'");
+		static readonly Regex Placeholder = new Regex(@"@@IDENTITY|@\w+", RegexOptions.IgnoreCase);
+		static readonly Regex CDate = new Regex(@"\bcdate\s*\(", RegexOptions.IgnoreCase);
+
+		// The SQL rewritten for SQLite, with the parameters bound.
+		internal SqliteCommand ToSqlite()
+		{
+			var cmd = new SqliteCommand(Connection.Sqlite);
+			var sql = new StringBuilder();
+			int next = 0, at = 0;
+			// Text between quoted literals is SQL; each literal is kept, or made canonical if it is a date.
+			foreach (Match lit in Literal.Matches(CommandText + ""))
+			{
+				sql.Append(Code(CommandText.Substring(at, lit.Index - at), at > 0, true, cmd, ref next));
+				string date = AsDate(lit.Value.Substring(1, lit.Length - 2));
+				sql.Append(date == null ? lit.Value : "'" + date + "'");
+				at = lit.Index + lit.Length;
+			}
+			sql.Append(Code((CommandText + "").Substring(at), at > 0, false, cmd, ref next));
+			cmd.CommandText = sql.ToString();
+			return cmd;
+		}
+
+		string Code(string code, bool afterLiteral, bool beforeLiteral, SqliteCommand cmd, ref int next)
+		{
+			if (afterLiteral) code = Regex.Replace(code, @"^\s*\+", "||");
+			if (beforeLiteral) code = Regex.Replace(code, @"\+\s*$", "||");
+			code = CDate.Replace(code, "(");
+			int n = next;
+			code = Placeholder.Replace(code, m =>
+			{
+				if (m.Value.StartsWith("@@")) return "last_insert_rowid()";
+				if (n >= Parameters.Values.Count)
+					throw new InvalidOperationException("No value given for one or more required parameters.");
+				object v = Parameters.Values[n];
+				if (v is DateTime) v = ((DateTime)v).ToString(Canonical, CultureInfo.InvariantCulture);
+				else if (v is string) v = AsDate((string)v) ?? v;
+				cmd.Parameters.Add(new SqliteParameter("@p" + n, v ?? DBNull.Value));
+				return "@p" + n++;
+			});
+			next = n;
+			return code;
+		}
+
+		// The canonical text of a date written in one of the forms the program sends, else null.
+		static string AsDate(string s)
+		{
+			DateTime d;
+			var ci = CultureInfo.CurrentCulture.DateTimeFormat;
+			if (DateTime.TryParseExact(s, new[] { "yyyy-MM-dd", "yyyy-MM-dd H:mm:ss" },
+					CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
+				|| DateTime.TryParseExact(s, new[] { ci.ShortDatePattern, ci.ShortDatePattern + " " + ci.LongTimePattern },
+					CultureInfo.CurrentCulture, DateTimeStyles.None, out d))
+				return d.ToString(Canonical, CultureInfo.InvariantCulture);
+			return null;
+		}
+
+		internal static bool IsCanonical(object v)
+		{
+			DateTime d;
+			return v is string && DateTime.TryParseExact((string)v, Canonical, CultureInfo.InvariantCulture, DateTimeStyles.None, out d);
+		}
+	}
+
+	public class OleDbDataReader
+	{
+		readonly SqliteDataReader r;
+
+		internal OleDbDataReader(SqliteDataReader reader) { r = reader; }
+
+		public bool Read() { return r.Read(); }
+		public void Close() { r.Close(); }
+		public bool IsDBNull(int i) { return r.IsDBNull(i); }
+		public DateTime GetDateTime(int i) { return r.GetDateTime(i); }
+		public object this[string name] { get { return this[r.GetOrdinal(name)]; } }
+
+		// An expression column (no declared type) holding a stored date is a date, as from Jet.
+		public object this[int i]
+		{
+			get
+			{
+				object v = r.GetValue(i);
+				return r.GetDataTypeName(i) == "" && OleDbCommand.IsCanonical(v) ? r.GetDateTime(i) : v;
+			}
+		}
+	}
+
+	public class OleDbDataAdapter
+	{
+		public OleDbCommand SelectCommand { get; set; }
+
+		public int Fill(DataTable dataTable)
+		{
+			return new SqliteDataAdapter(SelectCommand.ToSqlite()).Fill(dataTable);
+		}
+	}
+}
