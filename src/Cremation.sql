@@ -1,13 +1,14 @@
--- Cremation.mdb: the program's database, as SQLite (see notes/SCHEMA.md)
+-- Cremation.mdb: the program's database, as SQLite (see notes/SCHEMA.md).
+-- A Date/Time column takes only a date in the stand-in's form (yyyy-MM-dd HH:mm:ss) or NULL, as Jet refuses other text.
 create table inputs (
   i_num integer primary key autoincrement,
-  i_date datetime,
+  i_date datetime check (datetime(i_date) is i_date),
   i_class integer,
   class_num integer,
   fire_inout integer,
   fire_choice integer,
   fire_place text,
-  fire_date datetime,
+  fire_date datetime check (datetime(fire_date) is fire_date),
   fire_time text,
   fire_price integer,
   fire_issue integer,
@@ -19,7 +20,7 @@ create table inputs (
 create table deceased (
   d_num integer primary key autoincrement,
   i_num integer,
-  i_date datetime,
+  i_date datetime check (datetime(i_date) is i_date),
   d_name text,
   d_name2 text,
   d_number text,
@@ -27,7 +28,7 @@ create table deceased (
   d_address2 text,
   d_years text,
   d_place text,
-  d_date datetime,
+  d_date datetime check (datetime(d_date) is d_date),
   d_time text,
   d_cause text,
   d_kind text,
@@ -50,7 +51,7 @@ create table users (
   u_phone text,
   u_mobile text,
   u_count integer,
-  u_date datetime,
+  u_date datetime check (datetime(u_date) is u_date),
   u_type integer,
   u_issue integer
 );
@@ -60,12 +61,12 @@ create table park (
   p_issue integer,
   i_num integer,
   d_num integer,
-  p_date datetime,
+  p_date datetime check (datetime(p_date) is p_date),
   p_number text,
   p_price integer,
-  set_date datetime,
-  period datetime,
-  period2 datetime,
+  set_date datetime check (datetime(set_date) is set_date),
+  period datetime check (datetime(period) is period),
+  period2 datetime check (datetime(period2) is period2),
   p_reason text,
   p_type integer,
   p_count integer
@@ -76,9 +77,9 @@ create table grave (
   g_issue integer,
   i_num integer,
   d_num integer,
-  g_date datetime,
+  g_date datetime check (datetime(g_date) is g_date),
   g_type integer,
-  input_date datetime
+  input_date datetime check (datetime(input_date) is input_date)
 );
 
 create table outputs (
@@ -86,14 +87,14 @@ create table outputs (
   o_issue integer,
   i_num integer,
   d_num integer,
-  o_date datetime,
+  o_date datetime check (datetime(o_date) is o_date),
   o_type integer,
-  input_date datetime
+  input_date datetime check (datetime(input_date) is input_date)
 );
 
 create table energy (
   num integer primary key autoincrement,
-  e_date datetime,
+  e_date datetime check (datetime(e_date) is e_date),
   e_fire integer,
   e_boiler integer,
   e_corn_worm integer,
@@ -111,7 +112,7 @@ create table energy (
   interest_price integer,
   etc_price integer,
   market_memo text,
-  payment_date datetime,
+  payment_date datetime check (datetime(payment_date) is payment_date),
   payment_bank text,
   bone_price integer,
   bag_price integer,
@@ -141,7 +142,7 @@ create table store_inout (
   start_ticket integer,
   end_ticket integer,
   return_ticket integer,
-  input_date datetime,
+  input_date datetime check (datetime(input_date) is input_date),
   total_price integer
 );
 
@@ -162,7 +163,7 @@ create table admin (
 
 create table first_set (
   fs_issue integer,
-  fs_date datetime,
+  fs_date datetime check (datetime(fs_date) is fs_date),
   fs_price1 text,
   fs_price2 text,
   fs_energy1 text,
