@@ -8,7 +8,8 @@
 // - select @@IDENTITY is last_insert_rowid(); '+' next to a quoted string is '||';
 // - @name placeholders are bound by position, in the order the values were added.
 // Declared datetime columns read back as DateTime (Mono.Data.Sqlite does that); an expression such
-// as MAX(i_date) that gives a stored date reads back as DateTime too.
+// as MAX(i_date) that gives a stored date reads back as DateTime too. Other text is kept out of
+// datetime columns by Cremation.sql's CHECKs, as Jet refuses it.
 // The Excel ISAM (Extended Properties='Excel 8.0') is not provided.
 namespace System.Data.OleDb
 {
@@ -67,17 +68,18 @@ namespace System.Data.OleDb
 		internal SqliteCommand ToSqlite()
 		{
 			var cmd = new SqliteCommand(Connection.Sqlite);
+			string text = CommandText ?? "";
 			var sql = new StringBuilder();
 			int next = 0, at = 0;
 			// Text between quoted literals is SQL; each literal is kept, or made canonical if it is a date.
-			foreach (Match lit in Literal.Matches(CommandText + ""))
+			foreach (Match lit in Literal.Matches(text))
 			{
-				sql.Append(Code(CommandText.Substring(at, lit.Index - at), at > 0, true, cmd, ref next));
+				sql.Append(Code(text.Substring(at, lit.Index - at), at > 0, true, cmd, ref next));
 				string date = AsDate(lit.Value.Substring(1, lit.Length - 2));
 				sql.Append(date == null ? lit.Value : "'" + date + "'");
 				at = lit.Index + lit.Length;
 			}
-			sql.Append(Code((CommandText + "").Substring(at), at > 0, false, cmd, ref next));
+			sql.Append(Code(text.Substring(at), at > 0, false, cmd, ref next));
 			cmd.CommandText = sql.ToString();
 			return cmd;
 		}
