@@ -1,4 +1,4 @@
--- Cremation.mdb: the program's database, as SQLite (see notes/SCHEMA.md).
+-- Cremation.mdb: the program's database, as SQLite.
 -- A Date/Time column takes only a date in the stand-in's form (yyyy-MM-dd HH:mm:ss) or NULL, as Jet refuses other text.
 create table inputs (
   i_num integer primary key autoincrement,

@@ -241,7 +241,7 @@ namespace Cremation
 
 		private void bt_ok_Click(object sender, System.EventArgs e)
 		{
-			this.Dispose();
+			this.Close();
 		}
 
 		private void ZIP_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
