@@ -10,11 +10,321 @@ namespace Cremation {
     public partial class ds_work : DataSet {
         [global::System.Diagnostics.DebuggerStepThrough()]
         public partial class fire_status1DataTable : DataTable, global::System.Collections.IEnumerable {
+            private global::System.Data.DataColumn columnfs_total_day;
+            
+            private global::System.Data.DataColumn columnfs_total_month;
+            
+            private global::System.Data.DataColumn columnfs_total_year;
+            
+            private global::System.Data.DataColumn columnfs_total_all;
+            
+            private global::System.Data.DataColumn columnin_total_day;
+            
+            private global::System.Data.DataColumn columnin_total_month;
+            
+            private global::System.Data.DataColumn columnin_total_year;
+            
+            private global::System.Data.DataColumn columnin_total_all;
+            
+            private global::System.Data.DataColumn columnin_adult_day;
+            
+            private global::System.Data.DataColumn columnin_adult_month;
+            
+            private global::System.Data.DataColumn columnin_adult_year;
+            
+            private global::System.Data.DataColumn columnin_adult_all;
+            
+            private global::System.Data.DataColumn columnin_kids_day;
+            
+            private global::System.Data.DataColumn columnin_kids_month;
+            
+            private global::System.Data.DataColumn columnin_kids_year;
+            
+            private global::System.Data.DataColumn columnin_kids_all;
+            
+            private global::System.Data.DataColumn columnin_baby_day;
+            
+            private global::System.Data.DataColumn columnin_baby_month;
+            
+            private global::System.Data.DataColumn columnin_baby_year;
+            
+            private global::System.Data.DataColumn columnin_baby_all;
+            
+            private global::System.Data.DataColumn columnin_open_day;
+            
+            private global::System.Data.DataColumn columnin_open_month;
+            
+            private global::System.Data.DataColumn columnin_open_year;
+            
+            private global::System.Data.DataColumn columnin_open_all;
+            
+            private global::System.Data.DataColumn columnout_total_day;
+            
+            private global::System.Data.DataColumn columnout_total_month;
+            
+            private global::System.Data.DataColumn columnout_total_year;
+            
+            private global::System.Data.DataColumn columnout_total_all;
+            
+            private global::System.Data.DataColumn columnout_adult_day;
+            
+            private global::System.Data.DataColumn columnout_adult_month;
+            
+            private global::System.Data.DataColumn columnout_adult_year;
+            
+            private global::System.Data.DataColumn columnout_adult_all;
+            
+            private global::System.Data.DataColumn columnout_kids_day;
+            
+            private global::System.Data.DataColumn columnout_kids_month;
+            
+            private global::System.Data.DataColumn columnout_kids_year;
+            
+            private global::System.Data.DataColumn columnout_kids_all;
+            
+            private global::System.Data.DataColumn columnout_baby_day;
+            
+            private global::System.Data.DataColumn columnout_baby_month;
+            
+            private global::System.Data.DataColumn columnout_baby_year;
+            
+            private global::System.Data.DataColumn columnout_baby_all;
+            
+            private global::System.Data.DataColumn columnout_open_day;
+            
+            private global::System.Data.DataColumn columnout_open_month;
+            
+            private global::System.Data.DataColumn columnout_open_year;
+            
+            private global::System.Data.DataColumn columnout_open_all;
+            
+            public global::System.Data.DataColumn fs_total_dayColumn {
+                get {
+                    return this.columnfs_total_day;
+                }
+            }
+            
+            public global::System.Data.DataColumn fs_total_monthColumn {
+                get {
+                    return this.columnfs_total_month;
+                }
+            }
+            
+            public global::System.Data.DataColumn fs_total_yearColumn {
+                get {
+                    return this.columnfs_total_year;
+                }
+            }
+            
+            public global::System.Data.DataColumn fs_total_allColumn {
+                get {
+                    return this.columnfs_total_all;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_total_dayColumn {
+                get {
+                    return this.columnin_total_day;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_total_monthColumn {
+                get {
+                    return this.columnin_total_month;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_total_yearColumn {
+                get {
+                    return this.columnin_total_year;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_total_allColumn {
+                get {
+                    return this.columnin_total_all;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_adult_dayColumn {
+                get {
+                    return this.columnin_adult_day;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_adult_monthColumn {
+                get {
+                    return this.columnin_adult_month;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_adult_yearColumn {
+                get {
+                    return this.columnin_adult_year;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_adult_allColumn {
+                get {
+                    return this.columnin_adult_all;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_kids_dayColumn {
+                get {
+                    return this.columnin_kids_day;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_kids_monthColumn {
+                get {
+                    return this.columnin_kids_month;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_kids_yearColumn {
+                get {
+                    return this.columnin_kids_year;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_kids_allColumn {
+                get {
+                    return this.columnin_kids_all;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_baby_dayColumn {
+                get {
+                    return this.columnin_baby_day;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_baby_monthColumn {
+                get {
+                    return this.columnin_baby_month;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_baby_yearColumn {
+                get {
+                    return this.columnin_baby_year;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_baby_allColumn {
+                get {
+                    return this.columnin_baby_all;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_open_dayColumn {
+                get {
+                    return this.columnin_open_day;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_open_monthColumn {
+                get {
+                    return this.columnin_open_month;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_open_yearColumn {
+                get {
+                    return this.columnin_open_year;
+                }
+            }
+            
+            public global::System.Data.DataColumn in_open_allColumn {
+                get {
+                    return this.columnin_open_all;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_total_dayColumn {
+                get {
+                    return this.columnout_total_day;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_total_monthColumn {
+                get {
+                    return this.columnout_total_month;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_total_yearColumn {
+                get {
+                    return this.columnout_total_year;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_total_allColumn {
+                get {
+                    return this.columnout_total_all;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_adult_dayColumn {
+                get {
+                    return this.columnout_adult_day;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_adult_monthColumn {
+                get {
+                    return this.columnout_adult_month;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_adult_yearColumn {
+                get {
+                    return this.columnout_adult_year;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_adult_allColumn {
+                get {
+                    return this.columnout_adult_all;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_kids_dayColumn {
+                get {
+                    return this.columnout_kids_day;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_kids_monthColumn {
+                get {
+                    return this.columnout_kids_month;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_kids_yearColumn {
+                get {
+                    return this.columnout_kids_year;
+                }
+            }
+            
+            public global::System.Data.DataColumn out_kids_allColumn {
+                get {
+                    return this.columnout_kids_all;
+                }
+            }
+            
             /// <summary>
             /// Typed counterpart of RowChanging. It is raised from OnRowChanging after the base
             /// event, with the row already cast to fire_status1Row.
             /// </summary>
             public event fire_status1RowChangeEventHandler fire_status1RowChanging;
+            
+            /// <summary>
+            /// Typed counterpart of RowChanged. It is raised from OnRowChanged after the base
+            /// event, once the change is made.
+            /// </summary>
+            public event fire_status1RowChangeEventHandler fire_status1RowChanged;
             
             /// <summary>
             /// Typed counterpart of RowDeleted. It is raised from OnRowDeleted once the row has
@@ -902,6 +1212,20 @@ namespace Cremation {
                 set {
                     this[this.tablefire_status1.out_kids_allColumn] = value;
                 }
+            }
+        }
+        
+        public delegate void fire_status1RowChangeEventHandler(object sender, fire_status1RowChangeEvent e);
+        
+        public class fire_status1RowChangeEvent : global::System.EventArgs {
+            
+            private fire_status1Row eventRow;
+            
+            private global::System.Data.DataRowAction eventAction;
+            
+            public fire_status1RowChangeEvent(fire_status1Row row, global::System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
             }
         }
     }
