@@ -486,9 +486,6 @@ namespace Cremation
 			this.txt_store_etc.Name = "txt_store_etc";
 			this.txt_store_etc.Size = new System.Drawing.Size(56, 21);
 			this.txt_store_etc.TabIndex = 14;
-			this.txt_store_etc.Text = "0";
-			this.txt_store_etc.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.txt_store_etc.Leave += new System.EventHandler(this.num_Leave);
 			// 
 			// groupBox3
 			// 
