@@ -28,8 +28,9 @@ namespace Cremation
                 this.Dbcomm.Parameters.Add("@res_price", work_data[11]);
                 this.Dbcomm.Parameters.Add("@weather", work_data[12]);
                 this.Dbcomm.Parameters.Add("@detail", work_data[13]);
-                // Indices 14 to 16 are skipped. The columns that work_update_data_get reads into
-                // those slots are not written by this update.
+                this.Dbcomm.Parameters.Add("@machine_price", work_data[14]);
+                this.Dbcomm.Parameters.Add("@interest_price", work_data[15]);
+                this.Dbcomm.Parameters.Add("@etc_price", work_data[16]);
                 this.Dbcomm.Parameters.Add("@market_contets", work_data[0x11]);
                 this.Dbcomm.Parameters.Add("@payment_date", work_data[0x12]);
                 this.Dbcomm.Parameters.Add("@bank", work_data[0x13]);
@@ -51,7 +52,7 @@ namespace Cremation
                 cmdtext = cmdtext + ",super_price=@super_price";
                 cmdtext = cmdtext + ",res_price=@res_price";
                 cmdtext = cmdtext + ",weather=@weather";
-                cmdtext = cmdtext + ",detail=@detail,market_memo=@market_contets,payment_date=@payment_date,payment_bank=@bank";
+                cmdtext = cmdtext + ",detail=@detail,machine_price=@machine_price,interest_price=@interest_price,etc_price=@etc_price,market_memo=@market_contets,payment_date=@payment_date,payment_bank=@bank";
 
                 cmdtext = cmdtext + ",bone_price=@bone_price";
                 cmdtext = cmdtext + ",bag_price=@bag_price";

@@ -178,9 +178,9 @@ namespace Cremation
 			// 
 			// label0
 			// 
-			this.label0.Location = new System.Drawing.Point(8, 14);
+			this.label0.Location = new System.Drawing.Point(8, 13);
 			this.label0.Name = "label0";
-			this.label0.Size = new System.Drawing.Size(70, 12);
+			this.label0.Size = new System.Drawing.Size(70, 16);
 			this.label0.Text = "업무일자 :";
 			this.label0.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -215,9 +215,9 @@ namespace Cremation
 			// 
 			// label1
 			// 
-			this.label1.Location = new System.Drawing.Point(8, 24);
+			this.label1.Location = new System.Drawing.Point(8, 23);
 			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(68, 12);
+			this.label1.Size = new System.Drawing.Size(68, 16);
 			this.label1.Text = "화장로 :";
 			this.label1.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -233,9 +233,9 @@ namespace Cremation
 			// 
 			// label2
 			// 
-			this.label2.Location = new System.Drawing.Point(142, 24);
+			this.label2.Location = new System.Drawing.Point(142, 23);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(68, 12);
+			this.label2.Size = new System.Drawing.Size(68, 16);
 			this.label2.Text = "보일러 :";
 			this.label2.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -251,9 +251,9 @@ namespace Cremation
 			// 
 			// label3
 			// 
-			this.label3.Location = new System.Drawing.Point(8, 52);
+			this.label3.Location = new System.Drawing.Point(8, 51);
 			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(68, 12);
+			this.label3.Size = new System.Drawing.Size(68, 16);
 			this.label3.Text = "냉난방 :";
 			this.label3.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -269,9 +269,9 @@ namespace Cremation
 			// 
 			// label4
 			// 
-			this.label4.Location = new System.Drawing.Point(142, 52);
+			this.label4.Location = new System.Drawing.Point(142, 51);
 			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(68, 12);
+			this.label4.Size = new System.Drawing.Size(68, 16);
 			this.label4.Text = "발전기 :";
 			this.label4.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -287,9 +287,9 @@ namespace Cremation
 			// 
 			// label5
 			// 
-			this.label5.Location = new System.Drawing.Point(8, 80);
+			this.label5.Location = new System.Drawing.Point(8, 79);
 			this.label5.Name = "label5";
-			this.label5.Size = new System.Drawing.Size(68, 12);
+			this.label5.Size = new System.Drawing.Size(68, 16);
 			this.label5.Text = "전 기 :";
 			this.label5.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -305,9 +305,9 @@ namespace Cremation
 			// 
 			// label6
 			// 
-			this.label6.Location = new System.Drawing.Point(142, 80);
+			this.label6.Location = new System.Drawing.Point(142, 79);
 			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(68, 12);
+			this.label6.Size = new System.Drawing.Size(68, 16);
 			this.label6.Text = "수 도 :";
 			this.label6.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -348,9 +348,9 @@ namespace Cremation
 			// 
 			// label7
 			// 
-			this.label7.Location = new System.Drawing.Point(8, 24);
+			this.label7.Location = new System.Drawing.Point(8, 23);
 			this.label7.Name = "label7";
-			this.label7.Size = new System.Drawing.Size(68, 12);
+			this.label7.Size = new System.Drawing.Size(68, 16);
 			this.label7.Text = "식당이용자 :";
 			this.label7.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -366,9 +366,9 @@ namespace Cremation
 			// 
 			// label8
 			// 
-			this.label8.Location = new System.Drawing.Point(142, 24);
+			this.label8.Location = new System.Drawing.Point(142, 23);
 			this.label8.Name = "label8";
-			this.label8.Size = new System.Drawing.Size(68, 12);
+			this.label8.Size = new System.Drawing.Size(68, 16);
 			this.label8.Text = "식당수입 :";
 			this.label8.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -384,9 +384,9 @@ namespace Cremation
 			// 
 			// label9
 			// 
-			this.label9.Location = new System.Drawing.Point(8, 52);
+			this.label9.Location = new System.Drawing.Point(8, 51);
 			this.label9.Name = "label9";
-			this.label9.Size = new System.Drawing.Size(68, 12);
+			this.label9.Size = new System.Drawing.Size(68, 16);
 			this.label9.Text = "매점수입 :";
 			this.label9.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -402,9 +402,9 @@ namespace Cremation
 			// 
 			// label10
 			// 
-			this.label10.Location = new System.Drawing.Point(142, 52);
+			this.label10.Location = new System.Drawing.Point(142, 51);
 			this.label10.Name = "label10";
-			this.label10.Size = new System.Drawing.Size(68, 12);
+			this.label10.Size = new System.Drawing.Size(68, 16);
 			this.label10.Text = "자판기수입 :";
 			this.label10.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -420,9 +420,9 @@ namespace Cremation
 			// 
 			// label11
 			// 
-			this.label11.Location = new System.Drawing.Point(8, 80);
+			this.label11.Location = new System.Drawing.Point(8, 79);
 			this.label11.Name = "label11";
-			this.label11.Size = new System.Drawing.Size(68, 12);
+			this.label11.Size = new System.Drawing.Size(68, 16);
 			this.label11.Text = "유골함 :";
 			this.label11.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -438,9 +438,9 @@ namespace Cremation
 			// 
 			// label12
 			// 
-			this.label12.Location = new System.Drawing.Point(142, 80);
+			this.label12.Location = new System.Drawing.Point(142, 79);
 			this.label12.Name = "label12";
-			this.label12.Size = new System.Drawing.Size(68, 12);
+			this.label12.Size = new System.Drawing.Size(68, 16);
 			this.label12.Text = "종량제봉투 :";
 			this.label12.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -456,9 +456,9 @@ namespace Cremation
 			// 
 			// label13
 			// 
-			this.label13.Location = new System.Drawing.Point(8, 108);
+			this.label13.Location = new System.Drawing.Point(8, 107);
 			this.label13.Name = "label13";
-			this.label13.Size = new System.Drawing.Size(68, 12);
+			this.label13.Size = new System.Drawing.Size(68, 16);
 			this.label13.Text = "명 패 :";
 			this.label13.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -474,9 +474,9 @@ namespace Cremation
 			// 
 			// label14
 			// 
-			this.label14.Location = new System.Drawing.Point(142, 108);
+			this.label14.Location = new System.Drawing.Point(142, 107);
 			this.label14.Name = "label14";
-			this.label14.Size = new System.Drawing.Size(68, 12);
+			this.label14.Size = new System.Drawing.Size(68, 16);
 			this.label14.Text = "기타물품 :";
 			this.label14.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -506,9 +506,9 @@ namespace Cremation
 			// 
 			// label15
 			// 
-			this.label15.Location = new System.Drawing.Point(8, 24);
+			this.label15.Location = new System.Drawing.Point(8, 23);
 			this.label15.Name = "label15";
-			this.label15.Size = new System.Drawing.Size(68, 12);
+			this.label15.Size = new System.Drawing.Size(68, 16);
 			this.label15.Text = "영결식장 :";
 			this.label15.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -524,9 +524,9 @@ namespace Cremation
 			// 
 			// label16
 			// 
-			this.label16.Location = new System.Drawing.Point(142, 24);
+			this.label16.Location = new System.Drawing.Point(142, 23);
 			this.label16.Name = "label16";
-			this.label16.Size = new System.Drawing.Size(68, 12);
+			this.label16.Size = new System.Drawing.Size(68, 16);
 			this.label16.Text = "모시는 날 :";
 			this.label16.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -542,9 +542,9 @@ namespace Cremation
 			// 
 			// label17
 			// 
-			this.label17.Location = new System.Drawing.Point(8, 52);
+			this.label17.Location = new System.Drawing.Point(8, 51);
 			this.label17.Name = "label17";
-			this.label17.Size = new System.Drawing.Size(68, 12);
+			this.label17.Size = new System.Drawing.Size(68, 16);
 			this.label17.Text = "이자수입 :";
 			this.label17.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -560,9 +560,9 @@ namespace Cremation
 			// 
 			// label18
 			// 
-			this.label18.Location = new System.Drawing.Point(142, 52);
+			this.label18.Location = new System.Drawing.Point(142, 51);
 			this.label18.Name = "label18";
-			this.label18.Size = new System.Drawing.Size(68, 12);
+			this.label18.Size = new System.Drawing.Size(68, 16);
 			this.label18.Text = "기타수입 :";
 			this.label18.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -591,9 +591,9 @@ namespace Cremation
 			// 
 			// label19
 			// 
-			this.label19.Location = new System.Drawing.Point(8, 24);
+			this.label19.Location = new System.Drawing.Point(8, 23);
 			this.label19.Name = "label19";
-			this.label19.Size = new System.Drawing.Size(68, 12);
+			this.label19.Size = new System.Drawing.Size(68, 16);
 			this.label19.Text = "입금일자 :";
 			this.label19.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -606,9 +606,9 @@ namespace Cremation
 			// 
 			// label20
 			// 
-			this.label20.Location = new System.Drawing.Point(8, 52);
+			this.label20.Location = new System.Drawing.Point(8, 51);
 			this.label20.Name = "label20";
-			this.label20.Size = new System.Drawing.Size(68, 12);
+			this.label20.Size = new System.Drawing.Size(68, 16);
 			this.label20.Text = "입금은행 :";
 			this.label20.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -638,9 +638,9 @@ namespace Cremation
 			// 
 			// label21
 			// 
-			this.label21.Location = new System.Drawing.Point(8, 24);
+			this.label21.Location = new System.Drawing.Point(8, 23);
 			this.label21.Name = "label21";
-			this.label21.Size = new System.Drawing.Size(68, 12);
+			this.label21.Size = new System.Drawing.Size(68, 16);
 			this.label21.Text = "봉안연장 :";
 			this.label21.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -656,9 +656,9 @@ namespace Cremation
 			// 
 			// label22
 			// 
-			this.label22.Location = new System.Drawing.Point(8, 52);
+			this.label22.Location = new System.Drawing.Point(8, 51);
 			this.label22.Name = "label22";
-			this.label22.Size = new System.Drawing.Size(68, 12);
+			this.label22.Size = new System.Drawing.Size(68, 16);
 			this.label22.Text = "봉 안 :";
 			this.label22.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -674,9 +674,9 @@ namespace Cremation
 			// 
 			// label23
 			// 
-			this.label23.Location = new System.Drawing.Point(8, 80);
+			this.label23.Location = new System.Drawing.Point(8, 79);
 			this.label23.Name = "label23";
-			this.label23.Size = new System.Drawing.Size(68, 12);
+			this.label23.Size = new System.Drawing.Size(68, 16);
 			this.label23.Text = "화 장 :";
 			this.label23.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -692,9 +692,9 @@ namespace Cremation
 			// 
 			// label24
 			// 
-			this.label24.Location = new System.Drawing.Point(8, 108);
+			this.label24.Location = new System.Drawing.Point(8, 107);
 			this.label24.Name = "label24";
-			this.label24.Size = new System.Drawing.Size(68, 12);
+			this.label24.Size = new System.Drawing.Size(68, 16);
 			this.label24.Text = "합 계 :";
 			this.label24.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -725,9 +725,9 @@ namespace Cremation
 			// 
 			// label25
 			// 
-			this.label25.Location = new System.Drawing.Point(8, 24);
+			this.label25.Location = new System.Drawing.Point(8, 23);
 			this.label25.Name = "label25";
-			this.label25.Size = new System.Drawing.Size(68, 12);
+			this.label25.Size = new System.Drawing.Size(68, 16);
 			this.label25.Text = "날 씨 :";
 			this.label25.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -740,9 +740,9 @@ namespace Cremation
 			// 
 			// label26
 			// 
-			this.label26.Location = new System.Drawing.Point(278, 24);
+			this.label26.Location = new System.Drawing.Point(278, 23);
 			this.label26.Name = "label26";
-			this.label26.Size = new System.Drawing.Size(68, 12);
+			this.label26.Size = new System.Drawing.Size(68, 16);
 			this.label26.Text = "매점메모 :";
 			this.label26.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
@@ -755,9 +755,9 @@ namespace Cremation
 			// 
 			// label27
 			// 
-			this.label27.Location = new System.Drawing.Point(8, 52);
+			this.label27.Location = new System.Drawing.Point(8, 51);
 			this.label27.Name = "label27";
-			this.label27.Size = new System.Drawing.Size(68, 12);
+			this.label27.Size = new System.Drawing.Size(68, 16);
 			this.label27.Text = "비 고 :";
 			this.label27.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
