@@ -195,18 +195,18 @@ namespace Cremation
 			// groupBox1
 			// 
 			this.groupBox1.Controls.AddRange(new System.Windows.Forms.Control[] {
-																			  this.label1,
-																			  this.txt_fire,
-																			  this.label2,
-																			  this.txt_boiler,
-																			  this.label3,
-																			  this.txt_air,
-																			  this.label4,
-																			  this.txt_gener,
-																			  this.label5,
-																			  this.txt_elect,
-																			  this.label6,
-																			  this.txt_water});
+				this.label1,
+				this.txt_fire,
+				this.label2,
+				this.txt_boiler,
+				this.label3,
+				this.txt_air,
+				this.label4,
+				this.txt_gener,
+				this.label5,
+				this.txt_elect,
+				this.label6,
+				this.txt_water});
 			this.groupBox1.Location = new System.Drawing.Point(8, 40);
 			this.groupBox1.Name = "groupBox1";
 			this.groupBox1.Size = new System.Drawing.Size(276, 112);
@@ -324,22 +324,22 @@ namespace Cremation
 			// groupBox2
 			// 
 			this.groupBox2.Controls.AddRange(new System.Windows.Forms.Control[] {
-																			  this.label7,
-																			  this.txt_res_number,
-																			  this.label8,
-																			  this.txt_res_price,
-																			  this.label9,
-																			  this.txt_super,
-																			  this.label10,
-																			  this.txt_machine,
-																			  this.label11,
-																			  this.txt_bone,
-																			  this.label12,
-																			  this.txt_bag,
-																			  this.label13,
-																			  this.txt_name,
-																			  this.label14,
-																			  this.txt_store_etc});
+				this.label7,
+				this.txt_res_number,
+				this.label8,
+				this.txt_res_price,
+				this.label9,
+				this.txt_super,
+				this.label10,
+				this.txt_machine,
+				this.label11,
+				this.txt_bone,
+				this.label12,
+				this.txt_bag,
+				this.label13,
+				this.txt_name,
+				this.label14,
+				this.txt_store_etc});
 			this.groupBox2.Location = new System.Drawing.Point(292, 40);
 			this.groupBox2.Name = "groupBox2";
 			this.groupBox2.Size = new System.Drawing.Size(276, 140);
@@ -490,14 +490,14 @@ namespace Cremation
 			// groupBox3
 			// 
 			this.groupBox3.Controls.AddRange(new System.Windows.Forms.Control[] {
-																			  this.label15,
-																			  this.txt_observe,
-																			  this.label16,
-																			  this.txt_using,
-																			  this.label17,
-																			  this.txt_interest,
-																			  this.label18,
-																			  this.txt_etc});
+				this.label15,
+				this.txt_observe,
+				this.label16,
+				this.txt_using,
+				this.label17,
+				this.txt_interest,
+				this.label18,
+				this.txt_etc});
 			this.groupBox3.Location = new System.Drawing.Point(8, 156);
 			this.groupBox3.Name = "groupBox3";
 			this.groupBox3.Size = new System.Drawing.Size(276, 84);
@@ -579,10 +579,10 @@ namespace Cremation
 			// groupBox4
 			// 
 			this.groupBox4.Controls.AddRange(new System.Windows.Forms.Control[] {
-																			  this.label19,
-																			  this.Datetime_payment,
-																			  this.label20,
-																			  this.txt_bank});
+				this.label19,
+				this.Datetime_payment,
+				this.label20,
+				this.txt_bank});
 			this.groupBox4.Location = new System.Drawing.Point(8, 244);
 			this.groupBox4.Name = "groupBox4";
 			this.groupBox4.Size = new System.Drawing.Size(276, 84);
@@ -622,14 +622,14 @@ namespace Cremation
 			// groupBox5
 			// 
 			this.groupBox5.Controls.AddRange(new System.Windows.Forms.Control[] {
-																			  this.label21,
-																			  this.txt_park_extend,
-																			  this.label22,
-																			  this.txt_park,
-																			  this.label23,
-																			  this.txt_fire_price,
-																			  this.label24,
-																			  this.txt_total});
+				this.label21,
+				this.txt_park_extend,
+				this.label22,
+				this.txt_park,
+				this.label23,
+				this.txt_fire_price,
+				this.label24,
+				this.txt_total});
 			this.groupBox5.Location = new System.Drawing.Point(292, 184);
 			this.groupBox5.Name = "groupBox5";
 			this.groupBox5.Size = new System.Drawing.Size(276, 144);
@@ -711,12 +711,12 @@ namespace Cremation
 			// groupBox6
 			// 
 			this.groupBox6.Controls.AddRange(new System.Windows.Forms.Control[] {
-																			  this.label25,
-																			  this.txt_weather,
-																			  this.label26,
-																			  this.txt_market,
-																			  this.label27,
-																			  this.txt_detail});
+				this.label25,
+				this.txt_weather,
+				this.label26,
+				this.txt_market,
+				this.label27,
+				this.txt_detail});
 			this.groupBox6.Location = new System.Drawing.Point(8, 332);
 			this.groupBox6.Name = "groupBox6";
 			this.groupBox6.Size = new System.Drawing.Size(560, 100);
@@ -812,18 +812,18 @@ namespace Cremation
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
 			this.ClientSize = new System.Drawing.Size(576, 472);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
-																		  this.btn_cancel,
-																		  this.btn_save,
-																		  this.btn_receipt,
-																		  this.btn_print,
-																		  this.groupBox6,
-																		  this.groupBox5,
-																		  this.groupBox4,
-																		  this.groupBox3,
-																		  this.groupBox2,
-																		  this.groupBox1,
-																		  this.Datetime_work,
-																		  this.label0});
+				this.btn_cancel,
+				this.btn_save,
+				this.btn_receipt,
+				this.btn_print,
+				this.groupBox6,
+				this.groupBox5,
+				this.groupBox4,
+				this.groupBox3,
+				this.groupBox2,
+				this.groupBox1,
+				this.Datetime_work,
+				this.label0});
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.Name = "WORKDAY";
