@@ -610,9 +610,9 @@ namespace Cremation
 					q+=",@period2";//기간2
 					Dbcomm.Parameters.Add("@p_reason",str1_1[0]);
 					q+=",@p_reason";//날짜
-					// The first row gets p_type 0 and p_count 1. Later rows get p_type 1 with
-					// p_count 2 and 3.
-					q+=",0,1)";///분향소
+					// The first row gets p_type 0 and p_count 0, the current term that the
+					// extension and its lookups read. Later rows get p_type 1 with p_count 2 and 3.
+					q+=",0,0)";///분향소
 					Dbcomm.CommandText=q;
 					if(Dbcomm.ExecuteNonQuery()==1)
 					{
