@@ -183,8 +183,8 @@ namespace Cremation
                     while (this.Dbreader.Read())
                     {
                         deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
-                        // Holds the request's own date until a work branch overwrites slot 8 with
-                        // a users date.
+                        // Holds the request's own date; works 2 and 1 overwrite slot 8 with a users
+                        // date, work 3 keeps it.
                         result[8] = this.Dbreader.GetDateTime(1).ToString("u").Substring(0, 10);
                     }
                     this.Dbreader.Close();
@@ -305,7 +305,6 @@ namespace Cremation
                         result[5] = this.Dbreader["u_phone"].ToString();
                         result[6] = this.Dbreader["u_mobile"].ToString();
                         result[7] = this.Dbreader["u_name2"].ToString();
-                        result[8] = this.Dbreader.GetDateTime(8).ToString("u").Substring(0, 10);
                     }
                     this.Dbreader.Close();
                 }
