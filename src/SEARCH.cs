@@ -165,13 +165,13 @@ namespace Cremation
 			// 
 			this.columnHeader2.Text = "주민등록번호";
 			this.columnHeader2.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-			this.columnHeader2.Width = 150;
+			this.columnHeader2.Width = 140;
 			// 
 			// columnHeader3
 			// 
 			this.columnHeader3.Text = "사망일자";
 			this.columnHeader3.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-			this.columnHeader3.Width = 130;
+			this.columnHeader3.Width = 120;
 			// 
 			// btn_ok
 			// 
@@ -205,7 +205,7 @@ namespace Cremation
 			this.MinimizeBox = false;
 			this.Name = "SEARCH";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "사망자 검색";
 			this.groupBox1.ResumeLayout(false);
 			this.ResumeLayout(false);
