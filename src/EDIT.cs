@@ -1512,13 +1512,14 @@ namespace Cremation
 				{
 					if(search2.choice_num!=-1)
 					{
-						// Picking the same deceased again switches to editing. Picking a different
-						// one clears this_num, issue and count, so a save cannot carry the
-						// previous request's identifiers onto the new deceased. With no deceased
-						// chosen yet, update is left as it was.
+						// Picking the same deceased again keeps editing a loaded request. Picking a
+						// different one, or the same one again for a new request, clears this_num,
+						// issue and count, so a save cannot carry the previous request's
+						// identifiers onto the new deceased. With no deceased chosen yet, update
+						// is left as it was.
 						if(i_num!=-1)
 						{
-							if(i_num==search2.choice_num)
+							if(i_num==search2.choice_num && this_num!=-1)
 							{
 								update=true;
 							}
