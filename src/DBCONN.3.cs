@@ -167,8 +167,8 @@ namespace Cremation
                     while (Dbreader.Read())
                     {
                         // Because of the left join, holders without a matching class-1 deceased
-                        // come back with an empty d_num and are skipped.
-                        if (Dbreader["d_num"].ToString() != "")
+                        // come back with an empty d_date and are skipped.
+                        if (Dbreader["d_date"].ToString() != "")
                         {
                             datarow = dt_datas.NewRow();
                             datarow["i_num"] = Dbreader["i_num"];
