@@ -206,14 +206,16 @@ namespace Cremation
                     Dbreader = Dbcomm.ExecuteReader();
                     while (Dbreader.Read())
                     {
+                        // A plot whose deceased is no longer class 1 comes back with no date and
+                        // is skipped, as in the holder search.
+                        if (Dbreader["d_date"].ToString() == "") continue;
                         datarow = dt_datas.NewRow();
                         datarow["i_num"] = Dbreader["i_num"].ToString();
                         datarow["d_name"] = Dbreader["d_name"].ToString();
                         datarow["d_number"] = Dbreader["d_number"].ToString();
                         // Format "u" yields "yyyy-MM-dd HH:mm:ssZ", and the first ten characters
                         // keep the date only. For example, "2015-03-09 00:00:00Z" becomes
-                        // "2015-03-09". GetDateTime throws on a null date, which ends the loop
-                        // through the catch.
+                        // "2015-03-09".
                         datarow["d_date"] = Dbreader.GetDateTime(4).ToString("u").Substring(0, 10);
                         datarow["d_num"] = Dbreader["d_num"].ToString();
                         dt_datas.Rows.Add(datarow);
