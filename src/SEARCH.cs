@@ -238,6 +238,8 @@ namespace Cremation
 					str = date_search.Value.ToShortDateString();
 				}
 				dt_search = Dbconn.search_deader_data(cb_group.SelectedIndex > 3 ? "사용자" : type, str, groups[cb_group.SelectedIndex]);
+				//봉안번호는 봉안 기간마다 한 줄씩 나오므로 같은 사망자는 한 번만
+				dt_search = dt_search.DefaultView.ToTable(true, "i_num", "d_name", "d_number", "d_date");
 				Listview_data.Items.Clear();
 				foreach(DataRow r in dt_search.Rows)
 				{
