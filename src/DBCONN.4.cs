@@ -418,6 +418,9 @@ namespace Cremation
 
             try
             {
+                // The price is read before any row is shifted or deleted, so a price that is not
+                // a number fails with the park rows as they were.
+                Convert.ToInt64(park_data[2]);
                 if (datas[5] == "")
                 {
                     Dbcomm.CommandText = "select MAX(p_issue) from park where p_type>0 and p_date between cdate('" + make_start(DateTime.Now, "year") + "') and cdate('" + make_end(DateTime.Now, "year") + "')";
@@ -645,6 +648,7 @@ namespace Cremation
             bool check=false;
             try
             {
+                Convert.ToInt64(park_data[2]);
                 Dbcomm.CommandText = "delete from park where p_num=" + Convert.ToInt32(datas[4]);
                 if (Dbcomm.ExecuteNonQuery() == 1)
                 {
