@@ -723,7 +723,7 @@ namespace Cremation
 			this.label81.ForeColor = System.Drawing.Color.Black;
 			this.label81.Location = new System.Drawing.Point(4, 108);
 			this.label81.Name = "label81";
-			this.label81.Size = new System.Drawing.Size(64, 12);
+			this.label81.Size = new System.Drawing.Size(64, 16);
 			this.label81.TabIndex = 14;
 			this.label81.Text = "입력일:";
 			this.label81.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -743,7 +743,7 @@ namespace Cremation
 			this.label84.ForeColor = System.Drawing.Color.Black;
 			this.label84.Location = new System.Drawing.Point(184, 80);
 			this.label84.Name = "label84";
-			this.label84.Size = new System.Drawing.Size(72, 12);
+			this.label84.Size = new System.Drawing.Size(72, 16);
 			this.label84.TabIndex = 10;
 			this.label84.Text = "사 망 장 소:";
 			this.label84.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -753,7 +753,7 @@ namespace Cremation
 			this.label85.ForeColor = System.Drawing.Color.Black;
 			this.label85.Location = new System.Drawing.Point(364, 24);
 			this.label85.Name = "label85";
-			this.label85.Size = new System.Drawing.Size(84, 12);
+			this.label85.Size = new System.Drawing.Size(84, 16);
 			this.label85.TabIndex = 8;
 			this.label85.Text = "주민등록번호:";
 			this.label85.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -763,7 +763,7 @@ namespace Cremation
 			this.label86.ForeColor = System.Drawing.Color.Black;
 			this.label86.Location = new System.Drawing.Point(376, 80);
 			this.label86.Name = "label86";
-			this.label86.Size = new System.Drawing.Size(72, 12);
+			this.label86.Size = new System.Drawing.Size(72, 16);
 			this.label86.TabIndex = 5;
 			this.label86.Text = "사망원인:";
 			this.label86.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -773,7 +773,7 @@ namespace Cremation
 			this.label87.ForeColor = System.Drawing.Color.Black;
 			this.label87.Location = new System.Drawing.Point(8, 80);
 			this.label87.Name = "label87";
-			this.label87.Size = new System.Drawing.Size(60, 12);
+			this.label87.Size = new System.Drawing.Size(60, 16);
 			this.label87.TabIndex = 4;
 			this.label87.Text = "사망일자:";
 			this.label87.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -783,7 +783,7 @@ namespace Cremation
 			this.label88.ForeColor = System.Drawing.Color.Black;
 			this.label88.Location = new System.Drawing.Point(8, 24);
 			this.label88.Name = "label88";
-			this.label88.Size = new System.Drawing.Size(60, 12);
+			this.label88.Size = new System.Drawing.Size(60, 16);
 			this.label88.TabIndex = 1;
 			this.label88.Text = "이 름:";
 			this.label88.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -793,7 +793,7 @@ namespace Cremation
 			this.label89.ForeColor = System.Drawing.Color.Black;
 			this.label89.Location = new System.Drawing.Point(8, 52);
 			this.label89.Name = "label89";
-			this.label89.Size = new System.Drawing.Size(60, 12);
+			this.label89.Size = new System.Drawing.Size(60, 16);
 			this.label89.TabIndex = 0;
 			this.label89.Text = "주 소:";
 			this.label89.TextAlign = System.Drawing.ContentAlignment.TopRight;
