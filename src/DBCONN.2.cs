@@ -750,9 +750,9 @@ namespace Cremation
                             up_data[5] = Dbreader["p_number"].ToString();
                             
                             // Every park row after the first is joined to slot 6 with "|".
-                            // Example: rows with p_count 1 and 2 give "s1,e1|r1,d1|s2,e2|r2,d2",
+                            // Example: two rows give "s1,e1|r1,d1|s2,e2|r2,d2",
                             // where s, e and d are "yyyy-MM-dd" dates and r is the reason.
-                            if (Dbreader["p_count"].ToString() != "1")
+                            if (up_data[6] != "")
                                 up_data[6] += "|";
                             up_data[6] += Dbreader.GetDateTime(2).ToString("u").Substring(0, 10) + "," + Dbreader.GetDateTime(3).ToString("u").Substring(0, 10) + "|" + Dbreader["p_reason"].ToString() + "," + Dbreader.GetDateTime(5).ToString("u").Substring(0, 10);
                             // An empty price is shown as 0. For multiple rows, the last row read
