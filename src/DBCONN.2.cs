@@ -278,6 +278,7 @@ namespace Cremation
             int user_in = -1;//고인번호
             int cl_num = -1;//장부번호
             int origin = -1;//발급번호
+            string count = "0";
             string ex = "";
             int fire_issue = 0;//화장허가서 발급번호
             string[] fire_data = { "", "" };
@@ -300,13 +301,14 @@ namespace Cremation
 
                 // The p_type 0 park row is the one being replaced. The last matching p_num wins if
                 // several exist.
-                Dbcomm.CommandText = "select p_num from park where p_type=0 and i_num=" + input_num;
+                Dbcomm.CommandText = "select p_num,p_count from park where p_type=0 and i_num=" + input_num;
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
                     if (Dbreader["p_num"].ToString() != "")
                     {
                         cl_num = Convert.ToInt32(Dbreader["p_num"].ToString());
+                        count = Dbreader["p_count"].ToString();
                     }
                 }
                 Dbreader.Close();
@@ -348,6 +350,10 @@ namespace Cremation
                 if (datas[1] == "1")
                 {
                     park_input(datas, input_num, user_in, origin);
+                    // park_input writes p_count 0; the rewritten row keeps its place behind the
+                    // extension rows.
+                    Dbcomm.CommandText = "update park set p_count=" + count + " where p_type=0 and i_num=" + input_num;
+                    Dbcomm.ExecuteNonQuery();
 
                 }
                 else if (datas[1] == "2")
@@ -876,14 +882,14 @@ namespace Cremation
 
                 if (type == "봉안")//종류가 봉안인 경우
                 {
-                    Dbcomm.CommandText = "select p_number,p_price,period,period2,p_reason,set_date,p_issue,p_type,p_count,p_date from park where i_num=@i_num";
+                    // Only the p_type 0 row, the one other_input_data rewrites; extension rows
+                    // have no set_date.
+                    Dbcomm.CommandText = "select p_number,p_price,period,period2,p_reason,set_date,p_issue,p_type,p_count,p_date from park where p_type=0 and i_num=@i_num";
                     Dbreader = Dbcomm.ExecuteReader();
                     while (Dbreader.Read())
                     {
                         up_data[5] = Dbreader["p_number"].ToString();
-                        // Here the separator is keyed on p_count 0 rather than 1, so the base row
-                        // gets no leading "|" when p_count starts at 0.
-                        if (Dbreader["p_count"].ToString() != "0")
+                        if (up_data[6] != "")
                             up_data[6] += "|";
                         up_data[6] += Dbreader.GetDateTime(2).ToString("u").Substring(0, 10) + "," + Dbreader.GetDateTime(3).ToString("u").Substring(0, 10) + "|" + Dbreader["p_reason"].ToString() + "," + Dbreader.GetDateTime(5).ToString("u").Substring(0, 10);
                         if (Dbreader["p_price"].ToString() != "")
