@@ -865,8 +865,8 @@ namespace Cremation
 
                 type = ori_type;
 
-                // Any text other than "봉안" or "유택" maps to class 3, but outputs rows are loaded
-                // below only for "유골반출".
+                // Any text other than "봉안" or "유택" maps to class 3; outputs rows are loaded
+                // below for "반출", the text the list gives.
                 if (type == "봉안")
                 {
                     up_data[1] = "1";
@@ -923,7 +923,7 @@ namespace Cremation
                     }
                     Dbreader.Close();
                 }
-                else if (type == "유골반출")//종류가 반출인경우
+                else if (type == "반출")//종류가 반출인경우
                 {
                     up_data[7] = "0";
                     Dbcomm.CommandText = "select o_date,o_issue,o_type,input_date from outputs where i_num=@i_num";
