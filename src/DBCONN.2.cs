@@ -404,12 +404,12 @@ namespace Cremation
 
                 Dbcomm.Parameters.Clear();//컨트롤 설정값 초기화
 
-                // Without cremation, only the exemption and fire_inout are updated, so existing
-                // cremation columns keep their old values.
+                // Without cremation, fire_choice, the exemption and fire_inout are updated; the
+                // other cremation columns keep their old values.
                 if (datas[2] == "0")//화장을 선택하지 않은 고인의 경우
                 {
                     Dbcomm.Parameters.Add("@fire_inout", datas[15]);
-                    Dbcomm.CommandText = "update inputs set exemption=='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + input_num;
+                    Dbcomm.CommandText = "update inputs set fire_choice=0,exemption=='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + input_num;
                 }
                 else
                 {
