@@ -610,8 +610,8 @@ namespace Cremation
 					q+=",@period2";//기간2
 					Dbcomm.Parameters.Add("@p_reason",str1_1[0]);
 					q+=",@p_reason";//날짜
-					// The first row gets p_type 0 and p_count 0, the current row as the rest of the
-					// program counts it. Later rows get p_type 1 with p_count 1 and 2.
+					// The first row gets p_type 0 and p_count 0, the current term that the
+					// extension and its lookups read. Later rows get p_type 1 with p_count 2 and 3.
 					q+=",0,0)";///분향소
 					Dbcomm.CommandText=q;
 					if(Dbcomm.ExecuteNonQuery()==1)
@@ -654,7 +654,7 @@ namespace Cremation
 					q+=",@period2";//기간2
 					Dbcomm.Parameters.Add("@p_reason",str2_1[0]);
 					q+=",@p_reason";//날짜
-					q+=",1,1)";///분향소
+					q+=",1,2)";///분향소
 					Dbcomm.CommandText=q;
 					if(Dbcomm.ExecuteNonQuery()==1)
 					{
@@ -696,7 +696,7 @@ namespace Cremation
 					q+=",@period2";//기간2
 					Dbcomm.Parameters.Add("@p_reason",str3_1[0]);
 					q+=",@p_reason";//날짜
-					q+=",1,2)";///분향소
+					q+=",1,3)";///분향소
 					Dbcomm.CommandText=q;
 					if(Dbcomm.ExecuteNonQuery()==1)
 					{
