@@ -728,5 +728,121 @@ namespace Cremation
             }
             return false;
         }
+
+        /// <summary>
+        /// 전일재고: the item's closing stock on the last earlier day with stock rows, by the rule
+        /// store_data_list applies on reload. "0" when there is none.
+        /// </summary>
+        public string store_before_unit(string date, long pnum)
+        {
+            string unit = "0";
+            try
+            {
+                this.Dbcomm.Parameters.Clear();
+                this.Dbcomm.Parameters.Add("@date", this.make_start(Convert.ToDateTime(date), "day"));
+                this.Dbcomm.Parameters.Add("@pnum", pnum);
+                this.Dbcomm.CommandText = "select brefore_unit,in_unit,out_unit from store_inout where input_date=(select MAX(input_date) from store_inout where input_date<cdate(@date)) and si_num=@pnum";
+                this.Dbreader = this.Dbcomm.ExecuteReader();
+                this.Dbcomm.Parameters.Clear();
+                while (this.Dbreader.Read())
+                {
+                    if (!(this.Dbreader["brefore_unit"].ToString() == "" || this.Dbreader["in_unit"].ToString() == "" || this.Dbreader["out_unit"].ToString() == ""))
+                    {
+                        unit = (Convert.ToInt64(this.Dbreader["brefore_unit"].ToString()) + Convert.ToInt64(this.Dbreader["in_unit"].ToString()) - Convert.ToInt64(this.Dbreader["out_unit"].ToString())).ToString();
+                    }
+                }
+                this.Dbreader.Close();
+            }
+            catch (Exception ex)
+            {
+                this.exception(ex.ToString());
+            }
+            return unit;
+        }
+
+        /// <summary>
+        /// The day's cremation fees [0] and enshrinement fees [1], as integer text, "0" where none.
+        /// </summary>
+        public string[] fire_park_using_price(string date)
+        {
+            string[] price = new string[] { "0", "0" };
+            DateTime dt = Convert.ToDateTime(date);
+            try
+            {
+                this.Dbcomm.Parameters.Clear();
+                this.Dbcomm.Parameters.Add("@start", this.make_start(dt, "day"));
+                this.Dbcomm.Parameters.Add("@end", this.make_end(dt, "day"));
+                this.Dbcomm.CommandText = "select sum(fire_price) from inputs where fire_choice=1 and (fire_date between cdate(@start) and cdate(@end))";
+                this.Dbreader = this.Dbcomm.ExecuteReader();
+                while (this.Dbreader.Read())
+                {
+                    if (this.Dbreader[0].ToString() != "")
+                    {
+                        price[0] = this.Dbreader[0].ToString();
+                    }
+                }
+                this.Dbreader.Close();
+                this.Dbcomm.CommandText = "select sum(p_price) from park where p_date between cdate(@start) and cdate(@end)";
+                this.Dbreader = this.Dbcomm.ExecuteReader();
+                this.Dbcomm.Parameters.Clear();
+                while (this.Dbreader.Read())
+                {
+                    if (this.Dbreader[0].ToString() != "")
+                    {
+                        price[1] = this.Dbreader[0].ToString();
+                    }
+                }
+                this.Dbreader.Close();
+            }
+            catch (Exception ex)
+            {
+                this.exception(ex.ToString());
+            }
+            return price;
+        }
+
+        /// <summary>
+        /// One row per day with stock rows in the range: the day (yyyy-MM-dd), that day's sales
+        /// and profit. The list window edits and deletes a day by column 0.
+        /// </summary>
+        public DataTable store_input_list(string date_start, string date_end)
+        {
+            DataTable table = new DataTable("store");
+            DateTime dt_start = Convert.ToDateTime(date_start);
+            DateTime dt_end = Convert.ToDateTime(date_end);
+            if (dt_start > dt_end)
+            {
+                dt_start = Convert.ToDateTime(date_end);
+                dt_end = Convert.ToDateTime(date_start);
+            }
+            table.Columns.Add("input_date");
+            table.Columns.Add("total_price");
+            table.Columns.Add("merit_price");
+            try
+            {
+                this.Dbcomm.Parameters.Clear();
+                this.Dbcomm.Parameters.Add("@start", this.make_start(dt_start, "day"));
+                this.Dbcomm.Parameters.Add("@end", this.make_end(dt_end, "day"));
+                this.Dbcomm.CommandText = "select input_date,sum(total_price),sum(in_price*out_unit) from store_inout where input_date between cdate(@start) and cdate(@end) group by input_date order by input_date";
+                this.Dbreader = this.Dbcomm.ExecuteReader();
+                this.Dbcomm.Parameters.Clear();
+                while (this.Dbreader.Read())
+                {
+                    DataRow row = table.NewRow();
+                    long total = this.Dbreader[1].ToString() != "" ? Convert.ToInt64(this.Dbreader[1].ToString()) : 0;
+                    long cost = this.Dbreader[2].ToString() != "" ? Convert.ToInt64(this.Dbreader[2].ToString()) : 0;
+                    row["input_date"] = this.Dbreader.GetDateTime(0).ToString("u").Substring(0, 10);
+                    row["total_price"] = this.com(total.ToString());
+                    row["merit_price"] = this.com((total - cost).ToString());
+                    table.Rows.Add(row);
+                }
+                this.Dbreader.Close();
+            }
+            catch (Exception ex)
+            {
+                this.exception(ex.ToString());
+            }
+            return table;
+        }
     }
 }
