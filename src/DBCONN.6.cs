@@ -499,7 +499,7 @@ namespace Cremation
                 // failing that from the item catalogue, with all of today's movement set to zero.
                 if (table.Rows.Count == 0)
                 {
-                    this.Dbcomm.CommandText = "select si.si_num,si.si_gname,si.in_price,si.out_price,si.brefore_unit,si.in_unit,si.out_unit1,si.out_unit2,si.out_unit3,si.out_unit,si.start_ticket,si.end_ticket,it.name,si.return_ticket from (store_inout AS si LEFT JOIN store_item as it ON (si.si_num=it.num)) where si.input_date=(select MAX(input_date) from store_item where input_date<cdate('" + this.make_start(Convert.ToDateTime(date), "day") + "'))  order by si.si_gname";
+                    this.Dbcomm.CommandText = "select si.si_num,si.si_gname,si.in_price,si.out_price,si.brefore_unit,si.in_unit,si.out_unit1,si.out_unit2,si.out_unit3,si.out_unit,si.start_ticket,si.end_ticket,it.name,si.return_ticket from (store_inout AS si LEFT JOIN store_item as it ON (si.si_num=it.num)) where si.input_date=(select MAX(input_date) from store_inout where input_date<cdate('" + this.make_start(Convert.ToDateTime(date), "day") + "'))  order by si.si_gname";
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
