@@ -1289,6 +1289,7 @@ private System.Data.DataTable get_data_sale()
 	long total_price9=0;
 	long total_price10=0;
 	long total_price11=0;
+	long total_price12=0;
 
 	try
 	{
@@ -1351,6 +1352,7 @@ private System.Data.DataTable get_data_sale()
 				// rows built after the loop.
 				if(machine_count<9)
 				{
+					total_price12+=Convert.ToInt64(dt_data.Rows[i]["판매금액"].ToString());
 					// A 자판기 row with an empty name adds a blank row to each location table. This
 					// keeps the three tables the same length.
 					if(dt_data.Rows[i]["물품명"].ToString()!="")
@@ -1612,7 +1614,7 @@ private System.Data.DataTable get_data_sale()
 		else{dt_sale10.Rows[0]["bone_total_price"]="-";}
 		if(total_price2.ToString()!="0"){dt_sale10.Rows[0]["bag_total_price"] =com(total_price2.ToString());}
 		else{dt_sale10.Rows[0]["bag_total_price"] ="-";}
-		if((total_price3+total_price4+total_price5).ToString()!="0"){dt_sale10.Rows[0]["machine_total_price"]=com((total_price3+total_price4+total_price5).ToString());}
+		if((total_price3+total_price4+total_price5+total_price12).ToString()!="0"){dt_sale10.Rows[0]["machine_total_price"]=com((total_price3+total_price4+total_price5+total_price12).ToString());}
 		else{dt_sale10.Rows[0]["machine_total_price"]="-";}
 		if(total_price9.ToString()!="0"){dt_sale10.Rows[0]["name_total_price"]=com(total_price9.ToString());}
 		else{dt_sale10.Rows[0]["name_total_price"]="-";}
@@ -1624,15 +1626,15 @@ private System.Data.DataTable get_data_sale()
 		else{dt_sale10.Rows[0]["etc_total_price"]="-";}
 		// The grand total is every category total, plus the two amounts from
 		// fire_park_using_price.
-		dt_sale10.Rows[0]["final_price"]=com((total_price1+total_price2+total_price3+total_price4+total_price5+total_price10+total_price11+Convert.ToInt64(ticket[0])+Convert.ToInt64(ticket[1])+total_price9).ToString());
+		dt_sale10.Rows[0]["final_price"]=com((total_price1+total_price2+total_price3+total_price4+total_price5+total_price10+total_price11+total_price12+Convert.ToInt64(ticket[0])+Convert.ToInt64(ticket[1])+total_price9).ToString());
 		dt_sale10.Rows[0]["ticket_return"]=this.txt_return_ticket.Text.Trim();
 		// Tickets sold = end - start + 1 - returned. For example, start 101, end 150 and 2
 		// returned give 48.
-		if(Convert.ToInt32(this.txt_end_ticket.Text.Trim())>Convert.ToInt32(this.txt_start_ticket.Text.Trim()))
+		if(Convert.ToInt32(this.txt_end_ticket.Text.Trim())>=Convert.ToInt32(this.txt_start_ticket.Text.Trim()))
 		{dt_sale10.Rows[0]["ticket_sale"]=Convert.ToInt32(this.txt_end_ticket.Text.Trim())- Convert.ToInt32(this.txt_start_ticket.Text.Trim())+1- Convert.ToInt32(this.txt_return_ticket.Text.Trim());}
 		else
 		{
-			// When the end number is not above the start, the count is taken as wrapping past
+			// When the end number is below the start, the count is taken as wrapping past
 			// 2000. For example, start 1990, end 10 and 0 returned give 2000 - 1990 + 1 + 10 = 21.
 			dt_sale10.Rows[0]["ticket_sale"]=2000-Convert.ToInt32(this.txt_start_ticket.Text.Trim())+1+Convert.ToInt32(this.txt_end_ticket.Text.Trim())- Convert.ToInt32(this.txt_return_ticket.Text.Trim());
 		}

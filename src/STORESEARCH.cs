@@ -117,24 +117,24 @@ namespace Cremation
 			// columnHeader1
 			// 
 			this.columnHeader1.Text = "품목";
-			this.columnHeader1.Width = 60;
+			this.columnHeader1.Width = 55;
 			// 
 			// columnHeader2
 			// 
 			this.columnHeader2.Text = "물품명";
-			this.columnHeader2.Width = 130;
+			this.columnHeader2.Width = 115;
 			// 
 			// columnHeader3
 			// 
 			this.columnHeader3.Text = "납품가격";
 			this.columnHeader3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.columnHeader3.Width = 75;
+			this.columnHeader3.Width = 70;
 			// 
 			// columnHeader4
 			// 
 			this.columnHeader4.Text = "판매가격";
 			this.columnHeader4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.columnHeader4.Width = 75;
+			this.columnHeader4.Width = 70;
 			// 
 			// btn_add
 			// 
