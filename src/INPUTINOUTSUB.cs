@@ -365,6 +365,7 @@ namespace Cremation
 						}
 						else
 						{
+							update=false;
 							txt_name.Text="";
 							combo_group.SelectedIndex=0;
 							txt_price1.Text="0";
