@@ -15,6 +15,17 @@ namespace Cremation
 		private System.Windows.Forms.MenuItem menu_file;
 		private System.Windows.Forms.MenuItem menu_config;
 		private System.Windows.Forms.MenuItem menu_exit;
+		private System.Windows.Forms.MenuItem menu_list;
+		private System.Windows.Forms.MenuItem menu_using;
+		private System.Windows.Forms.MenuItem menu_change;
+		private System.Windows.Forms.MenuItem menu_period;
+		private System.Windows.Forms.MenuItem menu_grave;
+		private System.Windows.Forms.MenuItem menu_out;
+		private System.Windows.Forms.MenuItem menu_bar;
+		private System.Windows.Forms.MenuItem menu_work;
+		private System.Windows.Forms.MenuItem menu_store;
+		private System.Windows.Forms.MenuItem menu_merit;
+		private System.Windows.Forms.MenuItem menu_dm;
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
@@ -49,6 +60,17 @@ namespace Cremation
 			this.menu_file = new System.Windows.Forms.MenuItem();
 			this.menu_config = new System.Windows.Forms.MenuItem();
 			this.menu_exit = new System.Windows.Forms.MenuItem();
+			this.menu_list = new System.Windows.Forms.MenuItem();
+			this.menu_using = new System.Windows.Forms.MenuItem();
+			this.menu_change = new System.Windows.Forms.MenuItem();
+			this.menu_period = new System.Windows.Forms.MenuItem();
+			this.menu_grave = new System.Windows.Forms.MenuItem();
+			this.menu_out = new System.Windows.Forms.MenuItem();
+			this.menu_bar = new System.Windows.Forms.MenuItem();
+			this.menu_work = new System.Windows.Forms.MenuItem();
+			this.menu_store = new System.Windows.Forms.MenuItem();
+			this.menu_merit = new System.Windows.Forms.MenuItem();
+			this.menu_dm = new System.Windows.Forms.MenuItem();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
@@ -64,7 +86,8 @@ namespace Cremation
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menu_file});
+																					  this.menu_file,
+																					  this.menu_list});
 			// 
 			// menu_file
 			// 
@@ -85,6 +108,81 @@ namespace Cremation
 			this.menu_exit.Index = 1;
 			this.menu_exit.Text = "종료";
 			this.menu_exit.Click += new System.EventHandler(this.menu_exit_Click);
+			// 
+			// menu_list
+			// 
+			this.menu_list.Index = 1;
+			this.menu_list.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.menu_using,
+																					  this.menu_change,
+																					  this.menu_period,
+																					  this.menu_grave,
+																					  this.menu_out,
+																					  this.menu_bar,
+																					  this.menu_work,
+																					  this.menu_store,
+																					  this.menu_merit,
+																					  this.menu_dm});
+			this.menu_list.Text = "업무";
+			// 
+			// menu_using
+			// 
+			this.menu_using.Index = 0;
+			this.menu_using.Text = "사용허가신청";
+			this.menu_using.Click += new System.EventHandler(this.menu_list_Click);
+			// 
+			// menu_change
+			// 
+			this.menu_change.Index = 1;
+			this.menu_change.Text = "사용자변경신청";
+			this.menu_change.Click += new System.EventHandler(this.menu_list_Click);
+			// 
+			// menu_period
+			// 
+			this.menu_period.Index = 2;
+			this.menu_period.Text = "봉안기간연장신청";
+			this.menu_period.Click += new System.EventHandler(this.menu_list_Click);
+			// 
+			// menu_grave
+			// 
+			this.menu_grave.Index = 3;
+			this.menu_grave.Text = "유택사용신청";
+			this.menu_grave.Click += new System.EventHandler(this.menu_list_Click);
+			// 
+			// menu_out
+			// 
+			this.menu_out.Index = 4;
+			this.menu_out.Text = "유골반출신청";
+			this.menu_out.Click += new System.EventHandler(this.menu_list_Click);
+			// 
+			// menu_bar
+			// 
+			this.menu_bar.Index = 5;
+			this.menu_bar.Text = "-";
+			// 
+			// menu_work
+			// 
+			this.menu_work.Index = 6;
+			this.menu_work.Text = "일일업무현황";
+			this.menu_work.Click += new System.EventHandler(this.menu_list_Click);
+			// 
+			// menu_store
+			// 
+			this.menu_store.Index = 7;
+			this.menu_store.Text = "일일판매현황";
+			this.menu_store.Click += new System.EventHandler(this.menu_list_Click);
+			// 
+			// menu_merit
+			// 
+			this.menu_merit.Index = 8;
+			this.menu_merit.Text = "수익내역현황";
+			this.menu_merit.Click += new System.EventHandler(this.menu_list_Click);
+			// 
+			// menu_dm
+			// 
+			this.menu_dm.Index = 9;
+			this.menu_dm.Text = "DM발송";
+			this.menu_dm.Click += new System.EventHandler(this.menu_list_Click);
 			// 
 			// groupBox1
 			// 
@@ -210,6 +308,14 @@ namespace Cremation
 			CONFIG config = new CONFIG(Dbconn);
 			config.ShowDialog();
 			main_refresh();
+		}
+
+		//목록 창: 메뉴 글자가 창의 종류, 여러 개를 함께 열 수 있음
+		private void menu_list_Click(object sender, System.EventArgs e)
+		{
+			PRINTSEARCH search = new PRINTSEARCH(this, ((MenuItem)sender).Text, Dbconn);
+			search.Owner = this;
+			search.Show();
 		}
 
 		private void menu_exit_Click(object sender, System.EventArgs e)

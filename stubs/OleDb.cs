@@ -10,7 +10,10 @@
 // Declared datetime columns read back as DateTime (Mono.Data.Sqlite does that); an expression such
 // as MAX(i_date) that gives a stored date reads back as DateTime too. Other text is kept out of
 // datetime columns by Cremation.sql's CHECKs, as Jet refuses it.
-// The Excel ISAM (Extended Properties='Excel 8.0') is not provided.
+// With Extended Properties='Excel 8.0' the connection is an Excel workbook instead (DBCONN_EXCEL):
+// CREATE TABLE [name] ([col] type,...) adds a sheet with the column names as its first row,
+// INSERT INTO [name$]([col],...) VALUES(@a,...) appends a row of text, and Close writes the .xls
+// through NPOI. An existing file is opened and added to, as Jet does.
 namespace System.Data.OleDb
 {
 	using System.Collections.Generic;
@@ -19,23 +22,31 @@ namespace System.Data.OleDb
 	using System.Text;
 	using System.Text.RegularExpressions;
 	using Mono.Data.Sqlite;
+	using NPOI.HSSF.UserModel;
+	using NPOI.SS.UserModel;
 
 	public class OleDbConnection
 	{
 		internal SqliteConnection Sqlite;
+		internal ExcelFile Excel;
 
 		public OleDbConnection(string connectionString)
 		{
 			var cs = new DbConnectionStringBuilder();
 			cs.ConnectionString = connectionString;
 			string file = ((string)cs["Data Source"]).Replace('\\', '/');
+			if (cs.ContainsKey("Extended Properties") && cs["Extended Properties"].ToString().StartsWith("Excel"))
+			{
+				Excel = new ExcelFile(file);
+				return;
+			}
 			// Jet will not open a missing file; SQLite would make an empty one.
 			Sqlite = new SqliteConnection("Data Source=" + file + ";FailIfMissing=True");
 		}
 
 		public ConnectionState State { get { return Sqlite.State; } }
-		public void Open() { Sqlite.Open(); }
-		public void Close() { Sqlite.Close(); }
+		public void Open() { if (Excel != null) Excel.Open(); else Sqlite.Open(); }
+		public void Close() { if (Excel != null) Excel.Close(); else Sqlite.Close(); }
 	}
 
 	public class OleDbParameterCollection
@@ -55,7 +66,11 @@ namespace System.Data.OleDb
 
 		public OleDbCommand() { Parameters = new OleDbParameterCollection(); }
 
-		public int ExecuteNonQuery() { return ToSqlite().ExecuteNonQuery(); }
+		public int ExecuteNonQuery()
+		{
+			if (Connection.Excel != null) return Connection.Excel.Execute(CommandText, Parameters.Values);
+			return ToSqlite().ExecuteNonQuery();
+		}
 		public object ExecuteScalar() { return ToSqlite().ExecuteScalar(); }
 		public OleDbDataReader ExecuteReader() { return new OleDbDataReader(ToSqlite().ExecuteReader()); }
 
@@ -122,6 +137,55 @@ namespace System.Data.OleDb
 		{
 			DateTime d;
 			return v is string && DateTime.TryParseExact((string)v, Canonical, CultureInfo.InvariantCulture, DateTimeStyles.None, out d);
+		}
+	}
+
+	// An Excel 8.0 workbook: a sheet per table, the first row holding the column names.
+	internal class ExcelFile
+	{
+		readonly string file;
+		HSSFWorkbook book;
+
+		internal ExcelFile(string file) { this.file = file; }
+
+		internal void Open()
+		{
+			if (!System.IO.File.Exists(file)) { book = new HSSFWorkbook(); return; }
+			using (var s = System.IO.File.OpenRead(file)) book = new HSSFWorkbook(s);
+		}
+
+		internal void Close()
+		{
+			if (book == null) return;
+			using (var s = System.IO.File.Create(file)) book.Write(s);
+			book = null;
+		}
+
+		static readonly Regex Name = new Regex(@"\[([^\]]*)\]");
+
+		internal int Execute(string sql, List<object> values)
+		{
+			var names = new List<string>();
+			foreach (Match m in Name.Matches(sql)) names.Add(m.Groups[1].Value);
+			if (Regex.IsMatch(sql, @"^\s*CREATE\s+TABLE", RegexOptions.IgnoreCase))
+			{
+				if (book.GetSheet(names[0]) != null) throw new InvalidOperationException("Table '" + names[0] + "' already exists.");
+				IRow head = book.CreateSheet(names[0]).CreateRow(0);
+				for (int i = 1; i < names.Count; i++) head.CreateCell(i - 1).SetCellValue(names[i]);
+				return 0;
+			}
+			ISheet sheet = book.GetSheet(names[0].TrimEnd('$'));
+			if (sheet == null || !Regex.IsMatch(sql, @"^\s*INSERT\s+INTO", RegexOptions.IgnoreCase))
+				throw new InvalidOperationException("The Microsoft Jet database engine could not find the object '" + names[0] + "'.");
+			IRow header = sheet.GetRow(0), row = sheet.CreateRow(sheet.LastRowNum + 1);
+			for (int i = 1; i < names.Count; i++)
+			{
+				int c = 0;
+				while (header.GetCell(c) == null || header.GetCell(c).StringCellValue != names[i])
+					if (++c >= header.LastCellNum) throw new InvalidOperationException("The INSERT INTO statement contains the unknown field name '" + names[i] + "'.");
+				row.CreateCell(c).SetCellValue(Convert.ToString(values[i - 1]));
+			}
+			return 1;
 		}
 	}
 
