@@ -823,8 +823,8 @@ namespace Cremation
 		private System.Data.DataTable fill_daejang()
 		{
 			// g0 is reserved for the page number, and query column j is copied into g(j+1). The
-			// last query column is never copied, so a query can have at most 21 columns (20 copied
-			// plus 1 skipped).
+			// last query column is never copied, so a query can have at most 24 columns (23 copied
+			// plus 1 skipped), as the 사용허가신청 list has.
 			dt_datas = new System.Data.DataTable("daejang");
 			dt_datas.Columns.Add("g0");
 			dt_datas.Columns.Add("g1");
@@ -847,6 +847,9 @@ namespace Cremation
 			dt_datas.Columns.Add("g18");
 			dt_datas.Columns.Add("g19");
 			dt_datas.Columns.Add("g20");
+			dt_datas.Columns.Add("g21");
+			dt_datas.Columns.Add("g22");
+			dt_datas.Columns.Add("g23");
 			try
 			{
 				for(int k = 0; k < dt_datas1.Rows.Count;k++)
