@@ -302,12 +302,11 @@ namespace Cremation
 			try
 			{
 				// The dates are formatted with the current culture's DateTime.ToString inside
-				// cdate, unlike the other queries that use make_start and make_end. Each join can
-				// repeat an energy row once per matching inputs or park row, which is why the loop
-				// groups rows by date.
+				// cdate, unlike the other queries that use make_start and make_end. Inputs and park
+				// are summed per date before the join, so each energy row comes once.
 				Dbcomm.CommandText = "select en.e_date,en.super_price,en.machine_price,en.interest_price,en.etc_price," + 
-					"ins.fire_price,pa.p_price from ((energy as en LEFT JOIN inputs ins on en.e_date=ins.i_date) " + 
-					"LEFT JOIN park as pa on en.e_date=pa.p_date) " + 
+					"ins.fire_price,pa.p_price from ((energy as en LEFT JOIN (select i_date,sum(fire_price) as fire_price from inputs group by i_date) as ins on en.e_date=ins.i_date) " + 
+					"LEFT JOIN (select p_date,sum(p_price) as p_price from park group by p_date) as pa on en.e_date=pa.p_date) " + 
 					"where en.e_date between cdate('" + stime + "') and cdate('" + etime + "') order by en.e_date";
 				Dbreader = Dbcomm.ExecuteReader();
 				
@@ -396,7 +395,7 @@ namespace Cremation
 					}
 										
 					// Fire and park prices are added for every joined row, including the row that
-					// opened the day. Duplicates from the cross join are counted more than once.
+					// opened the day.
 					if(Dbreader["fire_price"].ToString() != "")
 						fire_sum += Convert.ToInt64(Dbreader["fire_price"].ToString());
 					else

@@ -6,7 +6,8 @@
 //   and DateTime.ToString() forms) in a parameter or a quoted literal, and a DateTime parameter,
 //   become "yyyy-MM-dd HH:mm:ss", the one form dates are stored and compared in;
 // - select @@IDENTITY is last_insert_rowid(); '+' next to a quoted string is '||';
-// - @name placeholders are bound by position, in the order the values were added.
+// - @name placeholders are bound by position, in the order the values were added;
+// - x between cdate(a) and cdate(b) holds with a and b in either order, as in Jet.
 // Declared datetime columns read back as DateTime (Mono.Data.Sqlite does that); an expression such
 // as MAX(i_date) that gives a stored date reads back as DateTime too. Other text is kept out of
 // datetime columns by Cremation.sql's CHECKs, as Jet refuses it.
@@ -95,7 +96,9 @@ namespace System.Data.OleDb
 				at = lit.Index + lit.Length;
 			}
 			sql.Append(Code(text.Substring(at), at > 0, false, cmd, ref next));
-			cmd.CommandText = sql.ToString();
+			// Jet takes BETWEEN's bounds in either order (get_merit_paper gives the later date first).
+			cmd.CommandText = Regex.Replace(sql.ToString(), @"\bbetween\s+(\([^()]*\))\s+and\s+(\([^()]*\))",
+				"between min($1,$2) and max($1,$2)", RegexOptions.IgnoreCase);
 			return cmd;
 		}
 
