@@ -325,6 +325,8 @@ namespace Cremation
 
 		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// 열린 목록 창을 먼저 닫아 표시항목이 register.xml에 남도록 함
+			foreach(Form f in this.OwnedForms) f.Close();
 			Dbconn.Oledb_Close();
 		}
 	}
