@@ -352,7 +352,10 @@ namespace Cremation
                     park_input(datas, input_num, user_in, origin);
                     // park_input writes p_count 0; the rewritten row keeps its place behind the
                     // extension rows.
-                    Dbcomm.CommandText = "update park set p_count=" + count + " where p_type=0 and i_num=" + input_num;
+                    Dbcomm.Parameters.Clear();
+                    Dbcomm.Parameters.Add("@p_count", count);
+                    Dbcomm.Parameters.Add("@i_num", input_num);
+                    Dbcomm.CommandText = "update park set p_count=@p_count where p_type=0 and i_num=@i_num";
                     Dbcomm.ExecuteNonQuery();
 
                 }
