@@ -183,7 +183,7 @@ namespace Cremation
 			// 
 			this.label2.Location = new System.Drawing.Point(28, 84);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(100, 12);
+			this.label2.Size = new System.Drawing.Size(100, 16);
 			this.label2.TabIndex = 165;
 			this.label2.Text = "물품목록";
 			// 
@@ -200,7 +200,7 @@ namespace Cremation
 			// 
 			this.label4.Location = new System.Drawing.Point(28, 12);
 			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(100, 12);
+			this.label4.Size = new System.Drawing.Size(100, 16);
 			this.label4.TabIndex = 167;
 			this.label4.Text = "입력날짜 및 식권";
 			// 
@@ -244,7 +244,7 @@ namespace Cremation
 			// 
 			this.label9.Location = new System.Drawing.Point(644, 12);
 			this.label9.Name = "label9";
-			this.label9.Size = new System.Drawing.Size(72, 12);
+			this.label9.Size = new System.Drawing.Size(72, 16);
 			this.label9.TabIndex = 172;
 			this.label9.Text = "식권반납수:";
 			this.label9.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -253,7 +253,7 @@ namespace Cremation
 			// 
 			this.label6.Location = new System.Drawing.Point(4, 13);
 			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(64, 12);
+			this.label6.Size = new System.Drawing.Size(64, 16);
 			this.label6.TabIndex = 171;
 			this.label6.Text = "입력날짜 :";
 			this.label6.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -272,7 +272,7 @@ namespace Cremation
 			// 
 			this.label8.Location = new System.Drawing.Point(440, 12);
 			this.label8.Name = "label8";
-			this.label8.Size = new System.Drawing.Size(100, 12);
+			this.label8.Size = new System.Drawing.Size(100, 16);
 			this.label8.TabIndex = 169;
 			this.label8.Text = "식권마지막번호:";
 			this.label8.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -281,7 +281,7 @@ namespace Cremation
 			// 
 			this.label7.Location = new System.Drawing.Point(252, 12);
 			this.label7.Name = "label7";
-			this.label7.Size = new System.Drawing.Size(84, 12);
+			this.label7.Size = new System.Drawing.Size(84, 16);
 			this.label7.TabIndex = 168;
 			this.label7.Text = "식권시작번호:";
 			this.label7.TextAlign = System.Drawing.ContentAlignment.TopRight;
