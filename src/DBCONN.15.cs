@@ -706,7 +706,7 @@ namespace Cremation
 		/// </summary>
 		/// <param name="str"></param>
 		/// <returns></returns>
-		private bool num_check(string str)
+		public bool num_check(string str)
 		{
 			int count = 0;
 			try

@@ -962,35 +962,8 @@ namespace Cremation
 			TextBox box = (TextBox)sender;
 			if(box.Text.Trim() != "")
 			{
-				if(!this.num_check(box.Text.Trim())){MessageBox.Show("확인하세요.");box.Text="0";return;}
+				if(!Dbconn.num_check(box.Text.Trim())){MessageBox.Show("확인하세요.");box.Text="0";return;}
 			}else{box.Text="0";}
-		}
-
-		private bool num_check(string str)
-		{
-			int i=0;
-			try{
-				for(int index=0;index<str.Length;index++)
-				{
-					if(!char.IsNumber(str,index))
-					{
-						if(index==0)
-						{
-							if(str.Substring(0,1)=="-"){continue;}
-							else{return false;}
-						}else
-						{
-							if(str.Substring(index,1)==".")
-							{
-								if(i>1){return false;}
-								else{i++;}
-							}
-							else{return false;}
-						}
-					}
-				}
-			}catch{}
-			return true;
 		}
 	}
 }
