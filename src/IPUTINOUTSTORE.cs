@@ -183,7 +183,7 @@ namespace Cremation
 			// 
 			this.label2.Location = new System.Drawing.Point(28, 84);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(100, 12);
+			this.label2.Size = new System.Drawing.Size(100, 16);
 			this.label2.TabIndex = 165;
 			this.label2.Text = "물품목록";
 			// 
@@ -200,7 +200,7 @@ namespace Cremation
 			// 
 			this.label4.Location = new System.Drawing.Point(28, 12);
 			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(100, 12);
+			this.label4.Size = new System.Drawing.Size(100, 16);
 			this.label4.TabIndex = 167;
 			this.label4.Text = "입력날짜 및 식권";
 			// 
@@ -244,7 +244,7 @@ namespace Cremation
 			// 
 			this.label9.Location = new System.Drawing.Point(644, 12);
 			this.label9.Name = "label9";
-			this.label9.Size = new System.Drawing.Size(72, 12);
+			this.label9.Size = new System.Drawing.Size(72, 16);
 			this.label9.TabIndex = 172;
 			this.label9.Text = "식권반납수:";
 			this.label9.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -253,7 +253,7 @@ namespace Cremation
 			// 
 			this.label6.Location = new System.Drawing.Point(4, 13);
 			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(64, 12);
+			this.label6.Size = new System.Drawing.Size(64, 16);
 			this.label6.TabIndex = 171;
 			this.label6.Text = "입력날짜 :";
 			this.label6.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -272,7 +272,7 @@ namespace Cremation
 			// 
 			this.label8.Location = new System.Drawing.Point(440, 12);
 			this.label8.Name = "label8";
-			this.label8.Size = new System.Drawing.Size(100, 12);
+			this.label8.Size = new System.Drawing.Size(100, 16);
 			this.label8.TabIndex = 169;
 			this.label8.Text = "식권마지막번호:";
 			this.label8.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -281,7 +281,7 @@ namespace Cremation
 			// 
 			this.label7.Location = new System.Drawing.Point(252, 12);
 			this.label7.Name = "label7";
-			this.label7.Size = new System.Drawing.Size(84, 12);
+			this.label7.Size = new System.Drawing.Size(84, 16);
 			this.label7.TabIndex = 168;
 			this.label7.Text = "식권시작번호:";
 			this.label7.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -1289,6 +1289,7 @@ private System.Data.DataTable get_data_sale()
 	long total_price9=0;
 	long total_price10=0;
 	long total_price11=0;
+	long total_price12=0;
 
 	try
 	{
@@ -1351,6 +1352,7 @@ private System.Data.DataTable get_data_sale()
 				// rows built after the loop.
 				if(machine_count<9)
 				{
+					total_price12+=Convert.ToInt64(dt_data.Rows[i]["판매금액"].ToString());
 					// A 자판기 row with an empty name adds a blank row to each location table. This
 					// keeps the three tables the same length.
 					if(dt_data.Rows[i]["물품명"].ToString()!="")
@@ -1612,7 +1614,7 @@ private System.Data.DataTable get_data_sale()
 		else{dt_sale10.Rows[0]["bone_total_price"]="-";}
 		if(total_price2.ToString()!="0"){dt_sale10.Rows[0]["bag_total_price"] =com(total_price2.ToString());}
 		else{dt_sale10.Rows[0]["bag_total_price"] ="-";}
-		if((total_price3+total_price4+total_price5).ToString()!="0"){dt_sale10.Rows[0]["machine_total_price"]=com((total_price3+total_price4+total_price5).ToString());}
+		if((total_price3+total_price4+total_price5+total_price12).ToString()!="0"){dt_sale10.Rows[0]["machine_total_price"]=com((total_price3+total_price4+total_price5+total_price12).ToString());}
 		else{dt_sale10.Rows[0]["machine_total_price"]="-";}
 		if(total_price9.ToString()!="0"){dt_sale10.Rows[0]["name_total_price"]=com(total_price9.ToString());}
 		else{dt_sale10.Rows[0]["name_total_price"]="-";}
@@ -1624,15 +1626,15 @@ private System.Data.DataTable get_data_sale()
 		else{dt_sale10.Rows[0]["etc_total_price"]="-";}
 		// The grand total is every category total, plus the two amounts from
 		// fire_park_using_price.
-		dt_sale10.Rows[0]["final_price"]=com((total_price1+total_price2+total_price3+total_price4+total_price5+total_price10+total_price11+Convert.ToInt64(ticket[0])+Convert.ToInt64(ticket[1])+total_price9).ToString());
+		dt_sale10.Rows[0]["final_price"]=com((total_price1+total_price2+total_price3+total_price4+total_price5+total_price10+total_price11+total_price12+Convert.ToInt64(ticket[0])+Convert.ToInt64(ticket[1])+total_price9).ToString());
 		dt_sale10.Rows[0]["ticket_return"]=this.txt_return_ticket.Text.Trim();
 		// Tickets sold = end - start + 1 - returned. For example, start 101, end 150 and 2
 		// returned give 48.
-		if(Convert.ToInt32(this.txt_end_ticket.Text.Trim())>Convert.ToInt32(this.txt_start_ticket.Text.Trim()))
+		if(Convert.ToInt32(this.txt_end_ticket.Text.Trim())>=Convert.ToInt32(this.txt_start_ticket.Text.Trim()))
 		{dt_sale10.Rows[0]["ticket_sale"]=Convert.ToInt32(this.txt_end_ticket.Text.Trim())- Convert.ToInt32(this.txt_start_ticket.Text.Trim())+1- Convert.ToInt32(this.txt_return_ticket.Text.Trim());}
 		else
 		{
-			// When the end number is not above the start, the count is taken as wrapping past
+			// When the end number is below the start, the count is taken as wrapping past
 			// 2000. For example, start 1990, end 10 and 0 returned give 2000 - 1990 + 1 + 10 = 21.
 			dt_sale10.Rows[0]["ticket_sale"]=2000-Convert.ToInt32(this.txt_start_ticket.Text.Trim())+1+Convert.ToInt32(this.txt_end_ticket.Text.Trim())- Convert.ToInt32(this.txt_return_ticket.Text.Trim());
 		}
