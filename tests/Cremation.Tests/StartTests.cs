@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,6 +34,34 @@ namespace Cremation.Tests
 					started.Oledb_Close();
 				}
 				finally { File.Delete(beside); }
+			}
+		}
+
+		[Fact]
+		public void DatabaseMissing_TheFileDialogComesUp_TheChosenFileIsOpenedAndKept()
+		{
+			using (var db = new TestDb())
+			{
+				db.Exec("update admin set a_place='하늘공원'");
+				db.WriteConfig(Path.Combine(db.Dir, "gone.mdb"));
+				DBCONN started = null;
+				bool asked = false;
+				TestDb.Modal(() => started = new DBCONN(), f =>
+				{
+					var owner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+					// Mono's file dialog: its window holds the dialog, whose file box and Open button are filled and pressed.
+					var dialog = owner == null ? null : owner.GetValue(f) as OpenFileDialog;
+					if (dialog == null) return false;
+					asked = true;
+					var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = db.DbPath;
+					((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+					return true;
+				});
+				Assert.True(asked);
+				Assert.Equal("하늘공원", started.get_title());
+				Assert.Contains("<DB경로>" + db.DbPath + "</DB경로>", File.ReadAllText(TestDb.ConfigPath));
+				started.Oledb_Close();
 			}
 		}
 
