@@ -889,7 +889,6 @@ namespace Cremation
 			// 
 			// btn_ok
 			// 
-			this.btn_ok.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btn_ok.Location = new System.Drawing.Point(288, 300);
 			this.btn_ok.Name = "btn_ok";
 			this.btn_ok.Size = new System.Drawing.Size(88, 23);
@@ -899,7 +898,6 @@ namespace Cremation
 			// 
 			// btn_cancel
 			// 
-			this.btn_cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btn_cancel.Location = new System.Drawing.Point(388, 300);
 			this.btn_cancel.Name = "btn_cancel";
 			this.btn_cancel.Size = new System.Drawing.Size(88, 23);
@@ -1058,8 +1056,7 @@ namespace Cremation
 
 		private void btn_ok_Click(object sender, System.EventArgs e)
 		{
-			// Saving runs before closing. The form closes whether or not the save succeeded, and
-			// the button's DialogResult is OK in either case.
+			// Saving runs before closing. The form closes whether or not the save succeeded.
 			save_config_datas();
 			// Set before Close so CONFIG_Closing skips its discard prompt.
 			form_exit=true;

@@ -251,7 +251,6 @@ namespace Cremation
 			// 
 			// tb_cancel
 			// 
-			this.tb_cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.tb_cancel.Location = new System.Drawing.Point(592, 80);
 			this.tb_cancel.Name = "tb_cancel";
 			this.tb_cancel.Size = new System.Drawing.Size(112, 23);
@@ -1072,13 +1071,11 @@ namespace Cremation
 				txt_d_cause.Text= d_single[5];
 				txt_d_memo.Text= d_single[7];
 				txt_d_input.Text= d_single[9];
-				MessageBox.Show(type);
 				if(type=="사용자변경신청")
 				{
 					this.btn_u_print.Visible=true;
 					txt_u_name.Text  = user_info[0];
 					txt_u_address.Text  = user_info[2] + " " + user_info[3];
-					MessageBox.Show(user_info[1]);
 					txt_u_number.Text  = user_info[1];
 					txt_u_phone.Text  = user_info[5];
 					txt_u_cell.Text  = user_info[6];
@@ -1086,7 +1083,6 @@ namespace Cremation
 					txt_au_name1.Text  = exstension_info[0];
 					txt_au_address1.Text  = exstension_info[3];
 					txt_au_address2.Text  = exstension_info[4];
-					MessageBox.Show(exstension_info[2].Split('-').Length.ToString());
 					if(exstension_info[2] !="")
 					{
 						// Only a value containing '-' is split into the two halves; a value

@@ -28,9 +28,11 @@ namespace Cremation
 		private bool form_exit;
 		/// <summary>
 		/// Taken from the loaded permit and passed back on save: the class-row issue, the
-		/// cremation permit number and the reporter's count, date, type and issue.
+		/// cremation permit number, the deceased's stored class and the reporter's count, date,
+		/// type and issue.
 		/// </summary>
 		private string issue = "";
+		private string d_class = "";
 		private string fire_issue = "";
 		private string[] user_data = null;
 		private CheckBox[] p_check;
@@ -1171,7 +1173,6 @@ namespace Cremation
 			this.tb_cancel.Size = new System.Drawing.Size(112, 23);
 			this.tb_cancel.TabIndex = 6;
 			this.tb_cancel.Text = "취 소";
-			this.tb_cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.tb_cancel.Click += new System.EventHandler(this.tb_cancel_Click);
 			// 
 			// btn_print
@@ -1322,6 +1323,7 @@ namespace Cremation
 			txt_d_memo.Text = single[11];
 			cb_d_type.Text = single[12];
 			txt_open_place.Text = single[13];
+			d_class = single[10];
 
 			txt_u_name.Text = user_data[0];
 			txt_u_number1.Text = user_data[1];
@@ -1399,7 +1401,8 @@ namespace Cremation
 				deceased_datas[8] = txt_d_kind.Text;
 				deceased_datas[9] = txt_d_memo.Text;
 				deceased_datas[10] = cb_d_type.Text;
-				deceased_datas[11] = i_class;
+				// A request row shows the list's class; the deceased keeps the class it has.
+				deceased_datas[11] = other ? d_class : i_class;
 				deceased_datas[12] = date;
 				deceased_datas[13] = txt_open_place.Text;
 

@@ -717,7 +717,17 @@ try{
 			my_row["금일재고"]="0";
 			my_row["판매금액"]="0";
 			my_row["이익금"]="0";
+			// Mono's DataGrid sticks when a row is added to an empty bound table, so the first
+			// row goes in unbound and the grid is bound again as Datagrid_data_fill binds it.
+			bool empty=dt_data.Rows.Count==0;
+			if(empty){this.Datagrid.DataSource=null;}
 			dt_data.Rows.Add(my_row);
+			if(empty)
+			{
+				this.Datagrid.DataSource=dt_data;
+				CurrencyManager cm = (CurrencyManager)this.BindingContext[Datagrid.DataSource, Datagrid.DataMember];
+				((DataView)(cm.List)).AllowNew=false;
+			}
 
 				// Pointing at the new row and calling the handler by hand normalises it and leaves
 				// point on the grid's current cell.

@@ -1221,8 +1221,8 @@ namespace Cremation
 				// -1 opens the edit form for a new entry instead of an existing record.
 				edit = new EDIT( type , -1, Dbconn);
 				edit.ShowDialog();
-				btn_search_Click(new object(), new EventArgs());
 			}
+			btn_search_Click(new object(), new EventArgs());
 			// Reloads the main window so its counts reflect the change.
 			Main.main_refresh();
 		}

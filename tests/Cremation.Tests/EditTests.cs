@@ -69,11 +69,11 @@ namespace Cremation.Tests
 			return db.Dbconn.first_num;
 		}
 
-		/// <summary>A stored request opened as the request list opens it (its debug message boxes answered).</summary>
+		/// <summary>A stored request opened as the request list opens it, with no message box.</summary>
 		static EDIT Open(TestDb db, string type, int num)
 		{
 			var e = new EDIT(type, num, db.Dbconn);
-			TestDb.Answer(() => e.out_update_run(num));
+			Assert.Equal("", TestDb.Answer(() => e.out_update_run(num)));
 			return e;
 		}
 

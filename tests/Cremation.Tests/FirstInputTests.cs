@@ -246,6 +246,27 @@ namespace Cremation.Tests
 		}
 
 		[Fact]
+		public void EnshrinedPermit_WithRemovalRequest_ReopenedAsRequestRow_StaysRemoved()
+		{
+			using (var db = new TestDb())
+			{
+				var f = New(db, "rb_park");
+				Set(f, "txt_p_number", "A-101");
+				Period(f, 1, "2026-03-02", "2041-03-01", "최초");
+				Save(f);
+				int i = db.Dbconn.first_num;
+				Assert.True(db.Dbconn.grave_out_application_work("유골반출신청", new[] { "2026-03-11", "3", i.ToString(), "4", "-1", "", "2026-03-12" }));
+
+				var e = new FIRSTINPUT(db.Dbconn);
+				Assert.Equal("", TestDb.Answer(() => e.update_setting2(Key(db, i))));
+				Assert.True(F<RadioButton>(e, "rb_park").Checked);
+				Set(e, "txt_u_phone", "031-555-6666");
+				Save(e);
+				Assert.Equal("3|031-555-6666", db.Scalar("select d_class||'|'||u_phone from deceased d join users u on u.i_num=d.i_num where d.i_num=" + i));
+			}
+		}
+
+		[Fact]
 		public void ZipLookup_FillsTheAddressOfTheButtonsBox()
 		{
 			using (var db = new TestDb())

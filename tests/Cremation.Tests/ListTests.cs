@@ -123,6 +123,7 @@ namespace Cremation.Tests
 					TestDb.Click(f, "btn_apply_Click");
 				});
 				Assert.Equal("1", main.lbl_day.Text);
+				Assert.Equal(Today + "|1|홍길동", Cells(p, 0, 3));
 				Entry(db, "이영희", "박영수", "2024-03-02");
 
 				Search(p, Today, Today);
@@ -202,8 +203,6 @@ namespace Cremation.Tests
 					F<TextBox>(f, "txt_weather").Text = "맑음";
 					TestDb.Click(f, "btn_save_Click");
 				});
-				Assert.Empty(List(p).Items);
-				TestDb.Click(p, "button1_Click");
 				Assert.Equal(Today + "|12|0|0|0|0|0|맑음", Rows(p));
 
 				Pick(p, 0);

@@ -111,6 +111,23 @@ namespace Cremation.Tests
 		}
 
 		[Fact]
+		public void OkAndCancel_OfSettingsRequestAndPermit_CloseWithoutTheDiscardQuestion()
+		{
+			using (var db = new TestDb())
+			{
+				string msgs = "";
+				var presses = new (Form, string)[] { (new CONFIG(db.Dbconn), "btn_ok"), (new CONFIG(db.Dbconn), "btn_cancel"),
+					(new EDIT("유택사용신청", -1, db.Dbconn), "tb_cancel"), (new FIRSTINPUT(db.Dbconn), "tb_cancel") };
+				foreach (var (w, button) in presses)
+				{
+					w.Shown += (s, e) => w.BeginInvoke((MethodInvoker)(() => Get<Button>(w, button).PerformClick()));
+					msgs += TestDb.Answer(() => w.ShowDialog(), DialogResult.No);
+				}
+				Assert.Equal("저장되었습니다.\n", msgs);
+			}
+		}
+
+		[Fact]
 		public void Settings_Lists_AddAndDelete_WithTheCodesRefusals_AndTheDatabasePath()
 		{
 			using (var db = new TestDb())

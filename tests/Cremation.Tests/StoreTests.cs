@@ -179,6 +179,23 @@ namespace Cremation.Tests
 		}
 
 		[Fact]
+		public void Day_FirstItemsAddedWhileTheWindowIsOpen_CanBeTyped()
+		{
+			using (var db = new TestDb())
+			{
+				var f = Open(db, "2024-03-04");
+				db.Exec("insert into store_item(i_gname,name,in_price,out_price) values('유골함','대리석함',30000,50000),('명패','명패',5000,10000)");
+				f.Show();
+				var s = new STORESEARCH(null, f, db.Dbconn);
+				Pick(s, 0, "btn_add_Click");
+				Pick(s, 1, "btn_add_Click");
+				Type(f, 1, 0, "금일입고", "5", "금일출고", "2");
+				Assert.Equal("3|20000", Row(Grid(f).Rows[1], "금일재고", "판매금액"));
+				f.Close();
+			}
+		}
+
+		[Fact]
 		public void StoredDay_PrintsSalesWithFeesAndTickets_AndInOut()
 		{
 			using (var db = new TestDb())
