@@ -591,6 +591,7 @@ namespace Cremation
             }
             catch (Exception ex)
             {
+                if (this.Dbreader != null) this.Dbreader.Close();
                 this.exception(ex.ToString());
             }
             return table;

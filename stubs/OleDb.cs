@@ -7,7 +7,8 @@
 //   become "yyyy-MM-dd HH:mm:ss", the one form dates are stored and compared in;
 // - select @@IDENTITY is last_insert_rowid(); '+' next to a quoted string is '||';
 // - @name placeholders are bound by position, in the order the values were added;
-// - x between cdate(a) and cdate(b) holds with a and b in either order, as in Jet.
+// - x between cdate(a) and cdate(b) holds with a and b in either order, as in Jet;
+// - while a command's reader is open, that command runs nothing else, as in OLE DB.
 // Declared datetime columns read back as DateTime (Mono.Data.Sqlite does that); an expression such
 // as MAX(i_date) that gives a stored date reads back as DateTime too. Other text is kept out of
 // datetime columns by Cremation.sql's CHECKs, as Jet refuses it.
@@ -67,13 +68,15 @@ namespace System.Data.OleDb
 
 		public OleDbCommand() { Parameters = new OleDbParameterCollection(); }
 
+		OleDbDataReader reader;
+
 		public int ExecuteNonQuery()
 		{
 			if (Connection.Excel != null) return Connection.Excel.Execute(CommandText, Parameters.Values);
 			return ToSqlite().ExecuteNonQuery();
 		}
 		public object ExecuteScalar() { return ToSqlite().ExecuteScalar(); }
-		public OleDbDataReader ExecuteReader() { return new OleDbDataReader(ToSqlite().ExecuteReader()); }
+		public OleDbDataReader ExecuteReader() { return reader = new OleDbDataReader(ToSqlite().ExecuteReader()); }
 
 		static readonly string Canonical = "yyyy-MM-dd HH:mm:ss";
 		static readonly Regex Literal = new Regex("'(?:[^']|'')*'");
@@ -83,6 +86,8 @@ namespace System.Data.OleDb
 		// The SQL rewritten for SQLite, with the parameters bound.
 		internal SqliteCommand ToSqlite()
 		{
+			if (reader != null && !reader.IsClosed)
+				throw new InvalidOperationException("There is already an open DataReader associated with this Command which must be closed first.");
 			var cmd = new SqliteCommand(Connection.Sqlite);
 			string text = CommandText ?? "";
 			var sql = new StringBuilder();
@@ -200,6 +205,7 @@ namespace System.Data.OleDb
 
 		public bool Read() { return r.Read(); }
 		public void Close() { r.Close(); }
+		public bool IsClosed { get { return r.IsClosed; } }
 		public bool IsDBNull(int i) { return r.IsDBNull(i); }
 		public DateTime GetDateTime(int i) { return r.GetDateTime(i); }
 		public object this[string name] { get { return this[r.GetOrdinal(name)]; } }
