@@ -150,8 +150,6 @@ namespace Cremation
                     query += ",'" + quote_text(datas[10]) + "'," + s_number + ")";
                     Dbcomm.CommandText = query;
 
-                    Clipboard.SetDataObject(query);
-
 
                     if (Dbcomm.ExecuteNonQuery() == 1)
                     {
@@ -205,10 +203,11 @@ namespace Cremation
                             }
 
                             // An empty datas[5] means no permit number was typed, so the number
-                            // from the cremation row just written is used.
+                            // from the cremation row just written is used; without one it stays 0.
                             if (datas[5] == "")
                             {
-                                fire_issue = Convert.ToInt32(fire_data[1]);
+                                if (fire_data[1] != "")
+                                    fire_issue = Convert.ToInt32(fire_data[1]);
                             }
                             else
                             {
@@ -227,7 +226,7 @@ namespace Cremation
                             if (datas[2] == "0")//화장을 선택하지 않은 고인의 경우
                             {
                                 Dbcomm.Parameters.Add("@fire_inout", datas[15]);
-                                Dbcomm.CommandText = "update inputs set i_date=@i_date, i_class=@i_class, class_num=" + cl_num + ",fire_choice=@fire_choice,exemption=='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + in_num;
+                                Dbcomm.CommandText = "update inputs set i_date=@i_date, i_class=@i_class, class_num=" + cl_num + ",fire_choice=@fire_choice,exemption='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + in_num;
                             }
                             else
                             {
@@ -239,7 +238,7 @@ namespace Cremation
                                 Dbcomm.Parameters.Add("@fire_time", datas[3].Split(',')[1] + "," + datas[3].Split(',')[2]);
                                 Dbcomm.Parameters.Add("@fire_price", datas[4]);
                                 Dbcomm.Parameters.Add("@fire_inout", datas[15]);
-                                Dbcomm.CommandText = "update inputs set i_date=@i_date, i_class=@i_class, class_num=" + cl_num + ",fire_choice=@fire_choice,fire_place=@fire_place,fire_date=@fire_date,fire_time=@fire_time,fire_price=@fire_price,fire_issue=" + fire_issue + ",exemption=='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + in_num;
+                                Dbcomm.CommandText = "update inputs set i_date=@i_date, i_class=@i_class, class_num=" + cl_num + ",fire_choice=@fire_choice,fire_place=@fire_place,fire_date=@fire_date,fire_time=@fire_time,fire_price=@fire_price,fire_issue=" + fire_issue + ",exemption='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + in_num;
                             }
                         }
                         else
@@ -393,7 +392,8 @@ namespace Cremation
                 // the new cremation row.
                 if (datas[5] == "")
                 {
-                    fire_issue = Convert.ToInt32(fire_data[1]);
+                    if (fire_data[1] != "")
+                        fire_issue = Convert.ToInt32(fire_data[1]);
                 }
                 else
                 {
@@ -412,7 +412,7 @@ namespace Cremation
                 if (datas[2] == "0")//화장을 선택하지 않은 고인의 경우
                 {
                     Dbcomm.Parameters.Add("@fire_inout", datas[15]);
-                    Dbcomm.CommandText = "update inputs set fire_choice=0,exemption=='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + input_num;
+                    Dbcomm.CommandText = "update inputs set fire_choice=0,exemption='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + input_num;
                 }
                 else
                 {
@@ -422,7 +422,7 @@ namespace Cremation
                     Dbcomm.Parameters.Add("@fire_time", datas[3].Split(',')[1] + "," + datas[3].Split(',')[2]);
                     Dbcomm.Parameters.Add("@fire_price", datas[4]);
                     Dbcomm.Parameters.Add("@fire_inout", datas[15]);
-                    Dbcomm.CommandText = "update inputs set fire_choice=@fire_choice,fire_place=@fire_place,fire_date=@fire_date,fire_time=@fire_time,fire_price=@fire_price,fire_issue=" + fire_issue + ",exemption=='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + input_num;
+                    Dbcomm.CommandText = "update inputs set fire_choice=@fire_choice,fire_place=@fire_place,fire_date=@fire_date,fire_time=@fire_time,fire_price=@fire_price,fire_issue=" + fire_issue + ",exemption='" + quote_text(ex) + "',fire_inout=@fire_inout where i_num=" + input_num;
                 }
                 Dbcomm.ExecuteNonQuery();
 
@@ -559,11 +559,12 @@ namespace Cremation
                     Dbcomm.ExecuteNonQuery();
                 }
 
-                // For a kept multi-row entry, class_num is meant to point at the new base park row
-                // found above.
+                // For a kept multi-row entry, class_num points at the new base park row found
+                // above.
                 if (i_class == 1 && sub_type == 1 && count>1)
                 {
-                    Dbcomm.CommandText = "update inputs set class_num=" + p_num + "where i_num=" + i_num;
+                    Dbcomm.CommandText = "update inputs set class_num=" + p_num + " where i_num=" + i_num;
+                    Dbcomm.ExecuteNonQuery();
                 }
                 else
                 {

@@ -191,9 +191,9 @@ namespace Cremation
                         }
                         if (Dbreader["g_date"].ToString() != "")                        //유택사용
                         {
-                            // Ordinal 23 is g_date. Note that p_num here takes o_num, not g_num.
+                            // Ordinal 23 is g_date.
                             dr["regi_date"] = Dbreader.GetDateTime(23).ToString("u").Substring(0, 10);   //매장날짜
-                            dr["p_num"] = Dbreader["o_num"];
+                            dr["p_num"] = Dbreader["g_num"];
                             dr["regi_u_class"] = "유택";  
                             if (Dbreader["fire_price"].ToString() != "")
                             {
@@ -259,8 +259,8 @@ namespace Cremation
             }
             catch(Exception ex)
             {
-                // On any failure the rows read so far are still returned. The reader may be left
-                // open in that case.
+                if (Dbreader != null) Dbreader.Close();
+                // On any failure the rows read so far are still returned.
                 exception(ex.ToString());
             }
             return dt_datas1;            
@@ -363,6 +363,7 @@ namespace Cremation
             }
             catch(Exception ex)
             {
+                check = false;
                 exception(ex.ToString());
             }
             return check;
@@ -808,6 +809,7 @@ namespace Cremation
             }
             catch(Exception ex)
             {
+                check = false;
                 exception(ex.ToString());
             }
 

@@ -559,10 +559,11 @@ namespace Cremation
 			try
 			{   
 				// When [11] is blank, the issue argument becomes p_issue and is written straight
-				// into the SQL. When [11] is filled it is bound as a parameter.
+				// into the SQL, 1 when there is none (-1), as gravbe_input does. When [11] is
+				// filled it is bound as a parameter.
 				if(datas[11]=="")
 				{
-					p_num=issue;
+					p_num=issue != -1 ? issue : 1;
 				}
 
 				string[] str0=datas[8].Split('|');///string으로 구분
@@ -578,8 +579,6 @@ namespace Cremation
 					string[] str1_1=str0[1].Split(',');//금액
 					Dbcomm.Parameters.Clear();
 					q="insert into park(p_issue,i_num,p_date,d_num,p_number,p_price,set_date,period,period2,p_reason,p_type,p_count) values(";
-					// If [11] is blank and issue is -1, nothing is written for p_issue, leaving
-					// the VALUES list one entry short.
 					if(datas[11] != "")
 					{
 						Dbcomm.Parameters.Add("@p_issue",datas[11]);

@@ -85,6 +85,18 @@ namespace Cremation.Tests
 			return "";
 		}
 
+		/// <summary>A permit on A-101 for 2026-03-02 to 2041-03-01, extended to 2056-03-01 as EDIT files it; returns its i_num.</summary>
+		static int Extended(TestDb db)
+		{
+			var f = New(db, "rb_park");
+			Set(f, "txt_p_number", "A-101");
+			Period(f, 1, "2026-03-02", "2041-03-01", "최초");
+			Save(f);
+			int i = db.Dbconn.first_num;
+			Assert.True(db.Dbconn.park_period_extension(new[] { "2056-03-01", "연장", "50000", "2026-03-10", "" }, new[] { "2026-03-10", "2", i.ToString(), "1", "-1", "" }));
+			return i;
+		}
+
 		static string Rows(TestDb db, string sql) { return db.Scalar("select group_concat(x, ';') from (" + sql + ")").ToString(); }
 
 		[Fact]
@@ -263,6 +275,45 @@ namespace Cremation.Tests
 				Set(e, "txt_u_phone", "031-555-6666");
 				Save(e);
 				Assert.Equal("3|031-555-6666", db.Scalar("select d_class||'|'||u_phone from deceased d join users u on u.i_num=d.i_num where d.i_num=" + i));
+			}
+		}
+
+		[Fact]
+		public void ExtendedPermit_Deleted_FirstTermCurrentAgain()
+		{
+			using (var db = new TestDb())
+			{
+				int i = Extended(db);
+				Assert.True(db.Dbconn.first_input_delete(i));
+				Assert.Equal("0|최초|0|" + db.Scalar("select p_num from park"), Rows(db, "select p_count||'|'||p_reason||'|'||sub_type||'|'||class_num as x from park join inputs using(i_num)"));
+			}
+		}
+
+		[Fact]
+		public void GravePermit_WithRemovalRequest_ListRowKeepsItsGraveRow()
+		{
+			using (var db = new TestDb())
+			{
+				var f = New(db, "rb_grave");
+				Day(f, "Datetime_g_date", "2026-03-05");
+				Save(f);
+				int i = db.Dbconn.first_num;
+				Assert.True(db.Dbconn.grave_out_application_work("유골반출신청", new[] { "2026-03-11", "3", i.ToString(), "4", "-1", "", "2026-03-12" }));
+				Assert.Equal(i + "," + db.Scalar("select g_num from grave") + ",4,유택", Key(db, i));
+			}
+		}
+
+		[Fact]
+		public void PermitList_TermWithoutDate_Reported_LaterQueriesStillRun()
+		{
+			using (var db = new TestDb())
+			{
+				int i = Extended(db);
+				db.Exec("update park set p_date=null");
+				Assert.NotEqual("", TestDb.Answer(() => Key(db, i), DialogResult.OK));
+				string[] d = null;
+				Assert.Equal("", TestDb.Answer(() => d = db.Dbconn.update_deceased_data(i.ToString())));
+				Assert.Equal("홍길동", d[0]);
 			}
 		}
 
