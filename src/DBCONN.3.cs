@@ -227,6 +227,7 @@ namespace Cremation
             }
             catch (Exception sub_e)
             {
+                if (Dbreader != null) Dbreader.Close();
                 exception(sub_e.ToString());
             }
 

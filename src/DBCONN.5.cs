@@ -140,6 +140,7 @@ namespace Cremation
             }
             catch (Exception exception)
             {
+                if (this.Dbreader != null) this.Dbreader.Close();
                 this.exception(exception.ToString());
             }
             return result;
@@ -325,6 +326,7 @@ namespace Cremation
         {
             int deceasedNum = -1;
             int parkCount = 0;
+            int userCount = 0;
             int classNum = -1;
             int iClass = 0;
             bool success = false;
@@ -333,13 +335,14 @@ namespace Cremation
             {
                 if (type == "사용자변경신청")
                 {
-                    this.Dbcomm.CommandText = "select i_num from users where u_num=" + num;
+                    this.Dbcomm.CommandText = "select i_num,u_count from users where u_num=" + num;
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
                         if (this.Dbreader["i_num"].ToString() != "")
                         {
                             deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                            userCount = Convert.ToInt32(this.Dbreader["u_count"].ToString());
                         }
                     }
                     this.Dbreader.Close();
@@ -355,8 +358,9 @@ namespace Cremation
                         success = false;
                         return success;
                     }
-                    // Every holder of the deceased is shifted down by one after one is removed.
-                    this.Dbcomm.CommandText = "update users set u_count=u_count-1 where i_num=" + deceasedNum;
+                    // Only the earlier holders behind the removed one move down by one, as in the
+                    // extension branch, so the current holder keeps count 0.
+                    this.Dbcomm.CommandText = "update users set u_count=u_count-1 where u_count>" + userCount + " and i_num=" + deceasedNum;
                     this.Dbcomm.ExecuteNonQuery();
                     success = true;
                 }
@@ -370,7 +374,8 @@ namespace Cremation
                         {
                             deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                             parkCount = Convert.ToInt32(this.Dbreader["p_count"].ToString());
-                            Convert.ToInt16(this.Dbreader["p_issue"].ToString());
+                            if (this.Dbreader["p_issue"].ToString() != "")
+                                Convert.ToInt16(this.Dbreader["p_issue"].ToString());
                         }
                     }
                     this.Dbreader.Close();
@@ -413,7 +418,8 @@ namespace Cremation
                         if (this.Dbreader["i_num"].ToString() != "")
                         {
                             deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
-                            Convert.ToInt16(this.Dbreader["g_issue"].ToString());
+                            if (this.Dbreader["g_issue"].ToString() != "")
+                                Convert.ToInt16(this.Dbreader["g_issue"].ToString());
                         }
                     }
                     this.Dbreader.Close();
@@ -517,7 +523,8 @@ namespace Cremation
                         if (this.Dbreader["i_num"].ToString() != "")
                         {
                             deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
-                            Convert.ToInt16(this.Dbreader["o_issue"].ToString());
+                            if (this.Dbreader["o_issue"].ToString() != "")
+                                Convert.ToInt16(this.Dbreader["o_issue"].ToString());
                         }
                     }
                     this.Dbreader.Close();

@@ -272,6 +272,7 @@ public partial class DBCONN
 			FileStream fs = new FileStream(stamp,FileMode.Open	,FileAccess.Read,FileShare.Read,8912);
 			byte[] imagebytes = new byte[System.Convert.ToInt32(fs.Length)];
 			fs.Read(imagebytes,0,imagebytes.Length);
+			fs.Close();
 			dt.Rows[0]["stamp"] = imagebytes;
 		  }
 		  }

@@ -221,6 +221,7 @@ namespace Cremation
             }
             catch (Exception ex)
             {
+                if (Dbreader != null) Dbreader.Close();
                 exception(ex.ToString());
             }
             return dt;

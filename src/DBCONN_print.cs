@@ -179,6 +179,7 @@ namespace Cremation
             }
             catch (Exception ex)
             {
+                if (Dbreader != null) Dbreader.Close();
                 exception(ex.ToString());
             }
 

@@ -212,6 +212,53 @@ namespace Cremation.Tests
 			}
 		}
 
+		[Theory]
+		[InlineData(Extend, "park", "p")]
+		[InlineData(Grave, "grave", "g")]
+		[InlineData(Removal, "outputs", "o")]
+		public void StoredRequest_WithoutIssue_Deleted(string type, string table, string k)
+		{
+			using (var db = new TestDb())
+			{
+				Entry(db, "홍길동", "A-101");
+				int num = File(db, type, "A-101");
+				db.Exec("update " + table + " set " + k + "_issue=null where " + k + "_num=" + num);
+				bool deleted = false;
+				Assert.Equal("", TestDb.Answer(() => deleted = db.Dbconn.change_data_delete(type, num)));
+				Assert.True(deleted);
+				Assert.Equal(0L, db.Scalar("select count(*) from " + table + " where " + k + "_num=" + num));
+			}
+		}
+
+		[Fact]
+		public void HolderChangedTwice_EarlierChangeDeleted_LaterHolderStaysCurrent()
+		{
+			using (var db = new TestDb())
+			{
+				int i = Entry(db, "홍길동", "A-101");
+				int first = File(db, Holder, "A-101");
+				File(db, Holder, "A-101");
+				Assert.True(db.Dbconn.change_data_delete(Holder, first));
+				Assert.Equal("김철수1,박영희0", db.Scalar("select group_concat(u_name||u_count) from users where i_num=" + i));
+			}
+		}
+
+		[Fact]
+		public void ExtensionWithoutStart_Printed_LaterQueriesStillRun()
+		{
+			using (var db = new TestDb())
+			{
+				int i = Entry(db, "홍길동", "A-101");
+				int num = File(db, Extend, "A-101");
+				db.Exec("update park set period=null where p_num=" + num);
+				var e = Open(db, Extend, num);
+				Press(e, "btn_eperiod_print_Click", DialogResult.OK);
+				string[] d = null;
+				Assert.Equal("", TestDb.Answer(() => d = db.Dbconn.update_deceased_data(i.ToString())));
+				Assert.Equal("홍길동", d[0]);
+			}
+		}
+
 		[Fact]
 		public void Mistakes_SaveWithoutDeceased_SearchCancelled_CloseUnsaved_AreCaught()
 		{
