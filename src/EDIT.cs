@@ -1419,6 +1419,7 @@ namespace Cremation
 							if(MessageBox.Show("신청 되었습니다.\n출력하시겠습니까?","정보",MessageBoxButtons.YesNo, MessageBoxIcon.Warning)!=DialogResult.No)
 							{
 								//출력부
+								this_num = Dbconn.first_num ;
 								print_dataset_set();
 							}
 							this.Close();
@@ -1441,6 +1442,7 @@ namespace Cremation
 							if(MessageBox.Show("신청 되었습니다.\n출력하시겠습니까?","정보",MessageBoxButtons.YesNo, MessageBoxIcon.Warning)!=DialogResult.No)
 							{
 								//출력부
+								this_num = Dbconn.first_num ;
 								print_dataset_set();
 							}
 							this.Close();
@@ -1454,7 +1456,9 @@ namespace Cremation
 				}
 			}
 			catch
-			{}
+			{
+				MessageBox.Show("다시확인하세요.");
+			}
 		}
 		
 		private void tb_2_zip1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -1583,6 +1587,10 @@ namespace Cremation
 				if(single[1]!="" && single[2] !="")
 				{
 					txt_d_number.Text = single[1] + "-" + single[2];
+				}
+				else
+				{
+					txt_d_number.Text = "";
 				}
 				txt_d_address.Text = single[3] + " " +  single[4];
 				// Keeps only the text before the first comma of the stored death date.
@@ -1739,6 +1747,7 @@ namespace Cremation
 				{
 					PRINTOUT print = new PRINTOUT(printFileName,ds_data);
 					print.ShowDialog();
+					print.Dispose();
 				}
 				catch
 				{}
