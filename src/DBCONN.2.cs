@@ -150,6 +150,8 @@ namespace Cremation
                     query += ",'" + quote_text(datas[10]) + "'," + s_number + ")";
                     Dbcomm.CommandText = query;
 
+                    Clipboard.SetDataObject(query);
+
 
                     if (Dbcomm.ExecuteNonQuery() == 1)
                     {
