@@ -70,6 +70,7 @@ namespace Cremation
 		
 		public DBCONN() //생성자
 		{
+			XmlTextReader ReadXml=null;
 			try
 			{
 				point="";
@@ -82,7 +83,7 @@ namespace Cremation
 				if(FI.Exists)
 				{
 					//파일이 존재합니다.
-					XmlTextReader ReadXml = new XmlTextReader(Application.StartupPath.ToString()+@"\config.xml");
+					ReadXml = new XmlTextReader(Application.StartupPath.ToString()+@"\config.xml");
 					while(ReadXml.Read())
 					{
 						if(ReadXml.NodeType == System.Xml.XmlNodeType.Element)
@@ -118,6 +119,7 @@ namespace Cremation
 			}     
 			catch
 			{
+				if(ReadXml!=null)ReadXml.Close();
 				default_xml();
 			}
 
@@ -147,24 +149,28 @@ namespace Cremation
 						Dbconn.Open(); //DataBase Open //
 
 						// Treats the file as a valid database only if an admin table with column
-						// aaa can be read. A row with an empty aaa prompts for another file but
-						// still breaks out of the loop, using whichever file was chosen last
-						// without checking it again.
+						// aaa can be read. A row with an empty aaa prompts for another file, which
+						// the next pass opens and checks.
 						Dbcomm.CommandText="select aaa from admin"; 
 						Dbreader=Dbcomm.ExecuteReader();
+						bool valid=true;
 						while(Dbreader.Read())
 						{
 							if(Dbreader["aaa"].ToString()=="")
 							{
 								MessageBox.Show("올바른 자료파일이 아닙니다.\n다시 확인해주세요.");
 								default_setting();
+								valid=false;
 							}
 						}
 						Dbreader.Close();
-						break;
+						if(valid)break;
+						Dbconn.Close();
 					} 
 					catch  
 					{   
+						if(Dbreader!=null)Dbreader.Close();
+						if(Dbconn!=null)Dbconn.Close();
 						MessageBox.Show("올바른 자료파일이 아닙니다.\n다시 확인해주세요.");
 						default_setting();
 					}  

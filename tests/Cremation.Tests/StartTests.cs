@@ -13,7 +13,7 @@ namespace Cremation.Tests
 		static T Get<T>(object form, string name) { return TestDb.Field<T>(form, name); }
 
 		[Fact]
-		public void NewMachine_AnsweringYes_WritesConfigAndOpensTheDatabaseBesideTheExe()
+		public void NewMachineOrUnreadableConfig_AnsweringYes_WritesConfigAndOpensTheDatabaseBesideTheExe()
 		{
 			using (var db = new TestDb())
 			{
@@ -32,13 +32,21 @@ namespace Cremation.Tests
 					Assert.Contains("<exemption>행려자</exemption>", config);
 					Assert.Equal("하늘공원", started.get_title());
 					started.Oledb_Close();
+
+					// A config.xml that cannot be read is rebuilt the same way.
+					File.WriteAllText(TestDb.ConfigPath, "<?xml version=\"1.0\"?>\n<config>\n<stamp>\n</config>\n");
+					msgs = TestDb.Answer(() => started = new DBCONN());
+					Assert.Contains("초기화 하시겠습니까?", msgs);
+					Assert.Contains("<exemption>행려자</exemption>", File.ReadAllText(TestDb.ConfigPath));
+					Assert.Equal("하늘공원", started.get_title());
+					started.Oledb_Close();
 				}
 				finally { File.Delete(beside); }
 			}
 		}
 
 		[Fact]
-		public void DatabaseMissing_TheFileDialogComesUp_TheChosenFileIsOpenedAndKept()
+		public void DatabaseMissingOrRefused_TheFileDialogComesUp_TheChosenFileIsOpenedAndKept()
 		{
 			using (var db = new TestDb())
 			{
@@ -46,21 +54,36 @@ namespace Cremation.Tests
 				db.WriteConfig(Path.Combine(db.Dir, "gone.mdb"));
 				DBCONN started = null;
 				bool asked = false;
-				TestDb.Modal(() => started = new DBCONN(), f =>
+				string chosen = db.DbPath;
+				Func<Form, bool> pick = f =>
 				{
+					if (f.GetType().Name == "MessageBoxForm") { f.Close(); return true; }
 					var owner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
 					// Mono's file dialog: its window holds the dialog, whose file box and Open button are filled and pressed.
 					var dialog = owner == null ? null : owner.GetValue(f) as OpenFileDialog;
 					if (dialog == null) return false;
 					asked = true;
 					var flags = BindingFlags.Instance | BindingFlags.NonPublic;
-					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = db.DbPath;
+					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = chosen;
 					((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
 					return true;
-				});
+				};
+				TestDb.Modal(() => started = new DBCONN(), pick);
 				Assert.True(asked);
 				Assert.Equal("하늘공원", started.get_title());
 				Assert.Contains("<DB경로>" + db.DbPath + "</DB경로>", File.ReadAllText(TestDb.ConfigPath));
+				started.Oledb_Close();
+
+				// A database whose admin row has an empty aaa is refused: the file chosen instead is the one opened.
+				chosen = Path.Combine(db.Dir, "other.mdb");
+				File.Copy(db.DbPath, chosen);
+				db.Exec("update admin set aaa='', a_place='다른공원'");
+				db.WriteConfig(db.DbPath);
+				asked = false;
+				string msgs = TestDb.Modal(() => started = new DBCONN(), pick);
+				Assert.True(asked);
+				Assert.Contains("올바른 자료파일이 아닙니다.", msgs);
+				Assert.Equal("하늘공원", started.get_title());
 				started.Oledb_Close();
 			}
 		}
