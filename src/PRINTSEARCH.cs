@@ -96,11 +96,13 @@ namespace Cremation
 			{
 				// register.xml keeps, for each type, the column items with their visible, width
 				// and align values, plus a "form" table of window sizes. If reading it fails,
-				// Fill_listview throws later, that throw is caught, and the list stays empty.
+				// ds_regi is dropped: Fill_listview throws later, that throw is caught, the list
+				// stays empty, and save_form writes nothing over the file.
 				ds_regi.ReadXml(Application.StartupPath.ToString() + "\\register.xml");
 			}
 			catch
 			{
+				ds_regi = null;
 				MessageBox.Show("환경설정 파일을 읽을수 없습니다.");
 			}
 			// The DM-only check boxes are shown only for the mailing screen.
@@ -1721,7 +1723,7 @@ namespace Cremation
 			try
 			{
 				//preview의 표시항목 변경후 저장
-				for(int i = 0; i < Listview_data.Columns.Count - 1; i++)
+				for(int i = 0; i < Listview_data.Columns.Count; i++)
 				{
 					if(type.Split(',').Length == 1)
 					{
@@ -1947,7 +1949,7 @@ namespace Cremation
 		//폼 종료시
 		private void PRINTSEARCH_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// Saving happens on every close, including a close after register.xml failed to load.
+			// Saving runs on every close; after register.xml failed to load it writes nothing.
 			save_form();
 		}
 		//F1키로 도움말 보기

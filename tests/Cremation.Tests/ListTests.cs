@@ -333,7 +333,7 @@ namespace Cremation.Tests
 		}
 
 		[Fact]
-		public void DisplayItems_HiddenColumnStaysHiddenWhenReopened_AndWhenTheMainWindowCloses()
+		public void DisplayItems_HiddenColumnStaysHiddenWhenReopened_AndWhenTheMainWindowCloses_WithTheLastColumnsWidth_AnUnreadableRegisterIsKept()
 		{
 			using (var db = new TestDb())
 			{
@@ -346,10 +346,18 @@ namespace Cremation.Tests
 				Assert.Equal("신청일자|사망자|사용자|전화번호|관계", Headers(p));
 
 				F<ContextMenu>(p, "Context_view").MenuItems[3].PerformClick();
+				List(p).Columns[5].Width = 123;
 				TestDb.Call(main, "Form1_Closing", main, new CancelEventArgs());
 				var saved = new DataSet();
 				saved.ReadXml(Register);
 				Assert.Equal("1", saved.Tables["사용자변경신청"].Rows[3]["visible"]);
+				Assert.Equal("123", saved.Tables["사용자변경신청"].Rows[5]["width"]);
+
+				db.Dbconn.Oledb_Open();
+				File.WriteAllText(Register, "<register><form>");
+				Assert.Contains("환경설정 파일을 읽을수 없습니다.", TestDb.Answer(() => p = Open(main, "사용자변경신청")));
+				p.Close();
+				Assert.Equal("<register><form>", File.ReadAllText(Register));
 			}
 		}
 	}
