@@ -999,7 +999,7 @@ namespace Cremation
 							break;		 
 						case "stamp":
 							reader.Read();
-							if(reader.Value!=null)
+							if(reader.NodeType==XmlNodeType.Text)
 							{
 								Textbox_stamp.Text = reader.Value;
 								show_image(reader.Value);
@@ -1313,7 +1313,7 @@ namespace Cremation
 			{
 				if(zipform.cb_zip.SelectedIndex!=-1)
 				{
-					if(sender.ToString()=="2")
+					if(sender==Button_search_address)
 					{
 						Textbox_address1.Text=zipform.cb_zip.SelectedItem.ToString();
 						Textbox_address2.Focus();
@@ -1396,8 +1396,10 @@ namespace Cremation
 		{
 			try
 			{
-				// A Bitmap built from a file keeps that file locked while the image is in use.
+				// A Bitmap built from a file keeps that file locked while the image is in use,
+				// so the one shown before is disposed when another replaces it.
 				Bitmap bit = new Bitmap(path,false);
+				if(Picture_stamp.Image!=null)Picture_stamp.Image.Dispose();
 				Picture_stamp.Image = bit;
 				
 			}
@@ -1408,6 +1410,7 @@ namespace Cremation
 					// Falls back to no.jpg in the program folder. If that also fails, the picture
 					// box keeps whatever it showed before.
 					Bitmap bit = new Bitmap(Application.StartupPath+"\\no.jpg",false);
+					if(Picture_stamp.Image!=null)Picture_stamp.Image.Dispose();
 					Picture_stamp.Image = bit;
 				}
 				catch{}

@@ -28,12 +28,12 @@ namespace Cremation
 
 		public ZIP(DBCONN Dbconn)
 		{
-			style(this);
 			this.Dbconn = Dbconn;
 			//
 			// Windows Form 디자이너 지원에 필요합니다.
 			//
 			InitializeComponent();
+			style(this);
 		}
 
 		/// <summary> 
