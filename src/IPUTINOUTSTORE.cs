@@ -681,8 +681,9 @@ private void linkLabel1_Click(object sender, System.EventArgs e)
 		if(dt_data.Rows.Count!=0)	
 		{
 			// The row under the grid's current cell is removed from dt_data itself, so a later
-			// save no longer includes it.
-			dt_data.Rows.Remove(dt_data.Rows[Convert.ToInt32(Datagrid.CurrentCell.RowNumber.ToString())]);
+			// save no longer includes it. The grid shows dt_data's DefaultView, which a click on a
+			// column header sorts, so the grid's row number is an index into that view.
+			dt_data.Rows.Remove(dt_data.DefaultView[Convert.ToInt32(Datagrid.CurrentCell.RowNumber.ToString())].Row);
 		}
 	
 
@@ -786,8 +787,9 @@ if(delete!=true){
 		// It is computed for 기타 rows too, from their price columns.
 		dt_data.Rows[point][13]=(Convert.ToInt64(dt_data.Rows[point][4].ToString())*Convert.ToInt64(dt_data.Rows[point][10].ToString())-Convert.ToInt64(dt_data.Rows[point][3].ToString())*Convert.ToInt64(dt_data.Rows[point][10].ToString())).ToString();
 	}
-	// point becomes the row now current, so the next cell change validates this row.
-	point=Convert.ToInt32(Datagrid.CurrentCell.RowNumber.ToString());
+	// point becomes the row now current, so the next cell change validates this row. It is kept
+	// as an index into dt_data, not into the grid's (possibly sorted) view.
+	point=dt_data.Rows.IndexOf(dt_data.DefaultView[Convert.ToInt32(Datagrid.CurrentCell.RowNumber.ToString())].Row);
 }else{delete=false;point=-1;}
 
 
@@ -798,7 +800,8 @@ catch{}
 }
 
 /// <summary>
-/// Besides numeric characters, only a leading '-' and '.' are accepted. An empty string passes.
+/// Only whole numbers pass: numeric characters with an optional leading '-'. A '.' or a lone '-'
+/// fails, as the callers convert with Convert.ToInt64 or ToInt32. An empty string passes.
 /// char.IsNumber also accepts non-ASCII numeric characters.
 /// </summary>
 private bool num_check(string str)
@@ -826,7 +829,8 @@ try{
 		
 	}
 }catch{}	
-	return true;
+	// i counts the dots; a whole number has none.
+	return i==0 && str!="-";
 }
 
 private void txt_start_ticket_Leave(object sender, System.EventArgs e)
@@ -866,9 +870,9 @@ private string com(string str)
 		// unchanged.
 		try{if(str==""||!num_check(str) || Convert.ToInt64(str)==0){return str;}if (str.Length>3 && str!="" ){if(Convert.ToInt64(str)<0 && str.Length==4){return str;}if(str.Split('.')[0].Length<4){return string.Format("{0:0.0}",Convert.ToDouble(str));}return string.Format("{0:0,000}",Convert.ToInt64(str));}}catch
 		{
-			// Reached when the text is not a whole number, for example "1234.5". An integer part
-			// of at least ±1000 gets separators and one decimal, giving "1,234.5"; a smaller one
-			// gets one decimal only.
+			// Reached only when the conversion above throws. num_check passes whole numbers
+			// alone, so that is one beyond Int64, which the lines below return unchanged; their
+			// decimal formats ("1,234.5") are not reached, as num_check refuses a '.'.
 			if(str==""||!num_check(str) || Convert.ToDouble(str)==0){return str;}if (str.Length>3 && str!="" ){if(Convert.ToDouble(str)<0 && str.Length==4){return str;}if(str.Split('.')[0].Length>0){if(string.Format("{0:0}",Convert.ToDouble(str)).Length>=4 && (Convert.ToInt64(str.Split('.')[0])>=1000 || Convert.ToInt64(str.Split('.')[0])<=-1000)){return string.Format("{0:0,000.0}",Convert.ToDouble(str));}return string.Format("{0:0.0}",Convert.ToDouble(str));}return string.Format("{0:0,000}",Convert.ToInt64(str));}return str;
 		}
 		
@@ -892,6 +896,9 @@ private void btn_save_Click(object sender, System.EventArgs e)
 {
 	try
 	{
+		// The row still being edited has not been left, so it is recomputed here as leaving it
+		// would.
+		Datagrid_CurrentCellChanged(new object(),new System.EventArgs());
 		// The order is start ticket, end ticket, date key, returned tickets; store_data_save
 		// receives them in this order.
 		string[] date={"0","0","","0"};
@@ -1318,7 +1325,7 @@ private System.Data.DataTable get_data_sale()
 				if(dt_data.Rows[i]["품목"].ToString()=="유골함")
 			{
 				bone_count++;
-				// Only the first 11 유골함 rows are listed, and only those add to total_price1.
+				// Only the first 11 유골함 rows are listed, but every one adds to total_price1.
 				if(bone_count<12)
 				{
 					my_row=dt_sale1.NewRow();
@@ -1332,13 +1339,13 @@ private System.Data.DataTable get_data_sale()
 					if(dt_data.Rows[i]["판매금액"].ToString()!="0"){my_row["bsale_price"]=com(dt_data.Rows[i]["판매금액"].ToString());}
 					else{my_row["bsale_price"]="-";}
 					dt_sale1.Rows.Add(my_row);
-					total_price1+=Convert.ToInt64(dt_data.Rows[i]["판매금액"].ToString());
 				}
+				total_price1+=Convert.ToInt64(dt_data.Rows[i]["판매금액"].ToString());
 		
 			}else if(dt_data.Rows[i]["품목"].ToString()=="종량제")
 			{
 				bag_count++;
-				// Only the first 2 종량제 rows are listed, and only those add to total_price2.
+				// Only the first 2 종량제 rows are listed, but every one adds to total_price2.
 				if(bag_count<3)
 				{
 					my_row=dt_sale2.NewRow();
@@ -1350,8 +1357,8 @@ private System.Data.DataTable get_data_sale()
 					if(dt_data.Rows[i]["판매금액"].ToString()!="0"){my_row["basale_price"]=com(dt_data.Rows[i]["판매금액"].ToString());}
 					else{my_row["basale_price"]="-";}
 					dt_sale2.Rows.Add(my_row);
-					total_price2+=Convert.ToInt64(dt_data.Rows[i]["판매금액"].ToString());
 				}
+				total_price2+=Convert.ToInt64(dt_data.Rows[i]["판매금액"].ToString());
 				
 			}else if(dt_data.Rows[i]["품목"].ToString()=="자판기")
 			{

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -93,6 +94,21 @@ namespace Cremation.Tests
 			g.CurrentCell = new DataGridCell(r, 6);
 			for (int i = 0; i < colValue.Length; i += 2) Grid(f).Rows[r][colValue[i]] = colValue[i + 1];
 			g.CurrentCell = new DataGridCell(leave, 6);
+		}
+
+		/// <summary>Clicks the header of grid column col, as the user does to sort by it.</summary>
+		static void HeaderClick(DataGrid g, int col)
+		{
+			Rectangle b = g.GetCellBounds(0, col);
+			var e = new MouseEventArgs(MouseButtons.Left, 1, b.X + 5, b.Y - 5, 0);
+			TestDb.Call(g, "OnMouseDown", e);
+			TestDb.Call(g, "OnMouseUp", e);
+		}
+
+		/// <summary>The day's stored rows: gname,out,total in the order saved.</summary>
+		static object Saved(TestDb db, string day)
+		{
+			return db.Scalar("select group_concat(si_gname||','||out_unit||','||total_price,'|') from store_inout where input_date like '" + day + "%'");
 		}
 
 		[Fact]
@@ -192,6 +208,66 @@ namespace Cremation.Tests
 				Type(f, 1, 0, "금일입고", "5", "금일출고", "2");
 				Assert.Equal("3|20000", Row(Grid(f).Rows[1], "금일재고", "판매금액"));
 				f.Close();
+			}
+		}
+
+		[Fact]
+		public void Day_DecimalsAndLoneMinusBecomeZero_SaveRecomputesTheRowStillBeingEdited()
+		{
+			using (var db = new TestDb())
+			{
+				Stock(db, "2024-03-04", "(1,'유골함',30000,50000,10,0,0,0,0,0,0),(3,'명패',5000,10000,5,0,0,0,0,0,0)");
+				var f = Open(db, "2024-03-05");
+				Type(f, 0, 1, "금일입고", "1.5", "금일출고", "2..");
+				Assert.Equal("명패|0|0|5", Row(Grid(f).Rows[0], "품목", "금일입고", "금일출고", "금일재고"));
+				F<TextBox>(f, "txt_start_ticket").Text = "-";
+				Assert.Equal("확인하세요.\n", TestDb.Answer(() => TestDb.Call(f, "txt_start_ticket_Leave", f, EventArgs.Empty)));
+				Assert.Equal("0", F<TextBox>(f, "txt_start_ticket").Text);
+
+				Type(f, 1, 1, "금일출고", "3");
+				Assert.Equal("", TestDb.Answer(() => TestDb.Click(f, "btn_save_Click")));
+				Assert.Equal("명패,0,0|유골함,3,150000", Saved(db, "2024-03-05"));
+			}
+		}
+
+		[Fact]
+		public void Day_SortedByAHeaderClick_RecomputesAndRemovesTheRowsShown()
+		{
+			using (var db = new TestDb())
+			{
+				Stock(db, "2024-03-04", "(1,'유골함',30000,50000,10,0,0,0,0,0,0),(2,'자판기',200,300,20,0,0,0,0,0,0),(3,'명패',5000,10000,5,0,0,0,0,0,0)");
+				var f = Open(db, "2024-03-05");
+				f.Show();
+				var g = F<DataGrid>(f, "Datagrid");
+				HeaderClick(g, 4);
+				Assert.Equal("명패,자판기,유골함", string.Join(",", Rows(Grid(f).DefaultView.ToTable(), "품목")));
+				g.CurrentCell = new DataGridCell(2, 6);
+				Grid(f).DefaultView[2]["금일출고"] = "2";
+				g.CurrentCell = new DataGridCell(1, 6);
+				TestDb.Click(f, "linkLabel1_Click");
+				Assert.Equal("명패|0|5,유골함|2|8", string.Join(",", Rows(Grid(f), "품목", "금일출고", "금일재고")));
+				f.Close();
+			}
+		}
+
+		[Fact]
+		public void StoredDay_SalesTotalsCountTheRowsPastThePrintedLines()
+		{
+			using (var db = new TestDb())
+			{
+				var rows = new List<string>();
+				for (int i = 1; i <= 12; i++) rows.Add("(" + i + ",'유골함',30000,50000,10,0,0,0,0,1,50000)");
+				for (int i = 13; i <= 15; i++) rows.Add("(" + i + ",'종량제',500,1000,10,0,0,0,0,1,1000)");
+				Stock(db, "2024-03-05", string.Join(",", rows));
+				var f = Open(db, "2024-03-05");
+				DataSet printed = null;
+				TestDb.Modal(() => TestDb.Click(f, "btn_print_Click"), w =>
+				{
+					printed = F<DataSet>(F<object>(w, "report"), "DataSource");
+					w.Close();
+					return true;
+				});
+				Assert.Equal("600,000|3,000|603,000", Row(printed.Tables["sale_other"].Rows[0], "bone_total_price", "bag_total_price", "final_price"));
 			}
 		}
 
