@@ -460,7 +460,7 @@ namespace Cremation
                     row["금일출고-식당입구"] = this.Dbreader["out_unit2"];
                     row["금일출고-추모의집"] = this.Dbreader["out_unit3"];
                     row["금일출고"] = this.Dbreader["out_unit"];
-                    row["금일재고"] = Convert.ToInt64(this.Dbreader["brefore_unit"].ToString()) + Convert.ToInt64(this.Dbreader["out_unit"].ToString()) - Convert.ToInt64(this.Dbreader["in_unit"].ToString());
+                    row["금일재고"] = Convert.ToInt64(this.Dbreader["brefore_unit"].ToString()) + Convert.ToInt64(this.Dbreader["in_unit"].ToString()) - Convert.ToInt64(this.Dbreader["out_unit"].ToString());
                     if (this.Dbreader["total_price"].ToString() != "")
                     {
                         row["판매금액"] = this.Dbreader["total_price"];

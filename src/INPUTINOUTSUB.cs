@@ -437,8 +437,8 @@ namespace Cremation
 
 		/// <summary>
 		/// Accepts an optional leading '-', digits and at most one '.' after the first character;
-		/// "-12.5" passes, "1.2.3" fails at the second dot. An empty string passes because the loop
-		/// never runs, and a null string also returns true because the exception is swallowed.
+		/// "-12.5" passes, "1.2.3" fails at the second dot. An empty string and a lone '-' fail, as
+		/// they are no price; a null string returns true because the exception is swallowed.
 		/// </summary>
 		private bool check_num(string str)
 		{
@@ -481,7 +481,7 @@ namespace Cremation
 			catch
 			{
 			}
-			return true;
+			return str!="" && str!="-";
 		}
 
 		private void btn_continue_Click(object sender, System.EventArgs e)

@@ -908,14 +908,14 @@ private void btn_save_Click(object sender, System.EventArgs e)
 		date[3]=this.txt_return_ticket.Text.Trim();
 		
 		// For a date that already has data, store_data_update must return true before anything is
-		// saved. When it returns false nothing is saved and no message appears.
+		// saved. When it returns false nothing is saved and the same message appears.
 		if (update==true)
 		{
 			if(Dbconn.store_data_update(input_data.Value.ToShortDateString().Substring(0,10)))
 			{
 				if(Dbconn.store_data_save(dt_data,date))
 				{this.Close();}else{MessageBox.Show("저장되지 않았습니다.\n다시확인하세요.");}
-			}
+			}else{MessageBox.Show("저장되지 않았습니다.\n다시확인하세요.");}
 		}else
 		{ 
 			if(Dbconn.store_data_save(dt_data,date))
@@ -967,6 +967,7 @@ private void print_go(string titles)
 		if(titles=="입출고"){Printout=new  PRINTOUT("일일판매입출고",ds_store);}
 		else{Printout=new PRINTOUT("일일판매현황",ds_store);}
 		Printout.ShowDialog();
+		Printout.Dispose();
 	}
 	catch{}
 }
