@@ -74,21 +74,23 @@ namespace Cremation
 					{
 						if(Dbreader["i_class"].ToString() == "1")
 						{
-							// GetDateTime throws on a null p_date, which ends the whole list
-							// through the catch with the rows read so far. ToString("u") gives
+							// A null p_date leaves the date empty. ToString("u") gives
 							// "yyyy-MM-dd HH:mm:ssZ", and the first 10 characters are the date.
-							dr["work_d_date"]   = Dbreader.GetDateTime(13).ToString("u").Substring(0,10);
+							if(Dbreader["p_date"].ToString() != "")
+								dr["work_d_date"]   = Dbreader.GetDateTime(13).ToString("u").Substring(0,10);
 							dr["work_d_type"]   = "봉안";
 							dr["work_d_memo"]   = ", (봉안번호:" + Dbreader["p_number"] + ")";
 						}
 						else if(Dbreader["i_class"].ToString() == "2")
 						{	
-							dr["work_d_date"]   = Dbreader.GetDateTime(14).ToString("u").Substring(0,10);
+							if(Dbreader["g_date"].ToString() != "")
+								dr["work_d_date"]   = Dbreader.GetDateTime(14).ToString("u").Substring(0,10);
 							dr["work_d_type"]   = "유택";
 						}
 						else
 						{						
-							dr["work_d_date"]   = Dbreader.GetDateTime(15).ToString("u").Substring(0,10);
+							if(Dbreader["o_date"].ToString() != "")
+								dr["work_d_date"]   = Dbreader.GetDateTime(15).ToString("u").Substring(0,10);
 							dr["work_d_type"]   = "반출";
 						}
 					}
@@ -129,9 +131,8 @@ namespace Cremation
 					}
 					dr["work_d_name"] = Dbreader["d_name"];					
 					// Uses the first digit after the hyphen of d_number: "1" gives 남, any other
-					// digit gives 여. A number without a hyphen shows no sex, and an empty second
-					// part throws on Substring.
-					if(Dbreader["d_number"].ToString().Split('-').Length > 1)
+					// digit gives 여. A number without a hyphen, or with nothing after it, shows no sex.
+					if(Dbreader["d_number"].ToString().Split('-').Length > 1 && Dbreader["d_number"].ToString().Split('-')[1] != "")
 					{
 						if(Dbreader["d_number"].ToString().Split('-')[1].Substring(0,1) == "1")
 						{
@@ -148,11 +149,10 @@ namespace Cremation
 					}
 					dr["work_d_year"] = Dbreader["d_years"] + ")";
 					// With more than three space-separated parts, keeps two parts: parts 3 and 4
-					// when part 3 is 김해시, otherwise parts 2 and 3. With exactly four parts and 김해시
-					// at index 3, index 4 is out of range and throws.
+					// when there are five or more and part 3 is 김해시, otherwise parts 2 and 3.
 					if(Dbreader["d_address1"].ToString().Split(' ').Length > 3)
 					{
-						if(Dbreader["d_address1"].ToString().Split(' ')[3] == "김해시")
+						if(Dbreader["d_address1"].ToString().Split(' ').Length > 4 && Dbreader["d_address1"].ToString().Split(' ')[3] == "김해시")
 						{
 							dr["work_d_add"]  = Dbreader["d_address1"].ToString().Split(' ')[3] + "," + 
 								Dbreader["d_address1"].ToString().Split(' ')[4] + ",";
@@ -186,6 +186,7 @@ namespace Cremation
 			}
 			catch(Exception e)
 			{
+				if(Dbreader != null) Dbreader.Close();
 				this.exception(e.ToString());
 			}
 			
@@ -243,11 +244,11 @@ namespace Cremation
 					FileInfo file = new FileInfo(stamp);
 					if(file.Exists)
 					{
-						// The stream is never disposed here, so the file handle stays open until
-						// finalization. A single Read may return fewer bytes than the length.
+						// A single Read may return fewer bytes than the length.
 						FileStream fs = new FileStream(stamp, FileMode.Open, FileAccess.Read, FileShare.Read, 8912);
 						byte[] pic = new byte[Convert.ToInt32(fs.Length)];
 						fs.Read(pic, 0, pic.Length);
+						fs.Close();
 						dt.Rows[0]["stamp"] = pic;
 					}
 				}
@@ -337,12 +338,11 @@ namespace Cremation
 						else
 							dr["mp_etc_price"] = "0";
 
-						// These run even when the value is empty, where Convert.ToInt64("") throws
-						// and the report stops in the catch.
-						mart_tsum += Convert.ToInt64(Dbreader["super_price"].ToString());
-						machine_tsum += Convert.ToInt64(Dbreader["machine_price"].ToString());
-						interest_tsum += Convert.ToInt64(Dbreader["interest_price"].ToString());
-						etc_tsum += Convert.ToInt64(Dbreader["etc_price"].ToString());
+						// The totals add the row's values, where an empty one is already "0".
+						mart_tsum += Convert.ToInt64(dr["mp_mart_price"].ToString());
+						machine_tsum += Convert.ToInt64(dr["mp_machine_price"].ToString());
+						interest_tsum += Convert.ToInt64(dr["mp_interest_price"].ToString());
+						etc_tsum += Convert.ToInt64(dr["mp_etc_price"].ToString());
 
 						dt.Rows.Add(dr);
 						count++;
@@ -383,10 +383,10 @@ namespace Cremation
 
 							fire_tsum += Convert.ToInt64(dt.Rows[count - 1]["mp_fire_price"].ToString());
 							park_tsum += Convert.ToInt64(dt.Rows[count - 1]["mp_park_price"].ToString());
-							mart_tsum += Convert.ToInt64(Dbreader["super_price"].ToString());
-							machine_tsum += Convert.ToInt64(Dbreader["machine_price"].ToString());
-							interest_tsum += Convert.ToInt64(Dbreader["interest_price"].ToString());
-							etc_tsum += Convert.ToInt64(Dbreader["etc_price"].ToString());
+							mart_tsum += Convert.ToInt64(dr["mp_mart_price"].ToString());
+							machine_tsum += Convert.ToInt64(dr["mp_machine_price"].ToString());
+							interest_tsum += Convert.ToInt64(dr["mp_interest_price"].ToString());
+							etc_tsum += Convert.ToInt64(dr["mp_etc_price"].ToString());
 
 							dt.Rows.Add(dr);
 							count++;
@@ -467,6 +467,7 @@ namespace Cremation
 			}
 			catch(Exception e)
 			{
+				if(Dbreader != null) Dbreader.Close();
 				this.exception(e.ToString());
 			}
 

@@ -106,17 +106,15 @@ public partial class DBCONN
 			if (Dbreader["fs_price1"].ToString().Split(',').Length == 7)
 			{
 			  // The first 7 characters of the "u" format are "yyyy-MM", so the amount counts only
-			  // when fs_date falls in the same month as the current clock, not the month of the
-			  // date argument.
+			  // when fs_date falls in the same month as the date argument.
 			  if (Dbreader.GetDateTime(2).ToString("u").Substring(0, 7)
-				== DateTime.Now.ToString("u").Substring(0, 7))
+				== dt.ToString("u").Substring(0, 7))
 			  {
 				// Part 0 adds to the monthly cremation total and part 1 to the monthly parking
-				// total. Convert.ToInt64 turns an empty slot ("") into an exception rather than
-				// zero, which sends control to the catch block with later slots unchanged.
-				s_price[1] = (Convert.ToInt64(s_price[1]) +
+				// total. An empty slot ("") counts as zero.
+				s_price[1] = (Convert.ToInt64(s_price[1] == "" ? "0" : s_price[1]) +
 				  Convert.ToInt64(Dbreader["fs_price1"].ToString().Split(',')[0])).ToString();
-				s_price[4] = (Convert.ToInt64(s_price[4]) +
+				s_price[4] = (Convert.ToInt64(s_price[4] == "" ? "0" : s_price[4]) +
 				  Convert.ToInt64(Dbreader["fs_price1"].ToString().Split(',')[1])).ToString();
 			  }
 			}
@@ -128,15 +126,15 @@ public partial class DBCONN
 			if (Dbreader["fs_price2"].ToString().Split(',').Length == 7)
 			{
 			  // For fs_price2 only the first 4 characters ("yyyy") are compared, so the yearly
-			  // carry-over counts for the whole of the current year.
+			  // carry-over counts for the whole year of the date argument.
 			  if (Dbreader.GetDateTime(2).ToString("u").Substring(0, 4)
-				== DateTime.Now.ToString("u").Substring(0, 4))
+				== dt.ToString("u").Substring(0, 4))
 			  {
 				// Part 0 adds to the yearly cremation total and part 1 to the yearly parking
 				// total.
-				s_price[0] = (Convert.ToInt64(s_price[0]) +
+				s_price[0] = (Convert.ToInt64(s_price[0] == "" ? "0" : s_price[0]) +
 				  Convert.ToInt64(Dbreader["fs_price2"].ToString().Split(',')[0])).ToString();
-				s_price[3] = (Convert.ToInt64(s_price[3]) +
+				s_price[3] = (Convert.ToInt64(s_price[3] == "" ? "0" : s_price[3]) +
 				  Convert.ToInt64(Dbreader["fs_price2"].ToString().Split(',')[1])).ToString();
 
 			  }
@@ -148,6 +146,7 @@ public partial class DBCONN
 	  catch (Exception ee)
 	  {
 		// Any failure is reported and the partly filled array is still returned.
+		if (Dbreader != null) Dbreader.Close();
 		exception(ee.ToString());
 	  }
 

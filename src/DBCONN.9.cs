@@ -38,25 +38,29 @@ namespace Cremation
                     row["i_num2"] = Dbreader["i_num"];
                     row["work_d_issue2"] = " (" + Dbreader["issue"] + ") ";
                     // With sub_type "0", i_class alone picks the single date and type; any class
-                    // other than "1" or "2" falls through to the outputs date.
+                    // other than "1" or "2" falls through to the outputs date. A missing joined
+                    // row leaves the date empty.
                     if (Dbreader["sub_type"].ToString() == "0")
                     {
                         if (Dbreader["i_class"].ToString() == "1")
                         {
                             // Format "u" starts with yyyy-MM-dd, so the first 10 characters are
                             // the date alone.
-                            row["work_d_date2"] = Dbreader.GetDateTime(13).ToString("u").Substring(0, 10);
+                            if (Dbreader["p_date"].ToString() != "")
+                                row["work_d_date2"] = Dbreader.GetDateTime(13).ToString("u").Substring(0, 10);
                             row["work_d_type2"] = "봉안";
                             row["work_d_memo2"] = ", (봉안번호:" + Dbreader["p_number"] + ")";
                         }
                         else if (Dbreader["i_class"].ToString() == "2")
                         {
-                            row["work_d_date2"] = Dbreader.GetDateTime(14).ToString("u").Substring(0, 10);
+                            if (Dbreader["g_date"].ToString() != "")
+                                row["work_d_date2"] = Dbreader.GetDateTime(14).ToString("u").Substring(0, 10);
                             row["work_d_type2"] = "유택";
                         }
                         else
                         {
-                            row["work_d_date2"] = Dbreader.GetDateTime(15).ToString("u").Substring(0, 10);
+                            if (Dbreader["o_date"].ToString() != "")
+                                row["work_d_date2"] = Dbreader.GetDateTime(15).ToString("u").Substring(0, 10);
                             row["work_d_type2"] = "반출";
                         }
                     }
@@ -93,9 +97,9 @@ namespace Cremation
                         row["work_d_memo2"] = "-" + Dbreader["exemption"].ToString();
                     }
                     row["work_d_name2"] = Dbreader["d_name"];
-                    // d_number values without a dash get no sex marker, just the opening bracket,
-                    // so the year cell still closes it.
-                    if (Dbreader["d_number"].ToString().Split('-').Length > 1)
+                    // d_number values without a dash, or with nothing after it, get no sex marker,
+                    // just the opening bracket, so the year cell still closes it.
+                    if (Dbreader["d_number"].ToString().Split('-').Length > 1 && Dbreader["d_number"].ToString().Split('-')[1] != "")
                     {
                         // The first character after the dash decides sex: "1" gives 남, and every
                         // other character gives 여.
@@ -117,9 +121,9 @@ namespace Cremation
                     // shorter ones are kept whole.
                     if (Dbreader["d_address1"].ToString().Split(' ').Length > 3)
                     {
-                        // When the fourth word is 김해시, the fourth and fifth words are shown, which
-                        // needs at least five words; otherwise the third and fourth are shown.
-                        if (Dbreader["d_address1"].ToString().Split(' ')[3] == "김해시")
+                        // When the fourth of at least five words is 김해시, the fourth and fifth words
+                        // are shown; otherwise the third and fourth are shown.
+                        if (Dbreader["d_address1"].ToString().Split(' ').Length > 4 && Dbreader["d_address1"].ToString().Split(' ')[3] == "김해시")
                         {
                             row["work_d_add2"] = Dbreader["d_address1"].ToString().Split(' ')[3] + "," + Dbreader["d_address1"].ToString().Split(' ')[4] + ",";
                         }
@@ -148,6 +152,7 @@ namespace Cremation
             }
             catch (Exception ex)
             {
+                if (Dbreader != null) Dbreader.Close();
                 this.exception(ex.ToString());
             }
             return old_book_dt;
@@ -269,7 +274,8 @@ namespace Cremation
                 en_dt.Columns.Add("w_etc_memo");
 
                 // An aggregate without GROUP BY returns exactly one row even when no records
-                // match, so Rows[0] exists for the later queries.
+                // match, so Rows[0] exists for the later queries. With no records every sum is
+                // empty and the result is left empty with them.
                 Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date between cdate('" + make_start(form, "day") + "') and cdate('" + make_end(form, "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
@@ -281,7 +287,8 @@ namespace Cremation
                     row["w_day_gener"] = Dbreader[3];
                     // The result columns sum fire, boiler, corn worm and generator; electricity
                     // and water are kept apart from that total.
-                    row["w_day_result"] = Convert.ToDouble(Dbreader[0].ToString()) + Convert.ToDouble(Dbreader[1].ToString()) + Convert.ToDouble(Dbreader[2].ToString()) + Convert.ToDouble(Dbreader[3].ToString());
+                    if (Dbreader[0].ToString() != "")
+                        row["w_day_result"] = Convert.ToDouble(Dbreader[0].ToString()) + Convert.ToDouble(Dbreader[1].ToString()) + Convert.ToDouble(Dbreader[2].ToString()) + Convert.ToDouble(Dbreader[3].ToString());
                     row["w_day_elect"] = Dbreader[4];
                     row["w_day_water"] = Dbreader[5];
                     en_dt.Rows.Add(row);
@@ -298,7 +305,8 @@ namespace Cremation
                     en_dt.Rows[0]["w_mon_boiler"] = Dbreader[1];
                     en_dt.Rows[0]["w_mon_air"] = Dbreader[2];
                     en_dt.Rows[0]["w_mon_gener"] = Dbreader[3];
-                    en_dt.Rows[0]["w_mon_result"] = Convert.ToDouble(Dbreader[0].ToString()) + Convert.ToDouble(Dbreader[1].ToString()) + Convert.ToDouble(Dbreader[2].ToString()) + Convert.ToDouble(Dbreader[3].ToString());
+                    if (Dbreader[0].ToString() != "")
+                        en_dt.Rows[0]["w_mon_result"] = Convert.ToDouble(Dbreader[0].ToString()) + Convert.ToDouble(Dbreader[1].ToString()) + Convert.ToDouble(Dbreader[2].ToString()) + Convert.ToDouble(Dbreader[3].ToString());
                     en_dt.Rows[0]["w_mon_elect"] = Dbreader[4];
                     en_dt.Rows[0]["w_mon_water"] = Dbreader[5];
                 }
@@ -314,7 +322,8 @@ namespace Cremation
                     en_dt.Rows[0]["w_year_boiler"] = Dbreader[1];
                     en_dt.Rows[0]["w_year_air"] = Dbreader[2];
                     en_dt.Rows[0]["w_year_gener"] = Dbreader[3];
-                    en_dt.Rows[0]["w_year_result"] = Convert.ToDouble(Dbreader[0].ToString()) + Convert.ToDouble(Dbreader[1].ToString()) + Convert.ToDouble(Dbreader[2].ToString()) + Convert.ToDouble(Dbreader[3].ToString());
+                    if (Dbreader[0].ToString() != "")
+                        en_dt.Rows[0]["w_year_result"] = Convert.ToDouble(Dbreader[0].ToString()) + Convert.ToDouble(Dbreader[1].ToString()) + Convert.ToDouble(Dbreader[2].ToString()) + Convert.ToDouble(Dbreader[3].ToString());
                     en_dt.Rows[0]["w_year_elect"] = Dbreader[4];
                     en_dt.Rows[0]["w_year_water"] = Dbreader[5];
                 }
@@ -344,6 +353,7 @@ namespace Cremation
                                 en_dt.Rows[0]["w_mon_gener"] = Convert.ToDouble(en_dt.Rows[0]["w_mon_gener"].ToString()) + Convert.ToDouble(Dbreader["fs_energy1"].ToString().Split(',')[3]);
                                 en_dt.Rows[0]["w_mon_elect"] = Convert.ToDouble(en_dt.Rows[0]["w_mon_elect"].ToString()) + Convert.ToDouble(Dbreader["fs_energy1"].ToString().Split(',')[5]);
                                 en_dt.Rows[0]["w_mon_water"] = Convert.ToDouble(en_dt.Rows[0]["w_mon_water"].ToString()) + Convert.ToDouble(Dbreader["fs_energy1"].ToString().Split(',')[6]);
+                                en_dt.Rows[0]["w_mon_result"] = Convert.ToDouble(en_dt.Rows[0]["w_mon_fire"]) + Convert.ToDouble(en_dt.Rows[0]["w_mon_boiler"]) + Convert.ToDouble(en_dt.Rows[0]["w_mon_air"]) + Convert.ToDouble(en_dt.Rows[0]["w_mon_gener"]);
                             }
                         }
                     }
@@ -384,8 +394,8 @@ namespace Cremation
                     Dbreader.Close();
                 }
 
-                // The cumulative result is recomputed after the baseline and subtraction; the
-                // month result computed earlier does not include the fs_energy1 additions.
+                // The cumulative result is recomputed after the baseline and subtraction, as the
+                // month result is after the fs_energy1 additions.
                 en_dt.Rows[0]["w_year_result"] = Convert.ToDouble(en_dt.Rows[0]["w_year_fire"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_boiler"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_air"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_gener"]);
 
                 // If several records that day carry a detail, the last non-empty one read is kept.
@@ -429,6 +439,7 @@ namespace Cremation
             }
             catch (Exception ex)
             {
+                if (Dbreader != null) Dbreader.Close();
                 this.exception(ex.ToString());
             }
             return en_dt;

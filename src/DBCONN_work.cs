@@ -105,6 +105,13 @@ namespace Cremation
 
                 }
                 Dbreader.Close();
+                // A day without an energy row still gets row 0, for its cremation and park takings;
+                // its own amounts are then 0.
+                if (dt.Rows.Count == 0)
+                {
+                    DateTime day = Convert.ToDateTime(date);
+                    dt.Rows.Add(day.Year.ToString(), day.Year + "년 " + day.Month + "월 " + day.Day + "일", null, null, null, null, null, 0, 0, 0, 0, 0, 0);
+                }
 
                 Dbcomm.CommandText = "select a_address1,a_address2,a_place,a_position from admin";
                 Dbreader = Dbcomm.ExecuteReader();
@@ -173,11 +180,11 @@ namespace Cremation
                     FileInfo fi = new FileInfo(stamp);
                     if (fi.Exists)
                     {
-                        // The FileStream is never disposed, and Read may return fewer bytes than
-                        // it was asked for.
+                        // Read may return fewer bytes than it was asked for.
                         FileStream fs = new FileStream(stamp, FileMode.Open, FileAccess.Read, FileShare.Read, 8912);
                         byte[] binary = new byte[Convert.ToInt32(fs.Length)];
                         fs.Read(binary, 0, binary.Length);
+                        fs.Close();
                         dt.Rows[0]["images22"] = binary;
                     }
                 }
@@ -211,6 +218,7 @@ namespace Cremation
             }
             catch (Exception ex)
             {
+                if (Dbreader != null) Dbreader.Close();
                 exception(ex.ToString());
             }
             return ds;

@@ -263,6 +263,21 @@ namespace Cremation.Tests
 		}
 
 		[Fact]
+		public void Revenue_DayWithEmptyTakings_CountsThemAsZero()
+		{
+			using (var db = new TestDb())
+			{
+				db.Exec("insert into energy(e_date,super_price) values('2024-03-02 00:00:00',1000),('2024-03-03 00:00:00',500)");
+				var p = Open(new Form1(db.Dbconn), "수익내역현황");
+				F<DateTimePicker>(p, "date_search").Value = new DateTime(2024, 3, 1);
+				F<DateTimePicker>(p, "date_search2").Value = new DateTime(2024, 3, 31);
+
+				Assert.Equal("", TestDb.Answer(() => TestDb.Click(p, "button1_Click")));
+				Assert.Equal("2024-03-02|0|0|1,000|0|0|0|1,000\n2024-03-03|0|0|500|0|0|0|500\n(합계)|0|0|1,500|0|0|0|1,500", Rows(p));
+			}
+		}
+
+		[Fact]
 		public void Dm_ListedByRangeParkOnlyAndName_LabelsPrintedWithAndWithoutMobile()
 		{
 			using (var db = new TestDb())

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -104,6 +105,79 @@ namespace Cremation.Tests
 				Assert.Equal("업무보고서,기타영수증", string.Join(",", names));
 				DataRow energy = printed[0].Tables["energy"].Rows[0], receipt = printed[1].Tables["other_data"].Rows[0];
 				Assert.Equal("12|34|600,000|농협", energy["w_day_fire"] + "|" + energy["w_day_boiler"] + "|" + receipt["restaurant_pricess"] + "|" + receipt["payment_bank"]);
+			}
+		}
+
+		/// <summary>An intake on date: class 1, 2 or 3 with its deceased; its class row only when withRow.</summary>
+		static void Intake(TestDb db, string date, int issue, string cls, string name, string number, string address, bool withRow)
+		{
+			db.Exec("insert into inputs(i_date,i_class,fire_choice,fire_date,fire_price,exemption,issue) values('" + date + " 00:00:00'," + cls + ",1,'" + date + " 00:00:00',100000,''," + issue + ")");
+			db.Exec("insert into deceased(i_num,d_name,d_number,d_address1,d_years,d_class) values((select max(i_num) from inputs),'" + name + "','" + number + "','" + address + "','80'," + cls + ")");
+			if (withRow && cls == "1") db.Exec("insert into park(i_num,p_date,p_number,p_price,p_type) values((select max(i_num) from inputs),'" + date + " 00:00:00','A-101',300000,0)");
+		}
+
+		[Fact]
+		public void StoredDay_PrintsListEveryIntakeOfTheDay()
+		{
+			using (var db = new TestDb())
+			{
+				int num = Seed(db, "2024-03-05");
+				Intake(db, "2024-03-05", 1, "1", "홍길동", "400101-1234567", "(621-900)  경남 김해시 내동", true);
+				Intake(db, "2024-03-05", 2, "1", "이영희", "400101-2234567", "(621-900)  경남 김해시", false);
+				Intake(db, "2024-03-05", 3, "3", "박철수", "400101-2234567", "(100-100)  서울 중구 명동", false);
+				var w = new WORKDAY(db.Dbconn);
+				w.update_setting(num);
+				var printed = new List<DataSet>();
+				string msgs = Run(() => { TestDb.Click(w, "btn_print_Click"); TestDb.Click(w, "btn_receipt_Click"); }, DialogResult.OK, new List<string>(), printed);
+
+				Assert.Equal("", msgs);
+				Func<DataTable, string> list = t => string.Join("\n", t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Skip(1).Take(8))));
+				string expected = "박철수|(여,|80)|서울,중구,|반출| (3) ||\n이영희|(여,|80)|경남,김해시,|봉안| (2) |, (봉안번호:)|\n홍길동|(남,|80)|김해시,내동,|봉안| (1) |, (봉안번호:A-101)|2024-03-05";
+				Assert.Equal(expected, list(printed[0].Tables["work_list"]));
+				Assert.Equal(expected, list(printed[1].Tables["work_list2"]));
+			}
+		}
+
+		[Fact]
+		public void StoredDay_MovedToADayWithoutRecord_BothPrintsStillCome()
+		{
+			using (var db = new TestDb())
+			{
+				var w = new WORKDAY(db.Dbconn);
+				w.update_setting(Seed(db, "2024-03-05"));
+				db.Exec("insert into inputs(i_date,i_class,fire_choice,fire_date,fire_price) values('2024-03-07 00:00:00',1,1,'2024-03-07 00:00:00',100000)");
+				Day(w).Value = new DateTime(2024, 3, 7);
+				var printed = new List<DataSet>();
+				string msgs = Run(() => { TestDb.Click(w, "btn_print_Click"); TestDb.Click(w, "btn_receipt_Click"); }, DialogResult.OK, new List<string>(), printed);
+
+				Assert.Equal("", msgs);
+				DataRow energy = printed[0].Tables["energy"].Rows[0], receipt = printed[1].Tables["other_data"].Rows[0];
+				Assert.Equal("||12|2024년 3월 7일|100,000|0", energy["w_day_fire"] + "|" + energy["w_day_result"] + "|" + energy["w_mon_fire"] + "|" +
+					receipt["payment_date"] + "|" + receipt["fire_pricess"] + "|" + receipt["super_pricess"]);
+			}
+		}
+
+		/// <summary>oper_merit_price: the day, month and year takings with first_set's carry-over.</summary>
+		[Fact]
+		public void CarryOver_CountsForTheMonthAndYearOfTheGivenDate_AlsoWithoutTakings()
+		{
+			using (var db = new TestDb())
+			{
+				db.Exec("insert into first_set(fs_date,fs_price1,fs_price2) values('2024-03-01 00:00:00','1000,2000,0,0,0,0,0','5000,6000,0,0,0,0,0')");
+				db.Exec("insert into park(i_num,p_date,p_price,p_type) values(1,'2024-01-10 00:00:00',300000,0)");
+				Seed(db, "2024-03-05");
+				string[] march = null, may = null;
+				string msgs = TestDb.Answer(() => { march = db.Dbconn.oper_merit_price("2024-03-05"); may = db.Dbconn.oper_merit_price("2024-05-02"); });
+
+				Assert.Equal("", msgs);
+				Assert.Equal("5000|1000||306000|2000|", string.Join("|", march.Take(6)));
+				Assert.Equal("5000|||306000||", string.Join("|", may.Take(6)));
+
+				db.Exec("update first_set set fs_price1='abc,0,0,0,0,0,0'");
+				DataTable days = null;
+				msgs = TestDb.Answer(() => { db.Dbconn.oper_merit_price("2024-03-05"); days = db.Dbconn.work_data_list("2024-03-01", "2024-03-31"); });
+				Assert.Contains("FormatException", msgs);
+				Assert.Equal(1, days.Rows.Count);
 			}
 		}
 
