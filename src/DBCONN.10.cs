@@ -409,6 +409,7 @@ namespace Cremation
             }
             catch (Exception exception)
             {
+                if (this.Dbreader != null) this.Dbreader.Close();
                 this.exception(exception.ToString());
             }
             return table2;

@@ -757,6 +757,7 @@ namespace Cremation
                 // On failure the handler is called, and the table is still returned. It may have
                 // no row, or only some columns filled and formatted, so callers must not assume
                 // that every cell holds a number.
+                if (Dbreader != null) Dbreader.Close();
                 exception(e.ToString());
             }
 

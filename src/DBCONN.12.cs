@@ -460,6 +460,7 @@ namespace Cremation
             }
             catch (Exception e)
             {
+                if (Dbreader != null) Dbreader.Close();
                 exception(e.ToString());
             }
 

@@ -413,6 +413,7 @@ namespace Cremation
                 // The table is still returned after an exception, so callers can receive empty,
                 // unsummed or unformatted cells. If the failure happens before the k == 0 pass
                 // adds its row, the table has no rows.
+                if (Dbreader != null) Dbreader.Close();
                 this.exception(e.ToString());
             }
 

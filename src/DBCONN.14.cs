@@ -451,6 +451,7 @@ namespace Cremation
             {
                 // The method returns normally after this, so callers receive the table in whatever
                 // state it reached.
+                if (Dbreader != null) Dbreader.Close();
                 exception(ex.ToString());
             }
 
