@@ -685,8 +685,11 @@ namespace Cremation
 		{
 			try
 			{	
-				// Fewer than four integer digits keeps "0.0". Otherwise thousands separators are
-				// added, e.g. "1234.5" gives "1,234.5".
+				// Empty input, a cell never filled, is returned unchanged, as com does. Fewer than
+				// four integer digits keeps "0.0". Otherwise thousands separators are added, e.g.
+				// "1234.5" gives "1,234.5".
+				if(str == "")
+					return str;
 				if(str.Split('.')[0].Length < 4)
 					return String.Format("{0:0.0}", Convert.ToDouble(str));
 				else

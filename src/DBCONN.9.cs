@@ -396,7 +396,8 @@ namespace Cremation
 
                 // The cumulative result is recomputed after the baseline and subtraction, as the
                 // month result is after the fs_energy1 additions.
-                en_dt.Rows[0]["w_year_result"] = Convert.ToDouble(en_dt.Rows[0]["w_year_fire"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_boiler"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_air"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_gener"]);
+                if (en_dt.Rows[0]["w_year_fire"].ToString() != "")
+                    en_dt.Rows[0]["w_year_result"] = Convert.ToDouble(en_dt.Rows[0]["w_year_fire"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_boiler"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_air"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_gener"]);
 
                 // If several records that day carry a detail, the last non-empty one read is kept.
                 Dbcomm.CommandText = "select detail from energy where e_date between cdate('" + make_start(form, "day") + "') and cdate('" + make_end(form, "day") + "')";

@@ -139,20 +139,20 @@ namespace Cremation.Tests
 		}
 
 		[Fact]
-		public void StoredDay_MovedToADayWithoutRecord_BothPrintsStillCome()
+		public void StoredDay_MovedToAnEarlierDayWithoutRecords_BothPrintsStillCome()
 		{
 			using (var db = new TestDb())
 			{
 				var w = new WORKDAY(db.Dbconn);
 				w.update_setting(Seed(db, "2024-03-05"));
-				db.Exec("insert into inputs(i_date,i_class,fire_choice,fire_date,fire_price) values('2024-03-07 00:00:00',1,1,'2024-03-07 00:00:00',100000)");
-				Day(w).Value = new DateTime(2024, 3, 7);
+				db.Exec("insert into inputs(i_date,i_class,fire_choice,fire_date,fire_price) values('2024-03-01 00:00:00',1,1,'2024-03-01 00:00:00',100000)");
+				Day(w).Value = new DateTime(2024, 3, 1);
 				var printed = new List<DataSet>();
 				string msgs = Run(() => { TestDb.Click(w, "btn_print_Click"); TestDb.Click(w, "btn_receipt_Click"); }, DialogResult.OK, new List<string>(), printed);
 
 				Assert.Equal("", msgs);
 				DataRow energy = printed[0].Tables["energy"].Rows[0], receipt = printed[1].Tables["other_data"].Rows[0];
-				Assert.Equal("||12|2024년 3월 7일|100,000|0", energy["w_day_fire"] + "|" + energy["w_day_result"] + "|" + energy["w_mon_fire"] + "|" +
+				Assert.Equal("|||2024년 3월 1일|100,000|0", energy["w_day_fire"] + "|" + energy["w_mon_result"] + "|" + energy["w_year_result"] + "|" +
 					receipt["payment_date"] + "|" + receipt["fire_pricess"] + "|" + receipt["super_pricess"]);
 			}
 		}
