@@ -105,12 +105,11 @@ namespace Cremation
 
                 }
                 Dbreader.Close();
-                // A day without an energy row still gets row 0, for its cremation and park takings;
-                // its own amounts are then 0.
+                // A day without an energy row still gets row 0, for its cremation and park takings.
                 if (dt.Rows.Count == 0)
                 {
                     DateTime day = Convert.ToDateTime(date);
-                    dt.Rows.Add(day.Year.ToString(), day.Year + "년 " + day.Month + "월 " + day.Day + "일", null, null, null, null, null, 0, 0, 0, 0, 0, 0);
+                    dt.Rows.Add(day.Year.ToString(), day.Year + "년 " + day.Month + "월 " + day.Day + "일");
                 }
 
                 Dbcomm.CommandText = "select a_address1,a_address2,a_place,a_position from admin";
@@ -164,8 +163,10 @@ namespace Cremation
                 // result_pricess is the same sum as fire_park: fire plus park.
                 dt.Rows[0]["result_pricess"] = (Convert.ToInt64(dt.Rows[0]["fire_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["park_pricess"].ToString()));
                 dt.Rows[0]["result_korean"] = Number2Hangle(Convert.ToInt64(dt.Rows[0]["result_pricess"].ToString()));
-                // The price columns must hold plain integers here. Empty or null values throw, and
-                // the catch then returns a DataSet with no tables.
+                // The price columns must hold plain integers here; an empty one, as on a day
+                // without an energy row, counts as 0.
+                foreach (string c in new string[] { "restaurant_pricess", "super_pricess", "machine_pricess", "bone_pricess", "bag_pricess", "name_pricess" })
+                    if (dt.Rows[0][c].ToString() == "") dt.Rows[0][c] = 0;
                 dt.Rows[0]["super_korean"] = Number2Hangle(Convert.ToInt64((Convert.ToInt64(dt.Rows[0]["restaurant_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["super_pricess"].ToString()))));
                 dt.Rows[0]["super_result"] = (Convert.ToInt64(dt.Rows[0]["restaurant_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["super_pricess"].ToString()));
                 dt.Rows[0]["super_result_korean"] = Number2Hangle(Convert.ToInt64(dt.Rows[0]["super_result"].ToString()));

@@ -157,6 +157,23 @@ namespace Cremation.Tests
 			}
 		}
 
+		[Fact]
+		public void StoredDayWithEmptyAmounts_ReceiptCountsThemAsZero()
+		{
+			using (var db = new TestDb())
+			{
+				db.Exec("insert into energy(e_date,res_price,super_price) values('2024-03-05 00:00:00',600000,1000)");
+				var w = new WORKDAY(db.Dbconn);
+				w.update_setting(Convert.ToInt32(db.Scalar("select max(num) from energy")));
+				var printed = new List<DataSet>();
+				string msgs = Run(() => TestDb.Click(w, "btn_receipt_Click"), DialogResult.OK, new List<string>(), printed);
+
+				Assert.Equal("", msgs);
+				DataRow receipt = printed[0].Tables["other_data"].Rows[0];
+				Assert.Equal("601,000|0|0", receipt["super_result"] + "|" + receipt["machine_pricess"] + "|" + receipt["super_etc"]);
+			}
+		}
+
 		/// <summary>oper_merit_price: the day, month and year takings with first_set's carry-over.</summary>
 		[Fact]
 		public void CarryOver_CountsForTheMonthAndYearOfTheGivenDate_AlsoWithoutTakings()
