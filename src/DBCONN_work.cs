@@ -105,6 +105,12 @@ namespace Cremation
 
                 }
                 Dbreader.Close();
+                // A day without an energy row still gets row 0, for its cremation and park takings.
+                if (dt.Rows.Count == 0)
+                {
+                    DateTime day = Convert.ToDateTime(date);
+                    dt.Rows.Add(day.Year.ToString(), day.Year + "년 " + day.Month + "월 " + day.Day + "일");
+                }
 
                 Dbcomm.CommandText = "select a_address1,a_address2,a_place,a_position from admin";
                 Dbreader = Dbcomm.ExecuteReader();
@@ -157,8 +163,10 @@ namespace Cremation
                 // result_pricess is the same sum as fire_park: fire plus park.
                 dt.Rows[0]["result_pricess"] = (Convert.ToInt64(dt.Rows[0]["fire_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["park_pricess"].ToString()));
                 dt.Rows[0]["result_korean"] = Number2Hangle(Convert.ToInt64(dt.Rows[0]["result_pricess"].ToString()));
-                // The price columns must hold plain integers here. Empty or null values throw, and
-                // the catch then returns a DataSet with no tables.
+                // The price columns must hold plain integers here; an empty one, as on a day
+                // without an energy row, counts as 0.
+                foreach (string c in new string[] { "restaurant_pricess", "super_pricess", "machine_pricess", "bone_pricess", "bag_pricess", "name_pricess" })
+                    if (dt.Rows[0][c].ToString() == "") dt.Rows[0][c] = 0;
                 dt.Rows[0]["super_korean"] = Number2Hangle(Convert.ToInt64((Convert.ToInt64(dt.Rows[0]["restaurant_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["super_pricess"].ToString()))));
                 dt.Rows[0]["super_result"] = (Convert.ToInt64(dt.Rows[0]["restaurant_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["super_pricess"].ToString()));
                 dt.Rows[0]["super_result_korean"] = Number2Hangle(Convert.ToInt64(dt.Rows[0]["super_result"].ToString()));
@@ -173,11 +181,11 @@ namespace Cremation
                     FileInfo fi = new FileInfo(stamp);
                     if (fi.Exists)
                     {
-                        // The FileStream is never disposed, and Read may return fewer bytes than
-                        // it was asked for.
+                        // Read may return fewer bytes than it was asked for.
                         FileStream fs = new FileStream(stamp, FileMode.Open, FileAccess.Read, FileShare.Read, 8912);
                         byte[] binary = new byte[Convert.ToInt32(fs.Length)];
                         fs.Read(binary, 0, binary.Length);
+                        fs.Close();
                         dt.Rows[0]["images22"] = binary;
                     }
                 }
@@ -211,6 +219,7 @@ namespace Cremation
             }
             catch (Exception ex)
             {
+                if (Dbreader != null) Dbreader.Close();
                 exception(ex.ToString());
             }
             return ds;
