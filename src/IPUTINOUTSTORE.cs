@@ -52,7 +52,7 @@ namespace Cremation
 	
 		INPUTINOUTSUB sub;
 		STORESEARCH search1;
-		private System.Windows.Forms.DateTimePicker input_data;
+		private System.Windows.Forms.DateTimePicker input_date;
 		System.Data.DataTable dt_data;
 		private System.Windows.Forms.DataGrid Datagrid;
 		private System.Windows.Forms.Label label6;
@@ -105,7 +105,7 @@ namespace Cremation
 		private void InitializeComponent()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(IPUTINOUTSTORE));
-			this.input_data = new System.Windows.Forms.DateTimePicker();
+			this.input_date = new System.Windows.Forms.DateTimePicker();
 			this.Link_add = new System.Windows.Forms.LinkLabel();
 			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
 			this.label1 = new System.Windows.Forms.Label();
@@ -134,13 +134,13 @@ namespace Cremation
 			((System.ComponentModel.ISupportInitialize)(this.Datagrid)).BeginInit();
 			this.SuspendLayout();
 			// 
-			// input_data
+			// input_date
 			// 
-			this.input_data.Location = new System.Drawing.Point(72, 8);
-			this.input_data.Name = "input_data";
-			this.input_data.Size = new System.Drawing.Size(160, 21);
-			this.input_data.TabIndex = 0;
-			this.input_data.ValueChanged += new System.EventHandler(this.input_data_ValueChanged);
+			this.input_date.Location = new System.Drawing.Point(72, 8);
+			this.input_date.Name = "input_date";
+			this.input_date.Size = new System.Drawing.Size(160, 21);
+			this.input_date.TabIndex = 0;
+			this.input_date.ValueChanged += new System.EventHandler(this.input_date_ValueChanged);
 			// 
 			// Link_add
 			// 
@@ -224,7 +224,7 @@ namespace Cremation
 																				 this.label8,
 																				 this.label7,
 																				 this.txt_start_ticket,
-																				 this.input_data});
+																				 this.input_date});
 			this.panel3.Location = new System.Drawing.Point(1, 1);
 			this.panel3.Name = "panel3";
 			this.panel3.Size = new System.Drawing.Size(822, 39);
@@ -609,7 +609,7 @@ catch{}
 public void update_run(string date)
 {
 	btn_print.Enabled = true;
-	input_data.Value = Convert.ToDateTime(date);
+	input_date.Value = Convert.ToDateTime(date);
 }
  private void Datagrid_data_fill()
 {
@@ -617,7 +617,7 @@ try{
 
 	// update records whether saved data exists for the date. It decides both whether printing is
 	// allowed and whether saving goes through store_data_update first.
-	update = Dbconn.store_data_list_update(input_data.Value.ToShortDateString().Substring(0,10));//디비에 해당날짜에 데이타가 있는지 검색
+	update = Dbconn.store_data_list_update(input_date.Value.ToShortDateString().Substring(0,10));//디비에 해당날짜에 데이타가 있는지 검색
 	if(update){
 		this.btn_print.Enabled=true;
 		this.btn_inout.Enabled=true;
@@ -625,7 +625,7 @@ try{
 		this.btn_print.Enabled=false;
 		this.btn_inout.Enabled=false;
 	}
-	dt_data=Dbconn.store_data_list(input_data.Value.ToShortDateString().Substring(0,10));
+	dt_data=Dbconn.store_data_list(input_date.Value.ToShortDateString().Substring(0,10));
 	// The ticket boxes reset to "0" first, so a date without ticket data does not keep the
 	// previous date's numbers.
 	this.txt_start_ticket.Text="0";
@@ -707,7 +707,7 @@ try{
 			my_row["판매가격"]=datas[4];
 			// Previous stock comes from the database for this date and pnum. A pnum that is not
 			// numeric throws here, and the catch leaves the row unadded.
-			my_row["전일재고"]=Dbconn.store_before_unit(input_data.Value.ToShortDateString().Substring(0,10),Convert.ToInt64(datas[0]));
+			my_row["전일재고"]=Dbconn.store_before_unit(input_date.Value.ToShortDateString().Substring(0,10),Convert.ToInt64(datas[0]));
 			// Every quantity and amount starts at "0", so the numeric conversions in
 			// Datagrid_CurrentCellChanged never meet an empty cell.
 			my_row["금일입고"]="0";
@@ -886,7 +886,7 @@ public string decom(string str)
 	// Turns text produced by com back into plain digits by stripping the separators.
 	return str.Replace(",","");
 }
-private void input_data_ValueChanged(object sender, System.EventArgs e)
+private void input_date_ValueChanged(object sender, System.EventArgs e)
 {
  Datagrid_data_fill();
 }
@@ -904,14 +904,14 @@ private void btn_save_Click(object sender, System.EventArgs e)
 		string[] date={"0","0","","0"};
 		date[0]=this.txt_start_ticket.Text.Trim();
 		date[1]=this.txt_end_ticket.Text.Trim();
-		date[2]=input_data.Value.ToShortDateString().Substring(0,10);
+		date[2]=input_date.Value.ToShortDateString().Substring(0,10);
 		date[3]=this.txt_return_ticket.Text.Trim();
 		
 		// For a date that already has data, store_data_update must return true before anything is
 		// saved. When it returns false nothing is saved and the same message appears.
 		if (update==true)
 		{
-			if(Dbconn.store_data_update(input_data.Value.ToShortDateString().Substring(0,10)))
+			if(Dbconn.store_data_update(input_date.Value.ToShortDateString().Substring(0,10)))
 			{
 				if(Dbconn.store_data_save(dt_data,date))
 				{this.Close();}else{MessageBox.Show("저장되지 않았습니다.\n다시확인하세요.");}
@@ -946,9 +946,9 @@ private void print_go(string titles)
 		try{
 		System.Data.DataRow my_row;
 		my_row=dt_other.NewRow();
-		my_row["other_month"]=input_data.Value.Month;
+		my_row["other_month"]=input_date.Value.Month;
 		// The report header date is built as year 년, month 월, day 일 from the picker.
-		my_row["other_date"]=input_data.Value.Year+"년  "+input_data.Value.Month+"월  "+input_data.Value.Day+"일";
+		my_row["other_date"]=input_date.Value.Year+"년  "+input_date.Value.Month+"월  "+input_date.Value.Day+"일";
 		dt_other.Rows.Add(my_row);
 		
 		// Only the exact title "입출고" selects the stock report. Any other title prints the daily
@@ -1512,7 +1512,7 @@ private System.Data.DataTable get_data_sale()
 		
 		// The two strings returned here are added into cre_total_price and final_price with
 		// Convert.ToInt64, so both must be integer text.
-		string[] ticket=Dbconn.fire_park_using_price(input_data.Value.ToShortDateString().Substring(0,10));
+		string[] ticket=Dbconn.fire_park_using_price(input_date.Value.ToShortDateString().Substring(0,10));
 		for(int i=0;i<3;i++)
 		{
 			my_row=dt_sale9.NewRow();

@@ -231,7 +231,7 @@ namespace Cremation.Tests
 
 				Pick(p, 0);
 				DateTime opened = DateTime.MinValue;
-				Run(() => Tool(p, "수 정"), f => { opened = F<DateTimePicker>(f, "input_data").Value; TestDb.Click(f, "btn_cancel_Click"); });
+				Run(() => Tool(p, "수 정"), f => { opened = F<DateTimePicker>(f, "input_date").Value; TestDb.Click(f, "btn_cancel_Click"); });
 				Assert.Equal(DateTime.Today, opened.Date);
 
 				Pick(p, 0);

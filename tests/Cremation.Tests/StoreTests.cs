@@ -35,7 +35,7 @@ namespace Cremation.Tests
 			Assert.Equal("", TestDb.Answer(() =>
 			{
 				f = new IPUTINOUTSTORE(null, db.Dbconn);
-				F<DateTimePicker>(f, "input_data").Value = Convert.ToDateTime(day);
+				F<DateTimePicker>(f, "input_date").Value = Convert.ToDateTime(day);
 			}));
 			return f;
 		}
@@ -187,7 +187,7 @@ namespace Cremation.Tests
 				Assert.Equal("101|110|2", F<TextBox>(f, "txt_start_ticket").Text + "|" + F<TextBox>(f, "txt_end_ticket").Text + "|" + F<TextBox>(f, "txt_return_ticket").Text);
 				Assert.True(F<Button>(f, "btn_print").Enabled);
 
-				Assert.Equal("", TestDb.Answer(() => F<DateTimePicker>(f, "input_data").Value = new DateTime(2024, 3, 5)));
+				Assert.Equal("", TestDb.Answer(() => F<DateTimePicker>(f, "input_date").Value = new DateTime(2024, 3, 5)));
 				Assert.Equal("식권|-10,유골함|12,자판기|13", string.Join(",", Rows(Grid(f), "품목", "전일재고")));
 				Pick(new STORESEARCH(null, f, db.Dbconn), 0, "btn_add_Click");
 				Assert.Equal("12", Grid(f).Rows[3]["전일재고"]);
