@@ -683,7 +683,7 @@ private void linkLabel1_Click(object sender, System.EventArgs e)
 			// The row under the grid's current cell is removed from dt_data itself, so a later
 			// save no longer includes it. The grid shows dt_data's DefaultView, which a click on a
 			// column header sorts, so the grid's row number is an index into that view.
-			dt_data.Rows.Remove(dt_data.DefaultView[Convert.ToInt32(Datagrid.CurrentCell.RowNumber.ToString())].Row);
+			dt_data.Rows.Remove(dt_data.DefaultView[Datagrid.CurrentCell.RowNumber].Row);
 		}
 	
 
@@ -732,7 +732,7 @@ try{
 
 				// Pointing at the new row and calling the handler by hand normalises it and leaves
 				// point on the grid's current cell.
-				point=Convert.ToInt32(dt_data.Rows.Count-1);
+				point=dt_data.Rows.Count-1;
 				Datagrid_CurrentCellChanged(new object(),new System.EventArgs());
 
 }
@@ -789,7 +789,7 @@ if(delete!=true){
 	}
 	// point becomes the row now current, so the next cell change validates this row. It is kept
 	// as an index into dt_data, not into the grid's (possibly sorted) view.
-	point=dt_data.Rows.IndexOf(dt_data.DefaultView[Convert.ToInt32(Datagrid.CurrentCell.RowNumber.ToString())].Row);
+	point=dt_data.Rows.IndexOf(dt_data.DefaultView[Datagrid.CurrentCell.RowNumber].Row);
 }else{delete=false;point=-1;}
 
 
@@ -901,11 +901,11 @@ private void btn_save_Click(object sender, System.EventArgs e)
 		Datagrid_CurrentCellChanged(new object(),new System.EventArgs());
 		// The order is start ticket, end ticket, date key, returned tickets; store_data_save
 		// receives them in this order.
-		string[] date={"0","0","","0"};
-		date[0]=this.txt_start_ticket.Text.Trim();
-		date[1]=this.txt_end_ticket.Text.Trim();
-		date[2]=input_date.Value.ToShortDateString().Substring(0,10);
-		date[3]=this.txt_return_ticket.Text.Trim();
+		string[] other_data={"0","0","","0"};
+		other_data[0]=this.txt_start_ticket.Text.Trim();
+		other_data[1]=this.txt_end_ticket.Text.Trim();
+		other_data[2]=input_date.Value.ToShortDateString().Substring(0,10);
+		other_data[3]=this.txt_return_ticket.Text.Trim();
 		
 		// For a date that already has data, store_data_update must return true before anything is
 		// saved. When it returns false nothing is saved and the same message appears.
@@ -913,12 +913,12 @@ private void btn_save_Click(object sender, System.EventArgs e)
 		{
 			if(Dbconn.store_data_update(input_date.Value.ToShortDateString().Substring(0,10)))
 			{
-				if(Dbconn.store_data_save(dt_data,date))
+				if(Dbconn.store_data_save(dt_data,other_data))
 				{this.Close();}else{MessageBox.Show("저장되지 않았습니다.\n다시확인하세요.");}
 			}else{MessageBox.Show("저장되지 않았습니다.\n다시확인하세요.");}
 		}else
 		{ 
-			if(Dbconn.store_data_save(dt_data,date))
+			if(Dbconn.store_data_save(dt_data,other_data))
 			{this.Close();}else{MessageBox.Show("저장되지 않았습니다.\n다시확인하세요.");}
 		}
 	}
@@ -1512,7 +1512,7 @@ private System.Data.DataTable get_data_sale()
 		
 		// The two strings returned here are added into cre_total_price and final_price with
 		// Convert.ToInt64, so both must be integer text.
-		string[] ticket=Dbconn.fire_park_using_price(input_date.Value.ToShortDateString().Substring(0,10));
+		string[] fire_park_price=Dbconn.fire_park_using_price(input_date.Value.ToShortDateString().Substring(0,10));
 		for(int i=0;i<3;i++)
 		{
 			my_row=dt_sale9.NewRow();
@@ -1524,8 +1524,8 @@ private System.Data.DataTable get_data_sale()
 			// into the unit-price and unit columns.
 			if(i==2){my_row["esale_uprice4"]=this.txt_start_ticket.Text.Trim();my_row["esale_unit4"]=this.txt_end_ticket.Text.Trim();}
 			else{ my_row["esale_uprice4"]="";my_row["esale_unit4"]="";}
-			if(i==0){if(ticket[0]!="0"){my_row["esale_price4"]=ticket[0];}else{my_row["esale_price4"]="-";}}
-			else if(i==1){if(ticket[1]!="0"){my_row["esale_price4"]=ticket[1];}else{my_row["esale_price4"]="-";}}
+			if(i==0){if(fire_park_price[0]!="0"){my_row["esale_price4"]=fire_park_price[0];}else{my_row["esale_price4"]="-";}}
+			else if(i==1){if(fire_park_price[1]!="0"){my_row["esale_price4"]=fire_park_price[1];}else{my_row["esale_price4"]="-";}}
 			else{my_row["esale_price4"]="";}
 			dt_sale9.Rows.Add(my_row);
 
@@ -1638,13 +1638,13 @@ private System.Data.DataTable get_data_sale()
 		else{dt_sale10.Rows[0]["name_total_price"]="-";}
 		if(total_price10.ToString()!="0"){dt_sale10.Rows[0]["res_total_price"]=com(total_price10.ToString());}
 		else{dt_sale10.Rows[0]["res_total_price"]="-";}
-		if(Convert.ToInt64(ticket[0])+Convert.ToInt64(ticket[1])!=0){dt_sale10.Rows[0]["cre_total_price"]=com((Convert.ToInt64(ticket[0])+Convert.ToInt64(ticket[1])).ToString());}
+		if(Convert.ToInt64(fire_park_price[0])+Convert.ToInt64(fire_park_price[1])!=0){dt_sale10.Rows[0]["cre_total_price"]=com((Convert.ToInt64(fire_park_price[0])+Convert.ToInt64(fire_park_price[1])).ToString());}
 		else{dt_sale10.Rows[0]["cre_total_price"]="-";}
 		if(total_price11.ToString()!="0"){dt_sale10.Rows[0]["etc_total_price"]=com(total_price11.ToString());}
 		else{dt_sale10.Rows[0]["etc_total_price"]="-";}
 		// The grand total is every category total, plus the two amounts from
 		// fire_park_using_price.
-		dt_sale10.Rows[0]["final_price"]=com((total_price1+total_price2+total_price3+total_price4+total_price5+total_price10+total_price11+total_price12+Convert.ToInt64(ticket[0])+Convert.ToInt64(ticket[1])+total_price9).ToString());
+		dt_sale10.Rows[0]["final_price"]=com((total_price1+total_price2+total_price3+total_price4+total_price5+total_price10+total_price11+total_price12+Convert.ToInt64(fire_park_price[0])+Convert.ToInt64(fire_park_price[1])+total_price9).ToString());
 		dt_sale10.Rows[0]["ticket_return"]=this.txt_return_ticket.Text.Trim();
 		// Tickets sold = end - start + 1 - returned. For example, start 101, end 150 and 2
 		// returned give 48.
