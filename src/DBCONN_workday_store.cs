@@ -31,13 +31,13 @@ namespace Cremation
                 this.Dbcomm.Parameters.Add("@machine_price", work_data[14]);
                 this.Dbcomm.Parameters.Add("@interest_price", work_data[15]);
                 this.Dbcomm.Parameters.Add("@etc_price", work_data[16]);
-                this.Dbcomm.Parameters.Add("@market_contets", work_data[0x11]);
-                this.Dbcomm.Parameters.Add("@payment_date", work_data[0x12]);
-                this.Dbcomm.Parameters.Add("@bank", work_data[0x13]);
-                this.Dbcomm.Parameters.Add("@bone_price", work_data[0x14]);
-                this.Dbcomm.Parameters.Add("@bag_price", work_data[0x15]);
-                this.Dbcomm.Parameters.Add("@name_price", work_data[0x16]);
-                this.Dbcomm.Parameters.Add("@store_etc", work_data[0x17]);
+                this.Dbcomm.Parameters.Add("@market_contets", work_data[17]);
+                this.Dbcomm.Parameters.Add("@payment_date", work_data[18]);
+                this.Dbcomm.Parameters.Add("@bank", work_data[19]);
+                this.Dbcomm.Parameters.Add("@bone_price", work_data[20]);
+                this.Dbcomm.Parameters.Add("@bag_price", work_data[21]);
+                this.Dbcomm.Parameters.Add("@name_price", work_data[22]);
+                this.Dbcomm.Parameters.Add("@store_etc", work_data[23]);
                 cmdtext = "update energy set ";
                 cmdtext = cmdtext + "e_date=@e_date";
                 cmdtext = cmdtext + ",e_fire=@e_fire";
@@ -104,21 +104,21 @@ namespace Cremation
                     temp[12] = this.Dbreader["weather"].ToString();
                     temp[13] = this.Dbreader["detail"].ToString();
                     temp[14] = this.Dbreader["machine_price"].ToString();
-                    temp[0x0F] = this.Dbreader["interest_price"].ToString();
-                    temp[0x10] = this.Dbreader["etc_price"].ToString();
-                    temp[0x11] = this.Dbreader["market_memo"].ToString();
+                    temp[15] = this.Dbreader["interest_price"].ToString();
+                    temp[16] = this.Dbreader["etc_price"].ToString();
+                    temp[17] = this.Dbreader["market_memo"].ToString();
                     // payment_date may be empty. GetDateTime is only called when the column has a
-                    // value, so slot 0x12 stays "" for rows without a payment date.
+                    // value, so slot 18 stays "" for rows without a payment date.
                     if (this.Dbreader["payment_date"].ToString() != "")
                     {
-                        // Ordinal 0x12 is payment_date, the 19th column in the select list above.
-                        temp[0x12] = this.Dbreader.GetDateTime(0x12).ToString("u").Substring(0, 10);
+                        // Ordinal 18 is payment_date, the 19th column in the select list above.
+                        temp[18] = this.Dbreader.GetDateTime(18).ToString("u").Substring(0, 10);
                     }
-                    temp[0x13] = this.Dbreader["payment_bank"].ToString();
-                    temp[0x14] = this.Dbreader["bone_price"].ToString();
-                    temp[0x15] = this.Dbreader["bag_price"].ToString();
-                    temp[0x16] = this.Dbreader["name_price"].ToString();
-                    temp[0x17] = this.Dbreader["store_etc"].ToString();
+                    temp[19] = this.Dbreader["payment_bank"].ToString();
+                    temp[20] = this.Dbreader["bone_price"].ToString();
+                    temp[21] = this.Dbreader["bag_price"].ToString();
+                    temp[22] = this.Dbreader["name_price"].ToString();
+                    temp[23] = this.Dbreader["store_etc"].ToString();
                 }
                 this.Dbreader.Close();
             }
