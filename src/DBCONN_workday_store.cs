@@ -79,11 +79,9 @@ namespace Cremation
             // The 24 slots follow the select column order below. Every field stays "" when no row
             // matches or the read throws.
             string[] temp = new string[] { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
-            string sel_sql = "";
             try
             {
-                sel_sql = "select e_date,e_fire,e_boiler,e_corn_worm,e_generator,e_electric,e_water,res_number,observe_number,using_number,super_price,res_price,weather,detail,machine_price,interest_price,etc_price,market_memo,payment_date,payment_bank,bone_price,bag_price,name_price,store_etc from energy where num=" + w_num;
-                this.Dbcomm.CommandText = sel_sql;
+                this.Dbcomm.CommandText = "select e_date,e_fire,e_boiler,e_corn_worm,e_generator,e_electric,e_water,res_number,observe_number,using_number,super_price,res_price,weather,detail,machine_price,interest_price,etc_price,market_memo,payment_date,payment_bank,bone_price,bag_price,name_price,store_etc from energy where num=" + w_num;
                 this.Dbreader = this.Dbcomm.ExecuteReader();
                 while (this.Dbreader.Read())
                 {
@@ -145,8 +143,7 @@ namespace Cremation
             	// For -1 the stored e_date of that row, if any, replaces the date passed in.
             	if (w_num == -1)
             	{
-            		string sel_val = "select e_date from energy where num="+ w_num;
-                    this.Dbcomm.CommandText = sel_val;
+            		this.Dbcomm.CommandText = "select e_date from energy where num="+ w_num;
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
@@ -225,7 +222,7 @@ namespace Cremation
             DateTime dt_end = Convert.ToDateTime(date_end);
             // Dates given in reverse order are swapped, so the range always runs from the earlier
             // day to the later one.
-            if (Convert.ToDateTime(date_start) > Convert.ToDateTime(date_end))
+            if (dt_start > dt_end)
             {
                 dt_start = Convert.ToDateTime(date_end);
                 dt_end = Convert.ToDateTime(date_start);
