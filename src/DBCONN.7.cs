@@ -199,11 +199,11 @@ public partial class DBCONN
 		  // change request gets no detail table.
 		  if (type == "봉안기간연장신청")
 		  {
-			ds_datas.Tables.Add(get_dat_detail(type, num));
+			ds_datas.Tables.Add(get_data_detail(type, num));
 		  }
 		  else
 		  {
-			ds_datas.Tables.Add(get_dat_detail(type, i_num));
+			ds_datas.Tables.Add(get_data_detail(type, i_num));
 		  }
 		}
 

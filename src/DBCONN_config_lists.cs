@@ -445,7 +445,7 @@ namespace Cremation
         /// (outputs table). Both filter on input_date in the range and join the current plot and
         /// current holder.
         /// </summary>
-        public DataTable grave_chagne_list(string type, string date_start, string date_end, string str)
+        public DataTable grave_change_list(string type, string date_start, string date_end, string str)
         {
             DataRow datarow;
 

@@ -11,7 +11,7 @@ namespace Cremation
         /// Builds the "detail" table for one application type. num is a p_num for an extension
         /// request and an i_num for every other type.
         /// </summary>
-        private DataTable get_dat_detail(string type, int num)
+        private DataTable get_data_detail(string type, int num)
         {
             DataTable dt = new DataTable("detail");
             DataRow row;

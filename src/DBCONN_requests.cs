@@ -594,7 +594,7 @@ namespace Cremation
         }
 
         //유택사용신청/반출.
-        public string get_end_peirod(int i_num)
+        public string get_end_period(int i_num)
         {
             string num = "";
             

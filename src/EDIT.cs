@@ -1616,7 +1616,7 @@ namespace Cremation
 			
 				if(type=="봉안기간연장신청")
 				{
-					this.Datetime_perion_end.Value = Convert.ToDateTime(Dbconn.get_end_peirod(num));
+					this.Datetime_perion_end.Value = Convert.ToDateTime(Dbconn.get_end_period(num));
 
 				}
 				else if(type=="유택사용신청" || type=="유골반출신청")

@@ -659,13 +659,13 @@ namespace Cremation
 			dt_datas1 = new System.Data.DataTable("datas");
 			// Both the grave-use and remains-removal screens use the same query, and the type
 			// string tells them apart.
-			dt_datas1 = Dbconn.grave_chagne_list(type,date_search.Value.ToShortDateString(),date_search2.Value.ToShortDateString(),tb_search.Text.Trim());
+			dt_datas1 = Dbconn.grave_change_list(type,date_search.Value.ToShortDateString(),date_search2.Value.ToShortDateString(),tb_search.Text.Trim());
 		}
 		//유골반출 화면호출
 		private void out_changes()
 		{
 			dt_datas1 = new System.Data.DataTable("datas");
-			dt_datas1 = Dbconn.grave_chagne_list(type,date_search.Value.ToShortDateString(),date_search2.Value.ToShortDateString(),tb_search.Text.Trim());
+			dt_datas1 = Dbconn.grave_change_list(type,date_search.Value.ToShortDateString(),date_search2.Value.ToShortDateString(),tb_search.Text.Trim());
 		}
 		//일일업무현황 화면호출
 		private void day_work_status()
