@@ -83,8 +83,8 @@ namespace Cremation
         private System.Windows.Forms.GroupBox Gb_period;
         private System.Windows.Forms.TextBox txt_period_reason;
         private System.Windows.Forms.TextBox txt_period_price;
-        private System.Windows.Forms.DateTimePicker Datetime_perion_end;
-        private System.Windows.Forms.GroupBox Gb_chang_user;
+        private System.Windows.Forms.DateTimePicker Datetime_period_end;
+        private System.Windows.Forms.GroupBox Gb_change_user;
         private System.Windows.Forms.TextBox txt_au_number2;
         private System.Windows.Forms.TextBox txt_au_number1;
         private System.Windows.Forms.TextBox txt_au_name1;
@@ -114,7 +114,6 @@ namespace Cremation
 				style(this);
 				this.type=type;
 				this.i_num=i_num;
-				class_type = class_type;
 				this.Dbconn = Dbconn;
 				update=false;
 				// Hidden until park_series_setting recognises the type, so an unrecognised type
@@ -182,8 +181,8 @@ namespace Cremation
 			this.label38 = new System.Windows.Forms.Label();
 			this.label39 = new System.Windows.Forms.Label();
 			this.txt_period_price = new System.Windows.Forms.TextBox();
-			this.Datetime_perion_end = new System.Windows.Forms.DateTimePicker();
-			this.Gb_chang_user = new System.Windows.Forms.GroupBox();
+			this.Datetime_period_end = new System.Windows.Forms.DateTimePicker();
+			this.Gb_change_user = new System.Windows.Forms.GroupBox();
 			this.txt_au_relation = new System.Windows.Forms.TextBox();
 			this.txt_au_cell = new System.Windows.Forms.TextBox();
 			this.label40 = new System.Windows.Forms.Label();
@@ -235,7 +234,7 @@ namespace Cremation
 			this.btn_eperiod_print = new System.Windows.Forms.Button();
 			this.btn_u_print = new System.Windows.Forms.Button();
 			this.Gb_period.SuspendLayout();
-			this.Gb_chang_user.SuspendLayout();
+			this.Gb_change_user.SuspendLayout();
 			this.groupBox12.SuspendLayout();
 			this.groupBox13.SuspendLayout();
 			this.SuspendLayout();
@@ -283,7 +282,7 @@ namespace Cremation
 			this.Gb_period.Controls.Add(this.label38);
 			this.Gb_period.Controls.Add(this.label39);
 			this.Gb_period.Controls.Add(this.txt_period_price);
-			this.Gb_period.Controls.Add(this.Datetime_perion_end);
+			this.Gb_period.Controls.Add(this.Datetime_period_end);
 			this.Gb_period.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(67)), ((System.Byte)(209)));
             this.Gb_period.Location = new System.Drawing.Point(16, 376);
 			this.Gb_period.Name = "Gb_period";
@@ -350,38 +349,38 @@ namespace Cremation
 			this.txt_period_price.Text = "0";
 			this.txt_period_price.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
-			// Datetime_perion_end
+			// Datetime_period_end
 			// 
-			this.Datetime_perion_end.Location = new System.Drawing.Point(96, 20);
-			this.Datetime_perion_end.Name = "Datetime_perion_end";
-			this.Datetime_perion_end.Size = new System.Drawing.Size(120, 21);
-			this.Datetime_perion_end.TabIndex = 16;
+			this.Datetime_period_end.Location = new System.Drawing.Point(96, 20);
+			this.Datetime_period_end.Name = "Datetime_period_end";
+			this.Datetime_period_end.Size = new System.Drawing.Size(120, 21);
+			this.Datetime_period_end.TabIndex = 16;
 			// 
-			// Gb_chang_user
+			// Gb_change_user
 			// 
-			this.Gb_chang_user.Controls.Add(this.txt_au_relation);
-			this.Gb_chang_user.Controls.Add(this.txt_au_cell);
-			this.Gb_chang_user.Controls.Add(this.label40);
-			this.Gb_chang_user.Controls.Add(this.label41);
-			this.Gb_chang_user.Controls.Add(this.txt_au_number2);
-			this.Gb_chang_user.Controls.Add(this.txt_au_phone);
-			this.Gb_chang_user.Controls.Add(this.txt_au_number1);
-			this.Gb_chang_user.Controls.Add(this.txt_au_name1);
-			this.Gb_chang_user.Controls.Add(this.txt_au_address2);
-			this.Gb_chang_user.Controls.Add(this.Btn_add_search);
-			this.Gb_chang_user.Controls.Add(this.txt_au_address1);
-			this.Gb_chang_user.Controls.Add(this.label43);
-			this.Gb_chang_user.Controls.Add(this.label63);
-			this.Gb_chang_user.Controls.Add(this.label66);
-			this.Gb_chang_user.Controls.Add(this.label70);
-			this.Gb_chang_user.Controls.Add(this.label72);
-			this.Gb_chang_user.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(67)), ((System.Byte)(209)));
-            this.Gb_chang_user.Location = new System.Drawing.Point(16, 376);
-			this.Gb_chang_user.Name = "Gb_chang_user";
-			this.Gb_chang_user.Size = new System.Drawing.Size(568, 116);
-			this.Gb_chang_user.TabIndex = 34;
-			this.Gb_chang_user.TabStop = false;
-			this.Gb_chang_user.Text = "변경후 사용자";
+			this.Gb_change_user.Controls.Add(this.txt_au_relation);
+			this.Gb_change_user.Controls.Add(this.txt_au_cell);
+			this.Gb_change_user.Controls.Add(this.label40);
+			this.Gb_change_user.Controls.Add(this.label41);
+			this.Gb_change_user.Controls.Add(this.txt_au_number2);
+			this.Gb_change_user.Controls.Add(this.txt_au_phone);
+			this.Gb_change_user.Controls.Add(this.txt_au_number1);
+			this.Gb_change_user.Controls.Add(this.txt_au_name1);
+			this.Gb_change_user.Controls.Add(this.txt_au_address2);
+			this.Gb_change_user.Controls.Add(this.Btn_add_search);
+			this.Gb_change_user.Controls.Add(this.txt_au_address1);
+			this.Gb_change_user.Controls.Add(this.label43);
+			this.Gb_change_user.Controls.Add(this.label63);
+			this.Gb_change_user.Controls.Add(this.label66);
+			this.Gb_change_user.Controls.Add(this.label70);
+			this.Gb_change_user.Controls.Add(this.label72);
+			this.Gb_change_user.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(67)), ((System.Byte)(209)));
+            this.Gb_change_user.Location = new System.Drawing.Point(16, 376);
+			this.Gb_change_user.Name = "Gb_change_user";
+			this.Gb_change_user.Size = new System.Drawing.Size(568, 116);
+			this.Gb_change_user.TabIndex = 34;
+			this.Gb_change_user.TabStop = false;
+			this.Gb_change_user.Text = "변경후 사용자";
 			// 
 			// txt_au_relation
 			// 
@@ -916,7 +915,7 @@ namespace Cremation
 			this.Controls.Add(this.btn_grave_print);
 			this.Controls.Add(this.btn_out_print);
 			this.Controls.Add(this.Gb_period);
-			this.Controls.Add(this.Gb_chang_user);
+			this.Controls.Add(this.Gb_change_user);
 			this.Controls.Add(this.groupBox12);
 			this.Controls.Add(this.groupBox13);
 			this.Controls.Add(this.Datetime_inputs);
@@ -930,7 +929,7 @@ namespace Cremation
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.EDIT_KeyDown);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.EDIT_Closing);
 			this.Gb_period.ResumeLayout(false);
-			this.Gb_chang_user.ResumeLayout(false);
+			this.Gb_change_user.ResumeLayout(false);
 			this.groupBox12.ResumeLayout(false);
 			this.groupBox13.ResumeLayout(false);
 			this.ResumeLayout(false);
@@ -980,7 +979,7 @@ namespace Cremation
 					if(type =="사용자변경신청")
 					{
 
-						// Gb_period and Gb_chang_user share the same location, so each type hides
+						// Gb_period and Gb_change_user share the same location, so each type hides
 						// the one it does not use.
 						Gb_period.Visible = false;
 						btn_apply.Visible = true;
@@ -988,7 +987,7 @@ namespace Cremation
 					else if(type=="봉안기간연장신청")
 					{
 
-						Gb_chang_user.Visible = false;
+						Gb_change_user.Visible = false;
 						btn_apply.Visible = true;
 					}
 					else if(type=="유택사용신청")
@@ -1003,7 +1002,7 @@ namespace Cremation
 						label36.Visible=false;
 						label38.Visible=false;
 						label37.Visible=false;
-						Gb_chang_user.Visible = false;
+						Gb_change_user.Visible = false;
 						btn_apply.Visible = true;
 					}
 					else if(type=="유골반출신청")
@@ -1016,7 +1015,7 @@ namespace Cremation
 						label36.Visible=false;
 						label38.Visible=false;
 						label37.Visible=false;
-						Gb_chang_user.Visible = false;
+						Gb_change_user.Visible = false;
 						btn_apply.Visible = true;
 					}
 				}
@@ -1031,7 +1030,7 @@ namespace Cremation
 				this_num= num;
 				string [] d_single = new string[]{"","","","","","","","","","",""} ;
 				string [] user_info = new string[]{"","","","","","","","","","",""} ;
-				string [] exstension_info = new string[]{"","","","","",""};
+				string [] extension_info = new string[]{"","","","","",""};
 				if(type=="유택사용신청" || type=="유골반출신청")
 				{
 					// For these two types the issue value is looked up first; the other types take
@@ -1050,18 +1049,18 @@ namespace Cremation
 				{
 					// Mode 2 supplies what is shown in the new-user box and mode 1 what is shown
 					// in the current-user box. Other types use mode 3 for the current-user box.
-					exstension_info = Dbconn.user_change_after_user(type,this_num,2);
+					extension_info = Dbconn.user_change_after_user(type,this_num,2);
 									
 					user_info = Dbconn.user_change_after_user(type,this_num,1);
 				}
 				else
 				{
-					 exstension_info =Dbconn.user_change_after_user(type,this_num,3);
+					 extension_info =Dbconn.user_change_after_user(type,this_num,3);
 				}
 
 				// Requires at least nine entries from user_change_after_user. A shorter array
 				// throws, and the catch leaves the rest of the form unfilled.
-				Datetime_inputs.Value = Convert.ToDateTime(exstension_info[8]);
+				Datetime_inputs.Value = Convert.ToDateTime(extension_info[8]);
 			
 				txt_d_name.Text = d_single[0];
 				txt_d_number.Text = d_single[1];
@@ -1080,25 +1079,25 @@ namespace Cremation
 					txt_u_phone.Text  = user_info[5];
 					txt_u_cell.Text  = user_info[6];
 					txt_u_relation.Text  = user_info[4];
-					txt_au_name1.Text  = exstension_info[0];
-					txt_au_address1.Text  = exstension_info[3];
-					txt_au_address2.Text  = exstension_info[4];
-					if(exstension_info[2] !="")
+					txt_au_name1.Text  = extension_info[0];
+					txt_au_address1.Text  = extension_info[3];
+					txt_au_address2.Text  = extension_info[4];
+					if(extension_info[2] !="")
 					{
 						// Only a value containing '-' is split into the two halves; a value
 						// without it leaves both boxes empty.
-						if(exstension_info[2].Split('-').Length>1)
+						if(extension_info[2].Split('-').Length>1)
 						{
-							txt_au_number1.Text  = exstension_info[2].Split('-')[0];
-							txt_au_number2.Text  = exstension_info[2].Split('-')[1];
+							txt_au_number1.Text  = extension_info[2].Split('-')[0];
+							txt_au_number2.Text  = extension_info[2].Split('-')[1];
 						}
 					}
 
-					txt_au_phone.Text  = exstension_info[6];
-					txt_au_cell.Text  = exstension_info[7];
-					txt_au_relation.Text  = exstension_info[5];
-					count = exstension_info[12];
-					issue = exstension_info[13];
+					txt_au_phone.Text  = extension_info[6];
+					txt_au_cell.Text  = extension_info[7];
+					txt_au_relation.Text  = extension_info[5];
+					count = extension_info[12];
+					issue = extension_info[13];
 				}
 				else if(type=="봉안기간연장신청")
 				{
@@ -1106,16 +1105,16 @@ namespace Cremation
 					string [] period = new string[]{"","","",""} ;
 					period = Dbconn.period_update_get_data(num);
 					//변경전
-					txt_u_name.Text  = exstension_info[0];
-					txt_u_address.Text  = exstension_info[2] + " " + exstension_info[3];
-					txt_u_number.Text  = exstension_info[1];
-					txt_u_phone.Text  = exstension_info[5];
-					txt_u_cell.Text  = exstension_info[6];
-					txt_u_relation.Text  = exstension_info[4];
+					txt_u_name.Text  = extension_info[0];
+					txt_u_address.Text  = extension_info[2] + " " + extension_info[3];
+					txt_u_number.Text  = extension_info[1];
+					txt_u_phone.Text  = extension_info[5];
+					txt_u_cell.Text  = extension_info[6];
+					txt_u_relation.Text  = extension_info[4];
 
 					// Expects period to hold at least five entries: end date, reason, price, issue
 					// and count.
-					Datetime_perion_end.Value= Convert.ToDateTime(period[0]);
+					Datetime_period_end.Value= Convert.ToDateTime(period[0]);
 					txt_period_reason.Text= period[1];
 					txt_period_price.Text= period[2];
 					issue = period[3];
@@ -1135,14 +1134,14 @@ namespace Cremation
 					}
 					string [] date = Dbconn.grave_out_date(type,this_num,"");
 					//변경전
-					txt_u_name.Text  = exstension_info[0];
-					txt_u_address.Text  = exstension_info[2] + " " + exstension_info[3];
-					txt_u_number.Text  = exstension_info[1];
-					txt_u_phone.Text  = exstension_info[5];
-					txt_u_cell.Text  = exstension_info[6];
-					txt_u_relation.Text  = exstension_info[4];
+					txt_u_name.Text  = extension_info[0];
+					txt_u_address.Text  = extension_info[2] + " " + extension_info[3];
+					txt_u_number.Text  = extension_info[1];
+					txt_u_phone.Text  = extension_info[5];
+					txt_u_cell.Text  = extension_info[6];
+					txt_u_relation.Text  = extension_info[4];
 	
-					Datetime_perion_end.Value = Convert.ToDateTime(date[0]);
+					Datetime_period_end.Value = Convert.ToDateTime(date[0]);
 					Datetime_inputs.Value= Convert.ToDateTime(date[1]);
 				}
 			}
@@ -1289,7 +1288,7 @@ namespace Cremation
 					workother[5] = issue;
 
 					period_data = new string[]{"","","","",""} ;
-					period_data[0] =  Datetime_perion_end.Value.ToShortDateString() ;
+					period_data[0] =  Datetime_period_end.Value.ToShortDateString() ;
 					period_data[1] =  this.txt_period_reason.Text;
 					period_data[2] =  this.txt_period_price.Text;
 					period_data[3] =  Datetime_inputs.Value.ToShortDateString();
@@ -1349,7 +1348,7 @@ namespace Cremation
 					workother[3] = "3";
 					workother[4] = this_num.ToString();
 					workother[5] = issue;
-					workother[6] = Datetime_perion_end.Value.ToShortDateString();
+					workother[6] = Datetime_period_end.Value.ToShortDateString();
 			
 					if(update==true)
 					{
@@ -1405,7 +1404,7 @@ namespace Cremation
 					workother[3] = "4";
 					workother[4] = this_num.ToString();
 					workother[5] = issue;
-					workother[6] = Datetime_perion_end.Value.ToShortDateString();
+					workother[6] = Datetime_period_end.Value.ToShortDateString();
 					if(update==true)
 					{
 						if(Dbconn.other_work_update(type,workother)==true)
@@ -1461,7 +1460,7 @@ namespace Cremation
 			}
 		}
 		
-		private void tb_2_zip1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void txt_au_number1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			if(txt_au_number1.TextLength==6)
 			{
@@ -1471,7 +1470,7 @@ namespace Cremation
 		
 		}
 
-		private void tb_2_zip2_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void txt_au_number2_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			if(txt_au_number2.TextLength==7)
 			{
@@ -1616,7 +1615,7 @@ namespace Cremation
 			
 				if(type=="봉안기간연장신청")
 				{
-					this.Datetime_perion_end.Value = Convert.ToDateTime(Dbconn.get_end_period(num));
+					this.Datetime_period_end.Value = Convert.ToDateTime(Dbconn.get_end_period(num));
 
 				}
 				else if(type=="유택사용신청" || type=="유골반출신청")
@@ -1625,11 +1624,11 @@ namespace Cremation
 					// and still lets i_num be set below.
 					try
 					{
-						string [] relte = new string[]{"",""} ;
-						relte =  Dbconn.grave_out_date(type,num,"main");
-						if(relte[0]!="")
+						string [] date = new string[]{"",""} ;
+						date =  Dbconn.grave_out_date(type,num,"main");
+						if(date[0]!="")
 						{
-							this.Datetime_perion_end.Value =  Convert.ToDateTime(relte[0]);
+							this.Datetime_period_end.Value =  Convert.ToDateTime(date[0]);
 						}
 					}
 					catch

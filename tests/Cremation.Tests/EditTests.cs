@@ -120,7 +120,7 @@ namespace Cremation.Tests
 				int i = Entry(db, "홍길동", "A-101");
 				var e = new EDIT(Extend, -1, db.Dbconn);
 				Search(e, 0, "A-101");
-				var end = F<DateTimePicker>(e, "Datetime_perion_end");
+				var end = F<DateTimePicker>(e, "Datetime_period_end");
 				Assert.Equal(new DateTime(2039, 3, 1), end.Value.Date);
 
 				end.Value = new DateTime(2054, 3, 1);
@@ -142,7 +142,7 @@ namespace Cremation.Tests
 				int i = Entry(db, "홍길동", "A-101");
 				var e = new EDIT(Grave, -1, db.Dbconn);
 				Search(e, 2, "4001011234567");
-				F<DateTimePicker>(e, "Datetime_perion_end").Value = new DateTime(2025, 5, 5);
+				F<DateTimePicker>(e, "Datetime_period_end").Value = new DateTime(2025, 5, 5);
 
 				Assert.Equal("신청 되었습니다.\n출력하시겠습니까?\n화장유택증명서", Save(e, DialogResult.Yes));
 				Assert.Equal("1|1|2025-05-05", db.Scalar("select g_type||'|'||g_issue||'|'||substr(g_date,1,10) from grave where i_num=" + i));
@@ -159,7 +159,7 @@ namespace Cremation.Tests
 				int i = Entry(db, "홍길동", "A-101");
 				var e = new EDIT(Removal, -1, db.Dbconn);
 				Search(e, 3, "2024-03-01");
-				F<DateTimePicker>(e, "Datetime_perion_end").Value = new DateTime(2025, 6, 6);
+				F<DateTimePicker>(e, "Datetime_period_end").Value = new DateTime(2025, 6, 6);
 
 				Assert.Equal("신청 되었습니다.\n출력하시겠습니까?\n화장반출증명서", Save(e, DialogResult.Yes));
 				Assert.Equal("1|1|2025-06-06", db.Scalar("select o_type||'|'||o_issue||'|'||substr(o_date,1,10) from outputs where i_num=" + i));

@@ -175,7 +175,7 @@ namespace Cremation.Tests
 				Pick(p, 0);
 				Run(() => Tool(p, "수 정"), f =>
 				{
-					F<DateTimePicker>(f, "Datetime_perion_end").Value = new DateTime(2025, 5, 5);
+					F<DateTimePicker>(f, "Datetime_period_end").Value = new DateTime(2025, 5, 5);
 					TestDb.Click(f, "btn_apply_Click");
 				});
 				Assert.Equal("2025-05-05|1|홍길동", Cells(p, 0, 3));
