@@ -71,7 +71,7 @@ namespace Cremation
             string[] result = values;
             // Stays -1 when the type matches no branch, so the deceased query then looks up
             // i_num=-1 and result[8] comes back as "-1".
-            int deceasedNum = -1;
+            int inputNum = -1;
             try
             {
                 if (type == "사용자변경신청")
@@ -80,7 +80,7 @@ namespace Cremation
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
-                        deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                        inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                     }
                     this.Dbreader.Close();
                 }
@@ -90,7 +90,7 @@ namespace Cremation
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
-                        deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                        inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                     }
                     this.Dbreader.Close();
                 }
@@ -100,7 +100,7 @@ namespace Cremation
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
-                        deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                        inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                     }
                     this.Dbreader.Close();
                 }
@@ -110,13 +110,13 @@ namespace Cremation
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
-                        deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                        inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                     }
                     this.Dbreader.Close();
                 }
                 // Runs for every type, after the branch above has picked i_num from whichever
                 // table the request lives in.
-                this.Dbcomm.CommandText = "select d_name,d_number,d_address1,d_address2,d_date,d_place,d_cause,d_kind,d_memo,i_date from deceased where i_num=" + deceasedNum;
+                this.Dbcomm.CommandText = "select d_name,d_number,d_address1,d_address2,d_date,d_place,d_cause,d_kind,d_memo,i_date from deceased where i_num=" + inputNum;
                 this.Dbreader = this.Dbcomm.ExecuteReader();
                 while (this.Dbreader.Read())
                 {
@@ -136,7 +136,7 @@ namespace Cremation
                 }
                 this.Dbreader.Close();
                 // Written after the loop, so it holds the i_num even when no deceased row matched.
-                result[8] = deceasedNum.ToString();
+                result[8] = inputNum.ToString();
             }
             catch (Exception exception)
             {
@@ -172,7 +172,7 @@ namespace Cremation
             // while works 1 and 3 put u_number in slot 1 and u_name2 in slot 7. Callers must read
             // slots to match the work value they pass.
             string[] result = values;
-            int deceasedNum = -1;
+            int inputNum = -1;
             int userCount = 0;
             int userNum = -1;
             try
@@ -183,7 +183,7 @@ namespace Cremation
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
-                        deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                        inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                         // Holds the request's own date; works 2 and 1 overwrite slot 8 with a users
                         // date, work 3 keeps it.
                         result[8] = this.Dbreader.GetDateTime(1).ToString("u").Substring(0, 10);
@@ -196,7 +196,7 @@ namespace Cremation
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
-                        deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                        inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                         result[8] = this.Dbreader.GetDateTime(1).ToString("u").Substring(0, 10);
                     }
                     this.Dbreader.Close();
@@ -207,7 +207,7 @@ namespace Cremation
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
-                        deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                        inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                         result[8] = this.Dbreader.GetDateTime(1).ToString("u").Substring(0, 10);
                     }
                     this.Dbreader.Close();
@@ -218,13 +218,13 @@ namespace Cremation
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
-                        deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                        inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                         result[8] = this.Dbreader.GetDateTime(1).ToString("u").Substring(0, 10);
                     }
                     this.Dbreader.Close();
                 }
                 // Works 2 and 1 query the users table with num as u_num whatever the type, so they
-                // fit the user-change request; work 3 relies on deceasedNum set by the type
+                // fit the user-change request; work 3 relies on inputNum set by the type
                 // branch.
                 if (work == 2)
                 {
@@ -255,13 +255,13 @@ namespace Cremation
                         // u_count orders the holders of one deceased; the next holder is found
                         // below as u_count+1, e.g. count 2 looks up count 3.
                         userCount = Convert.ToInt32(this.Dbreader["u_count"].ToString());
-                        deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                        inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                     }
                     this.Dbreader.Close();
-                    // If this num has no users row, deceasedNum and userCount stay at their
+                    // If this num has no users row, inputNum and userCount stay at their
                     // earlier values and the lookup may find nothing, leaving userNum -1 and the
                     // fields empty.
-                    this.Dbcomm.CommandText = "select u_num from users where i_num=" + deceasedNum + " and u_count=" + (userCount + 1);
+                    this.Dbcomm.CommandText = "select u_num from users where i_num=" + inputNum + " and u_count=" + (userCount + 1);
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
@@ -287,7 +287,7 @@ namespace Cremation
                 else if (work == 3)
                 {
                     // The holder with u_count 0 is taken as the first one for this deceased.
-                    this.Dbcomm.CommandText = "select u_num from users where i_num=" + deceasedNum + " and u_count=0";
+                    this.Dbcomm.CommandText = "select u_num from users where i_num=" + inputNum + " and u_count=0";
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
@@ -324,7 +324,7 @@ namespace Cremation
         /// </summary>
         public bool change_data_delete(string type, int num)
         {
-            int deceasedNum = -1;
+            int inputNum = -1;
             int parkCount = 0;
             int userCount = 0;
             int classNum = -1;
@@ -341,7 +341,7 @@ namespace Cremation
                     {
                         if (this.Dbreader["i_num"].ToString() != "")
                         {
-                            deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                            inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                             userCount = Convert.ToInt32(this.Dbreader["u_count"].ToString());
                         }
                     }
@@ -360,7 +360,7 @@ namespace Cremation
                     }
                     // Only the earlier holders behind the removed one move down by one, as in the
                     // extension branch, so the current holder keeps count 0.
-                    this.Dbcomm.CommandText = "update users set u_count=u_count-1 where u_count>" + userCount + " and i_num=" + deceasedNum;
+                    this.Dbcomm.CommandText = "update users set u_count=u_count-1 where u_count>" + userCount + " and i_num=" + inputNum;
                     this.Dbcomm.ExecuteNonQuery();
                     success = true;
                 }
@@ -372,7 +372,7 @@ namespace Cremation
                     {
                         if (this.Dbreader["i_num"].ToString() != "")
                         {
-                            deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                            inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                             parkCount = Convert.ToInt32(this.Dbreader["p_count"].ToString());
                             if (this.Dbreader["p_issue"].ToString() != "")
                                 Convert.ToInt16(this.Dbreader["p_issue"].ToString());
@@ -391,11 +391,11 @@ namespace Cremation
                     }
                     // Only extensions after the deleted one move down, so counts stay consecutive,
                     // e.g. deleting count 1 of 0,1,2 turns 2 into 1.
-                    this.Dbcomm.CommandText = "update park set p_count=p_count-1 where p_count>" + parkCount + " and i_num=" + deceasedNum;
+                    this.Dbcomm.CommandText = "update park set p_count=p_count-1 where p_count>" + parkCount + " and i_num=" + inputNum;
                     this.Dbcomm.ExecuteNonQuery();
                     success = true;
                     // Counted after the delete, so parkRows is the number of park rows left.
-                    this.Dbcomm.CommandText = "select count(*) from park where i_num=" + deceasedNum;
+                    this.Dbcomm.CommandText = "select count(*) from park where i_num=" + inputNum;
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
@@ -405,7 +405,7 @@ namespace Cremation
                     // With one park row left, sub_type 1 on inputs is cleared back to 0.
                     if (parkRows == 1)
                     {
-                        this.Dbcomm.CommandText = "update inputs set sub_type=0 where sub_type=1 and i_num=" + deceasedNum;
+                        this.Dbcomm.CommandText = "update inputs set sub_type=0 where sub_type=1 and i_num=" + inputNum;
                         this.Dbcomm.ExecuteNonQuery();
                     }
                 }
@@ -417,7 +417,7 @@ namespace Cremation
                     {
                         if (this.Dbreader["i_num"].ToString() != "")
                         {
-                            deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                            inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                             if (this.Dbreader["g_issue"].ToString() != "")
                                 Convert.ToInt16(this.Dbreader["g_issue"].ToString());
                         }
@@ -426,7 +426,7 @@ namespace Cremation
                     // Before deleting, the record that becomes current is picked in order: the
                     // park row with count 0 (class 1), then a grave with type 0 (class 2), then an
                     // output with type 0 (class 3).
-                    this.Dbcomm.CommandText = "select p_num from park where i_num=" + deceasedNum + " and p_count=0";
+                    this.Dbcomm.CommandText = "select p_num from park where i_num=" + inputNum + " and p_count=0";
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
@@ -440,7 +440,7 @@ namespace Cremation
                     // Later lookups run only while nothing was found, so the earlier class wins.
                     if (classNum == -1)
                     {
-                        this.Dbcomm.CommandText = "select g_num from grave where g_type=0 and i_num=" + deceasedNum;
+                        this.Dbcomm.CommandText = "select g_num from grave where g_type=0 and i_num=" + inputNum;
                         this.Dbreader = this.Dbcomm.ExecuteReader();
                         while (this.Dbreader.Read())
                         {
@@ -454,7 +454,7 @@ namespace Cremation
                     }
                     if (classNum == -1)
                     {
-                        this.Dbcomm.CommandText = "select o_num from outputs where o_type=0 and i_num=" + deceasedNum;
+                        this.Dbcomm.CommandText = "select o_num from outputs where o_type=0 and i_num=" + inputNum;
                         this.Dbreader = this.Dbcomm.ExecuteReader();
                         while (this.Dbreader.Read())
                         {
@@ -477,7 +477,7 @@ namespace Cremation
                     {
                         success = false;
                     }
-                    this.Dbcomm.CommandText = "select count(*) from park where i_num=" + deceasedNum;
+                    this.Dbcomm.CommandText = "select count(*) from park where i_num=" + inputNum;
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
@@ -494,23 +494,23 @@ namespace Cremation
                         if (parkRows == 1)
                         {
                             // If no candidate was found, iClass is 0 and class_num -1 are written.
-                            this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=0 where i_num=" + deceasedNum;
+                            this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=0 where i_num=" + inputNum;
                         }
                         else
                         {
-                            this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=1 where i_num=" + deceasedNum;
+                            this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=1 where i_num=" + inputNum;
                         }
                         this.Dbcomm.ExecuteNonQuery();
                         success = true;
                     }
                     else
                     {
-                        this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=0 where i_num=" + deceasedNum;
+                        this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=0 where i_num=" + inputNum;
                         this.Dbcomm.ExecuteNonQuery();
                         success = true;
                     }
                     // d_class on deceased is kept equal to i_class on inputs.
-                    this.Dbcomm.CommandText = "update deceased set d_class=" + iClass + " where i_num=" + deceasedNum;
+                    this.Dbcomm.CommandText = "update deceased set d_class=" + iClass + " where i_num=" + inputNum;
                     this.Dbcomm.ExecuteNonQuery();
                     success = true;
                 }
@@ -522,7 +522,7 @@ namespace Cremation
                     {
                         if (this.Dbreader["i_num"].ToString() != "")
                         {
-                            deceasedNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
+                            inputNum = Convert.ToInt32(this.Dbreader["i_num"].ToString());
                             if (this.Dbreader["o_issue"].ToString() != "")
                                 Convert.ToInt16(this.Dbreader["o_issue"].ToString());
                         }
@@ -530,7 +530,7 @@ namespace Cremation
                     this.Dbreader.Close();
                     // Same candidate order as the grave branch: park count 0, grave type 0, output
                     // type 0.
-                    this.Dbcomm.CommandText = "select p_num from park where i_num=" + deceasedNum + " and p_count=0";
+                    this.Dbcomm.CommandText = "select p_num from park where i_num=" + inputNum + " and p_count=0";
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
@@ -543,7 +543,7 @@ namespace Cremation
                     this.Dbreader.Close();
                     if (classNum == -1)
                     {
-                        this.Dbcomm.CommandText = "select g_num from grave where g_type=0 and i_num=" + deceasedNum;
+                        this.Dbcomm.CommandText = "select g_num from grave where g_type=0 and i_num=" + inputNum;
                         this.Dbreader = this.Dbcomm.ExecuteReader();
                         while (this.Dbreader.Read())
                         {
@@ -557,7 +557,7 @@ namespace Cremation
                     }
                     if (classNum == -1)
                     {
-                        this.Dbcomm.CommandText = "select o_num from outputs where o_type=0 and i_num=" + deceasedNum;
+                        this.Dbcomm.CommandText = "select o_num from outputs where o_type=0 and i_num=" + inputNum;
                         this.Dbreader = this.Dbcomm.ExecuteReader();
                         while (this.Dbreader.Read())
                         {
@@ -580,7 +580,7 @@ namespace Cremation
                     {
                         success = false;
                     }
-                    this.Dbcomm.CommandText = "select count(*) from park where i_num=" + deceasedNum;
+                    this.Dbcomm.CommandText = "select count(*) from park where i_num=" + inputNum;
                     this.Dbreader = this.Dbcomm.ExecuteReader();
                     while (this.Dbreader.Read())
                     {
@@ -594,22 +594,22 @@ namespace Cremation
                     {
                         if (parkRows == 1)
                         {
-                            this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=0 where i_num=" + deceasedNum;
+                            this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=0 where i_num=" + inputNum;
                         }
                         else
                         {
-                            this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=1 where i_num=" + deceasedNum;
+                            this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=1 where i_num=" + inputNum;
                         }
                         this.Dbcomm.ExecuteNonQuery();
                         success = true;
                     }
                     else
                     {
-                        this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=0 where i_num=" + deceasedNum;
+                        this.Dbcomm.CommandText = "update inputs set i_class=" + iClass + ",class_num=" + classNum + ",sub_type=0 where i_num=" + inputNum;
                         this.Dbcomm.ExecuteNonQuery();
                         success = true;
                     }
-                    this.Dbcomm.CommandText = "update deceased set d_class=" + iClass + " where i_num=" + deceasedNum;
+                    this.Dbcomm.CommandText = "update deceased set d_class=" + iClass + " where i_num=" + inputNum;
                     this.Dbcomm.ExecuteNonQuery();
                     success = true;
                 }

@@ -238,8 +238,8 @@ namespace Cremation
                     {
                         // When d_time splits on ',' into exactly two parts, the stored d_date is
                         // shown. Otherwise, or if conversion fails, d_time is shown as stored.
-                        string num_check=Dbreader["d_time"].ToString();             //사망일
-                        if(num_check.Split(',').Length==2)
+                        string d_time=Dbreader["d_time"].ToString();             //사망일
+                        if(d_time.Split(',').Length==2)
                         {
                             dr["regi_d_date"] = Convert.ToDateTime(Dbreader["d_date"].ToString()).ToString("u").Substring(0, 10);
                         }
@@ -274,7 +274,7 @@ namespace Cremation
             int d_num = -1;
             bool check = false;
             int u_count = 0;
-            int u_issue = -1;
+            int u_num = -1;
             int new_issue = 0;
 
             try
@@ -349,15 +349,15 @@ namespace Cremation
                     // @@IDENTITY is read on the same command right after the insert, so it returns
                     // that insert's key.
                     Dbcomm.CommandText = "select @@IDENTITY";
-                    u_issue = Convert.ToInt32(Dbcomm.ExecuteScalar().ToString());
+                    u_num = Convert.ToInt32(Dbcomm.ExecuteScalar().ToString());
                 }
                 else
                 {
                     return false;
                 }
-                if (u_issue != -1)
+                if (u_num != -1)
                 {
-                    first_num = u_issue;
+                    first_num = u_num;
                 }    
             
             }
@@ -677,7 +677,7 @@ namespace Cremation
         public bool grave_out_application_work(string type, string[] datas)
         {
             bool check = false;
-            int class_num = -1;
+            int d_num = -1;
             int issue = -1;
             int new_num = -1;
     
@@ -690,7 +690,7 @@ namespace Cremation
                 {
                     if (Dbreader["d_num"].ToString() != "")
                     {
-                        class_num = Convert.ToInt32(Dbreader["d_num"].ToString());
+                        d_num = Convert.ToInt32(Dbreader["d_num"].ToString());
                     }
                 }
                 Dbreader.Close();
@@ -736,7 +736,7 @@ namespace Cremation
                     Dbcomm.CommandText = Dbcomm.CommandText + Convert.ToInt32(datas[2]);
                     Dbcomm.CommandText = Dbcomm.CommandText + "," + (issue + 1);
                     Dbcomm.CommandText = Dbcomm.CommandText + ",'" + sql_text(datas[6]);
-                    Dbcomm.CommandText = Dbcomm.CommandText + "'," + class_num;
+                    Dbcomm.CommandText = Dbcomm.CommandText + "'," + d_num;
                     Dbcomm.CommandText = Dbcomm.CommandText + ",1";
                     Dbcomm.CommandText = Dbcomm.CommandText + ",'"+sql_text(datas[0])+"')";
                 }
@@ -746,7 +746,7 @@ namespace Cremation
                     Dbcomm.CommandText = Dbcomm.CommandText + Convert.ToInt32(datas[2]);
                     Dbcomm.CommandText = Dbcomm.CommandText + "," + (issue + 1);
                     Dbcomm.CommandText = Dbcomm.CommandText + ",'" + sql_text(datas[6]);
-                    Dbcomm.CommandText = Dbcomm.CommandText + "'," + class_num;
+                    Dbcomm.CommandText = Dbcomm.CommandText + "'," + d_num;
                     Dbcomm.CommandText = Dbcomm.CommandText + ",1";
                     Dbcomm.CommandText = Dbcomm.CommandText + ",'"+sql_text(datas[0])+"')";
                 }
