@@ -838,12 +838,11 @@ namespace Cremation
 
 
         /// <summary>
-        /// Like update_input_data, but the class comes from the display text in ori_type instead of
+        /// Like update_input_data, but the class comes from the display text in type instead of
         /// the stored i_class.
         /// </summary>
-        public string[] other_update_data(string i_num,string num,string ori_type)
+        public string[] other_update_data(string i_num,string num,string type)
         {
-            string type = "";
             // Slots 4 and 7 start at "0" so the price fields are numeric even when nothing is
             // found.
             string[] up_data = { "", "", "", "", "0", "", "", "0","","","","","","","","","" };
@@ -868,8 +867,6 @@ namespace Cremation
                     up_data[15] = Dbreader["fire_inout"].ToString();
                 }
                 Dbreader.Close();
-
-                type = ori_type;
 
                 // Any text other than "봉안" or "유택" maps to class 3; outputs rows are loaded
                 // below for "반출", the text the list gives.

@@ -33,7 +33,6 @@ namespace Cremation
         //퇴거신청
         private DataTable permit_detail(int i_num)
         {
-            int num = -1;
             DataTable dt = new DataTable("detail");
             dt.Columns.Add("i_num");
             dt.Columns.Add("detail_issue");
@@ -63,12 +62,11 @@ namespace Cremation
 
             try
             {
-                num = i_num;
                 DataRow row = dt.NewRow();
-                row["i_num"] = num;
+                row["i_num"] = i_num;
                 // The SQL is built by joining strings, which is only well-formed because i_num is
                 // an int.
-                Dbcomm.CommandText = "select i_date,issue,fire_choice,fire_date,fire_time,fire_price,exemption from inputs where i_num=" + num;
+                Dbcomm.CommandText = "select i_date,issue,fire_choice,fire_date,fire_time,fire_price,exemption from inputs where i_num=" + i_num;
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -92,7 +90,7 @@ namespace Cremation
                 Dbreader.Close();
                 // The rows are ordered by p_count and each one overwrites the row, so the last
                 // enshrinement term printed is the one with the highest count.
-                Dbcomm.CommandText = "select p_num,p_number,p_date,p_price,period,period2 from park where i_num=" + num + " ORDER BY p_count ASC";
+                Dbcomm.CommandText = "select p_num,p_number,p_date,p_price,period,period2 from park where i_num=" + i_num + " ORDER BY p_count ASC";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -110,7 +108,7 @@ namespace Cremation
                         {
                             // The year count subtracts calendar years only, so 2015-12-31 to
                             // 2016-01-01 is shown as 1년.
-                            row["park_period2"] = (Dbreader.GetDateTime(5).ToString("u").Substring(0, 10) + " 까지  (" + (Convert.ToInt32(Dbreader.GetDateTime(5).Year) - Convert.ToInt32(Dbreader.GetDateTime(4).Year)) + "년)");
+                            row["park_period2"] = (Dbreader.GetDateTime(5).ToString("u").Substring(0, 10) + " 까지  (" + (Dbreader.GetDateTime(5).Year - Dbreader.GetDateTime(4).Year) + "년)");
                         }
                     }
                     

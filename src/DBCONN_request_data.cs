@@ -57,18 +57,17 @@ namespace Cremation
         /// </summary>
         public string[] user_change_deader(string type, int num)
         {
-            string[] values = new string[10];
-            values[0] = "";
-            values[1] = "";
-            values[2] = "";
-            values[3] = "";
-            values[4] = "";
-            values[5] = "";
-            values[6] = "";
-            values[7] = "";
-            values[8] = "";
-            values[9] = "";
-            string[] result = values;
+            string[] result = new string[10];
+            result[0] = "";
+            result[1] = "";
+            result[2] = "";
+            result[3] = "";
+            result[4] = "";
+            result[5] = "";
+            result[6] = "";
+            result[7] = "";
+            result[8] = "";
+            result[9] = "";
             // Stays -1 when the type matches no branch, so the deceased query then looks up
             // i_num=-1 and result[8] comes back as "-1".
             int inputNum = -1;
@@ -153,25 +152,24 @@ namespace Cremation
         /// </summary>
         public string[] user_change_after_user(string type, int num, int work)
         {
-            string[] values = new string[14];
-            values[0] = "";
-            values[1] = "";
-            values[2] = "";
-            values[3] = "";
-            values[4] = "";
-            values[5] = "";
-            values[6] = "";
-            values[7] = "";
-            values[8] = "";
-            values[9] = "";
-            values[10] = "";
-            values[11] = "";
-            values[12] = "";
-            values[13] = "";
+            string[] result = new string[14];
+            result[0] = "";
+            result[1] = "";
+            result[2] = "";
+            result[3] = "";
+            result[4] = "";
+            result[5] = "";
+            result[6] = "";
+            result[7] = "";
+            result[8] = "";
+            result[9] = "";
+            result[10] = "";
+            result[11] = "";
+            result[12] = "";
+            result[13] = "";
             // The field order differs by work: with work 2, slot 1 is u_name2 and slot 2 u_number,
             // while works 1 and 3 put u_number in slot 1 and u_name2 in slot 7. Callers must read
             // slots to match the work value they pass.
-            string[] result = values;
             int inputNum = -1;
             int userCount = 0;
             int userNum = -1;
@@ -745,10 +743,9 @@ namespace Cremation
         /// </summary>
         public string[] get_data_bymain(string type, int i_num)
         {
-            string[] values = new string[2];
-            values[0] = "-1";
-            values[1] = "-1";
-            string[] result = values;
+            string[] result = new string[2];
+            result[0] = "-1";
+            result[1] = "-1";
             string commandText = "";
             try
             {

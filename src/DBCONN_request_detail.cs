@@ -64,7 +64,7 @@ namespace Cremation
                         row["extend_period1"] = Dbreader.GetDateTime(4).ToString("u").Substring(0, 10);
                         // Only the year difference is shown, in parentheses with no "년", unlike
                         // the park periods further down.
-                        row["extend_period2"] = Dbreader.GetDateTime(5).ToString("u").Substring(0, 10) + "까지  ("+(Convert.ToInt32(Dbreader.GetDateTime(5).Year) - Convert.ToInt32(Dbreader.GetDateTime(4).Year)) +")";
+                        row["extend_period2"] = Dbreader.GetDateTime(5).ToString("u").Substring(0, 10) + "까지  ("+(Dbreader.GetDateTime(5).Year - Dbreader.GetDateTime(4).Year) +")";
                         row["extend_reason"] = Dbreader["p_reason"];
                         row["input_year"] = Dbreader.GetDateTime(2).Year;
                         row["input_month"] = Dbreader.GetDateTime(2).Month;
@@ -163,7 +163,7 @@ namespace Cremation
                             }
                             if (Dbreader["period2"].ToString() != "")
                             {
-                                row["park_period2"] = (Dbreader.GetDateTime(4).ToString("u").Substring(0, 10) + " 까지 (" + (Convert.ToInt32(Dbreader.GetDateTime(4).Year) - Convert.ToInt32(Dbreader.GetDateTime(3).Year)) + "년)");
+                                row["park_period2"] = (Dbreader.GetDateTime(4).ToString("u").Substring(0, 10) + " 까지 (" + (Dbreader.GetDateTime(4).Year - Dbreader.GetDateTime(3).Year) + "년)");
                             }
                         }
                         Dbreader.Close();

@@ -11,7 +11,6 @@ namespace Cremation
         {
             try
             {
-                DataTable t = new DataTable("deader");
 
                 dt_datas1 = new DataTable("register");
 
