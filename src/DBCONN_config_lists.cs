@@ -44,7 +44,7 @@ namespace Cremation
             {
                 // Errors are handed to exception() and never rethrown, so callers cannot tell a
                 // failed read from an empty table.
-                exception((sub_e.ToString()));
+                exception(sub_e.ToString());
             }
 
 
@@ -122,7 +122,7 @@ namespace Cremation
             }
             catch (Exception sub_e)
             {
-                exception((sub_e.ToString()));
+                exception(sub_e.ToString());
             }
             // Reached when an exception occurred or the insert did not affect exactly one row.
             return false;

@@ -86,14 +86,14 @@ namespace Cremation
                     {
                         if (Dbreader["i_class"].ToString() == "1")                  //신규 매장
                         {
-                            dr["regi_p_number"] = Dbreader["pa_number"]; ;              //봉안기간
+                            dr["regi_p_number"] = Dbreader["pa_number"];              //봉안기간
                             if (Dbreader["period_start"].ToString() != "")
                             {                           //봉안시작일
                                 dr["regi_p_start"] = Convert.ToDateTime(Dbreader["period_start"]).ToString("yyyy-MM-dd"); 
                             }
                             if (Dbreader["period_end"].ToString() != "")
                             {                             //봉안종료일
-                                dr["regi_p_end"] = Convert.ToDateTime(Dbreader["period_end"]).ToString("yyyy-MM-dd"); ; 
+                                dr["regi_p_end"] = Convert.ToDateTime(Dbreader["period_end"]).ToString("yyyy-MM-dd"); 
                             }
                             
                             if (Dbreader["pa_price"].ToString() != "")                                             //비용 
@@ -157,14 +157,14 @@ namespace Cremation
                             // Ordinal 21 is pa_date in the select list. Reordering the columns
                             // would shift this index, and the indexes 23 and 25 below.
                             dr["regi_date"] = Dbreader.GetDateTime(21).ToString("u").Substring(0, 10);   //매장날짜
-                            dr["regi_p_number"] = Dbreader["pa_number"]; ;              //봉안기간
+                            dr["regi_p_number"] = Dbreader["pa_number"];              //봉안기간
                             if (Dbreader["period_start"].ToString() != "")
                             {                           //봉안시작일
                                 dr["regi_p_start"] = Convert.ToDateTime(Dbreader["period_start"]).ToString("yyyy-MM-dd");
                             }
                             if (Dbreader["period_end"].ToString() != "")
                             {                             //봉안종료일
-                                dr["regi_p_end"] = Convert.ToDateTime(Dbreader["period_end"]).ToString("yyyy-MM-dd"); ;
+                                dr["regi_p_end"] = Convert.ToDateTime(Dbreader["period_end"]).ToString("yyyy-MM-dd");
                             }
                             dr["p_num"] = Dbreader["pa_num"];
                             if (Dbreader["pa_price"].ToString() != "")                                             //비용 
@@ -512,7 +512,7 @@ namespace Cremation
 
                     if (pa_num != -1)
                     {
-                        first_num = pa_num; ;
+                        first_num = pa_num;
                     }
                 }
                 else
@@ -578,7 +578,7 @@ namespace Cremation
 
                     if (pa_num != -1)
                     {
-                        first_num = pa_num; ;
+                        first_num = pa_num;
                     }
                     
                 }
@@ -801,7 +801,7 @@ namespace Cremation
 
                 if (new_num != -1)
                 {
-                    first_num = new_num; ;
+                    first_num = new_num;
                 }
 
 
