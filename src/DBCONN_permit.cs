@@ -276,7 +276,7 @@ namespace Cremation
         /// </summary>
         public bool other_input_data(string[] deceased_datas, string[] user_datas, string[] datas, int input_num)
         {
-            int user_in = -1;//고인번호
+            int d_num = -1;//고인번호
             int cl_num = -1;//장부번호
             int origin = -1;//발급번호
             string count = "0";
@@ -296,8 +296,8 @@ namespace Cremation
                 Dbcomm.CommandText = "delete from users where i_num=" + input_num + " and u_count=0";
                 Dbcomm.ExecuteNonQuery();
 
-                user_in = deceased_input(deceased_datas, input_num);//고인데이터 입력후 결과를 고인번호를 반환
-                user_input(user_datas, input_num, user_in);//유족정보를 고인번호와 연동해서 입력및 수정
+                d_num = deceased_input(deceased_datas, input_num);//고인데이터 입력후 결과를 고인번호를 반환
+                user_input(user_datas, input_num, d_num);//유족정보를 고인번호와 연동해서 입력및 수정
 
 
                 // The p_type 0 park row is the one being replaced. The last matching p_num wins if
@@ -350,7 +350,7 @@ namespace Cremation
                 
                 if (datas[1] == "1")
                 {
-                    park_input(datas, input_num, user_in, origin);
+                    park_input(datas, input_num, d_num, origin);
                     // park_input writes p_count 0; the rewritten row keeps its place behind the
                     // extension rows.
                     Dbcomm.Parameters.Clear();
@@ -370,7 +370,7 @@ namespace Cremation
                     Dbcomm.ExecuteNonQuery();
                     // datas[14] is reset to "0" before the class row is written again.
                     datas[14] = "0";
-                    gravbe_input(datas, input_num, user_in, origin);
+                    gravbe_input(datas, input_num, d_num, origin);
 
                 }
                 else if (datas[1] == "3")
@@ -380,7 +380,7 @@ namespace Cremation
                     Dbcomm.CommandText = "delete from outputs where i_num=" + input_num;
                     Dbcomm.ExecuteNonQuery();
                     datas[14] = "0";
-                    output_input(datas, input_num, user_in, origin);
+                    output_input(datas, input_num, d_num, origin);
 
                 }
 
