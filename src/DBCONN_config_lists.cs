@@ -44,7 +44,7 @@ namespace Cremation
             {
                 // Errors are handed to exception() and never rethrown, so callers cannot tell a
                 // failed read from an empty table.
-                exception((sub_e.ToString()));
+                exception(sub_e.ToString());
             }
 
 
@@ -122,7 +122,7 @@ namespace Cremation
             }
             catch (Exception sub_e)
             {
-                exception((sub_e.ToString()));
+                exception(sub_e.ToString());
             }
             // Reached when an exception occurred or the insert did not affect exactly one row.
             return false;
@@ -445,7 +445,7 @@ namespace Cremation
         /// (outputs table). Both filter on input_date in the range and join the current plot and
         /// current holder.
         /// </summary>
-        public DataTable grave_chagne_list(string type, string date_start, string date_end, string str)
+        public DataTable grave_change_list(string type, string date_start, string date_end, string str)
         {
             DataRow datarow;
 

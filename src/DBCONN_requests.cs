@@ -11,7 +11,6 @@ namespace Cremation
         {
             try
             {
-                DataTable t = new DataTable("deader");
 
                 dt_datas1 = new DataTable("register");
 
@@ -87,14 +86,14 @@ namespace Cremation
                     {
                         if (Dbreader["i_class"].ToString() == "1")                  //신규 매장
                         {
-                            dr["regi_p_number"] = Dbreader["pa_number"]; ;              //봉안기간
+                            dr["regi_p_number"] = Dbreader["pa_number"];              //봉안기간
                             if (Dbreader["period_start"].ToString() != "")
                             {                           //봉안시작일
                                 dr["regi_p_start"] = Convert.ToDateTime(Dbreader["period_start"]).ToString("yyyy-MM-dd"); 
                             }
                             if (Dbreader["period_end"].ToString() != "")
                             {                             //봉안종료일
-                                dr["regi_p_end"] = Convert.ToDateTime(Dbreader["period_end"]).ToString("yyyy-MM-dd"); ; 
+                                dr["regi_p_end"] = Convert.ToDateTime(Dbreader["period_end"]).ToString("yyyy-MM-dd"); 
                             }
                             
                             if (Dbreader["pa_price"].ToString() != "")                                             //비용 
@@ -158,14 +157,14 @@ namespace Cremation
                             // Ordinal 21 is pa_date in the select list. Reordering the columns
                             // would shift this index, and the indexes 23 and 25 below.
                             dr["regi_date"] = Dbreader.GetDateTime(21).ToString("u").Substring(0, 10);   //매장날짜
-                            dr["regi_p_number"] = Dbreader["pa_number"]; ;              //봉안기간
+                            dr["regi_p_number"] = Dbreader["pa_number"];              //봉안기간
                             if (Dbreader["period_start"].ToString() != "")
                             {                           //봉안시작일
                                 dr["regi_p_start"] = Convert.ToDateTime(Dbreader["period_start"]).ToString("yyyy-MM-dd");
                             }
                             if (Dbreader["period_end"].ToString() != "")
                             {                             //봉안종료일
-                                dr["regi_p_end"] = Convert.ToDateTime(Dbreader["period_end"]).ToString("yyyy-MM-dd"); ;
+                                dr["regi_p_end"] = Convert.ToDateTime(Dbreader["period_end"]).ToString("yyyy-MM-dd");
                             }
                             dr["p_num"] = Dbreader["pa_num"];
                             if (Dbreader["pa_price"].ToString() != "")                                             //비용 
@@ -238,8 +237,8 @@ namespace Cremation
                     {
                         // When d_time splits on ',' into exactly two parts, the stored d_date is
                         // shown. Otherwise, or if conversion fails, d_time is shown as stored.
-                        string num_check=Dbreader["d_time"].ToString();             //사망일
-                        if(num_check.Split(',').Length==2)
+                        string d_time=Dbreader["d_time"].ToString();             //사망일
+                        if(d_time.Split(',').Length==2)
                         {
                             dr["regi_d_date"] = Convert.ToDateTime(Dbreader["d_date"].ToString()).ToString("u").Substring(0, 10);
                         }
@@ -274,7 +273,7 @@ namespace Cremation
             int d_num = -1;
             bool check = false;
             int u_count = 0;
-            int u_issue = -1;
+            int u_num = -1;
             int new_issue = 0;
 
             try
@@ -349,15 +348,15 @@ namespace Cremation
                     // @@IDENTITY is read on the same command right after the insert, so it returns
                     // that insert's key.
                     Dbcomm.CommandText = "select @@IDENTITY";
-                    u_issue = Convert.ToInt32(Dbcomm.ExecuteScalar().ToString());
+                    u_num = Convert.ToInt32(Dbcomm.ExecuteScalar().ToString());
                 }
                 else
                 {
                     return false;
                 }
-                if (u_issue != -1)
+                if (u_num != -1)
                 {
-                    first_num = u_issue;
+                    first_num = u_num;
                 }    
             
             }
@@ -513,7 +512,7 @@ namespace Cremation
 
                     if (pa_num != -1)
                     {
-                        first_num = pa_num; ;
+                        first_num = pa_num;
                     }
                 }
                 else
@@ -579,7 +578,7 @@ namespace Cremation
 
                     if (pa_num != -1)
                     {
-                        first_num = pa_num; ;
+                        first_num = pa_num;
                     }
                     
                 }
@@ -594,7 +593,7 @@ namespace Cremation
         }
 
         //유택사용신청/반출.
-        public string get_end_peirod(int i_num)
+        public string get_end_period(int i_num)
         {
             string num = "";
             
@@ -677,7 +676,7 @@ namespace Cremation
         public bool grave_out_application_work(string type, string[] datas)
         {
             bool check = false;
-            int class_num = -1;
+            int d_num = -1;
             int issue = -1;
             int new_num = -1;
     
@@ -690,7 +689,7 @@ namespace Cremation
                 {
                     if (Dbreader["d_num"].ToString() != "")
                     {
-                        class_num = Convert.ToInt32(Dbreader["d_num"].ToString());
+                        d_num = Convert.ToInt32(Dbreader["d_num"].ToString());
                     }
                 }
                 Dbreader.Close();
@@ -736,7 +735,7 @@ namespace Cremation
                     Dbcomm.CommandText = Dbcomm.CommandText + Convert.ToInt32(datas[2]);
                     Dbcomm.CommandText = Dbcomm.CommandText + "," + (issue + 1);
                     Dbcomm.CommandText = Dbcomm.CommandText + ",'" + sql_text(datas[6]);
-                    Dbcomm.CommandText = Dbcomm.CommandText + "'," + class_num;
+                    Dbcomm.CommandText = Dbcomm.CommandText + "'," + d_num;
                     Dbcomm.CommandText = Dbcomm.CommandText + ",1";
                     Dbcomm.CommandText = Dbcomm.CommandText + ",'"+sql_text(datas[0])+"')";
                 }
@@ -746,7 +745,7 @@ namespace Cremation
                     Dbcomm.CommandText = Dbcomm.CommandText + Convert.ToInt32(datas[2]);
                     Dbcomm.CommandText = Dbcomm.CommandText + "," + (issue + 1);
                     Dbcomm.CommandText = Dbcomm.CommandText + ",'" + sql_text(datas[6]);
-                    Dbcomm.CommandText = Dbcomm.CommandText + "'," + class_num;
+                    Dbcomm.CommandText = Dbcomm.CommandText + "'," + d_num;
                     Dbcomm.CommandText = Dbcomm.CommandText + ",1";
                     Dbcomm.CommandText = Dbcomm.CommandText + ",'"+sql_text(datas[0])+"')";
                 }
@@ -802,7 +801,7 @@ namespace Cremation
 
                 if (new_num != -1)
                 {
-                    first_num = new_num; ;
+                    first_num = new_num;
                 }
 
 
