@@ -16,38 +16,38 @@ namespace Cremation
         private System.Data.DataTable get_average_operation(string date)
         {
             int i;
-            System.Data.DataTable table = new System.Data.DataTable("day");
-            System.Data.DataTable table2 = new System.Data.DataTable("average");
+            System.Data.DataTable day_dt = new System.Data.DataTable("day");
+            System.Data.DataTable aver_dt = new System.Data.DataTable("average");
             System.Data.DataRow row;
             DateTime time = Convert.ToDateTime(date);
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            // str, str2 and str3 hold the month, year and all-time opening balances from
+            int month_days = 0;
+            int year_days = 0;
+            int all_days = 0;
+            // month_opening, year_opening and all_opening hold the month, year and all-time opening balances from
             // first_set. "0" means no usable balance was found. When one is set it has four
             // comma-separated parts: day count, burn jobs, class-1 intakes and remains, in that
             // order.
-            string str = "0";
-            string str2 = "0";
-            string str3 = "0";
-            // str4 keeps the first ten characters ("yyyy-MM-dd") of fs_date from the last
+            string month_opening = "0";
+            string year_opening = "0";
+            string all_opening = "0";
+            // opening_date keeps the first ten characters ("yyyy-MM-dd") of fs_date from the last
             // first_set row read. It stays empty when first_set has no rows.
-            string str4 = "";
+            string opening_date = "";
             try
             {
-                table.Columns.Add("date");
-                table2.Columns.Add("aver_month_day");
-                table2.Columns.Add("aver_year_day");
-                table2.Columns.Add("aver_all_day");
-                table2.Columns.Add("aver_month_fire");
-                table2.Columns.Add("aver_year_fire");
-                table2.Columns.Add("aver_all_fire");
-                table2.Columns.Add("aver_month_park");
-                table2.Columns.Add("aver_year_park");
-                table2.Columns.Add("aver_all_park");
-                table2.Columns.Add("aver_month_res");
-                table2.Columns.Add("aver_year_res");
-                table2.Columns.Add("aver_all_res");
+                day_dt.Columns.Add("date");
+                aver_dt.Columns.Add("aver_month_day");
+                aver_dt.Columns.Add("aver_year_day");
+                aver_dt.Columns.Add("aver_all_day");
+                aver_dt.Columns.Add("aver_month_fire");
+                aver_dt.Columns.Add("aver_year_fire");
+                aver_dt.Columns.Add("aver_all_fire");
+                aver_dt.Columns.Add("aver_month_park");
+                aver_dt.Columns.Add("aver_year_park");
+                aver_dt.Columns.Add("aver_all_park");
+                aver_dt.Columns.Add("aver_month_res");
+                aver_dt.Columns.Add("aver_year_res");
+                aver_dt.Columns.Add("aver_all_res");
                 // Counts the distinct input dates from the start of the month to the end of the
                 // given day. Each date counts as one working day, so several inputs on one date
                 // still count once.
@@ -55,9 +55,9 @@ namespace Cremation
                 this.Dbreader = this.Dbcomm.ExecuteReader();
                 while (this.Dbreader.Read())
                 {
-                    row = table.NewRow();
+                    row = day_dt.NewRow();
                     row["date"] = this.Dbreader[0];
-                    table.Rows.Add(row);
+                    day_dt.Rows.Add(row);
                 }
                 this.Dbreader.Close();
                 this.Dbcomm.CommandText = "select fs_aver1,fs_aver2,fs_aver3,fs_date from first_set";
@@ -75,7 +75,7 @@ namespace Cremation
                             // the first 7 characters compare year and month.
                             if (this.Dbreader.GetDateTime(3).ToString("u").Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
                             {
-                                str = this.Dbreader["fs_aver1"].ToString();
+                                month_opening = this.Dbreader["fs_aver1"].ToString();
                             }
                         }
                     }
@@ -87,7 +87,7 @@ namespace Cremation
                             // characters of the "u" string.
                             if (this.Dbreader.GetDateTime(3).ToString("u").Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
                             {
-                                str2 = this.Dbreader["fs_aver2"].ToString();
+                                year_opening = this.Dbreader["fs_aver2"].ToString();
                             }
                         }
                     }
@@ -97,89 +97,89 @@ namespace Cremation
                         {
                             // The all-time balance has no date test and applies to any report
                             // date.
-                            str3 = this.Dbreader["fs_aver3"].ToString();
+                            all_opening = this.Dbreader["fs_aver3"].ToString();
                         }
                     }
-                    // When several rows exist, each one overwrites str4. The later date checks
-                    // therefore use the last row's date, while str, str2 and str3 keep the last
+                    // When several rows exist, each one overwrites opening_date. The later date checks
+                    // therefore use the last row's date, while month_opening, year_opening and all_opening keep the last
                     // row that passed their own tests.
-                    str4 = this.Dbreader.GetDateTime(3).ToString("u").Substring(0, 10);
+                    opening_date = this.Dbreader.GetDateTime(3).ToString("u").Substring(0, 10);
                 }
                 this.Dbreader.Close();
-                // The date is checked again against str4, since str may come from an earlier row
-                // than the one str4 was taken from.
-                if (str != "0")
+                // The date is checked again against opening_date, since month_opening may come from an earlier row
+                // than the one opening_date was taken from.
+                if (month_opening != "0")
                 {
-                    // If str is set, str4 must hold a date, so Substring(0, 7) is safe here.
-                    if (str4.Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
+                    // If month_opening is set, opening_date must hold a date, so Substring(0, 7) is safe here.
+                    if (opening_date.Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
                     {
                         // Example: 12 distinct dates this month plus an opening day count of 8
-                        // gives num2 = 20.
-                        num2 = table.Rows.Count + Convert.ToInt32(str.Split(new char[] { ',' })[0]);
+                        // gives month_days = 20.
+                        month_days = day_dt.Rows.Count + Convert.ToInt32(month_opening.Split(new char[] { ',' })[0]);
                     }
                     else
                     {
-                        num2 = table.Rows.Count;
+                        month_days = day_dt.Rows.Count;
                     }
                 }
                 else
                 {
-                    num2 = table.Rows.Count;
+                    month_days = day_dt.Rows.Count;
                 }
                 // The table is reused for each range, so it must be cleared first or the year
                 // count would include the month's rows.
-                table.Rows.Clear();
+                day_dt.Rows.Clear();
                 this.Dbcomm.CommandText = "select DISTINCT(i_date) from inputs where i_date between cdate('" + this.make_start(time, "year") + "') and cdate('" + this.make_end(time, "day") + "')";
                 this.Dbreader = this.Dbcomm.ExecuteReader();
                 while (this.Dbreader.Read())
                 {
-                    row = table.NewRow();
+                    row = day_dt.NewRow();
                     row["date"] = this.Dbreader[0];
-                    table.Rows.Add(row);
+                    day_dt.Rows.Add(row);
                 }
                 this.Dbreader.Close();
-                if (str2 != "0")
+                if (year_opening != "0")
                 {
-                    if (str4.Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
+                    if (opening_date.Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
                     {
-                        num3 = table.Rows.Count + Convert.ToInt32(str2.Split(new char[] { ',' })[0]);
+                        year_days = day_dt.Rows.Count + Convert.ToInt32(year_opening.Split(new char[] { ',' })[0]);
                     }
                     else
                     {
-                        num3 = table.Rows.Count;
+                        year_days = day_dt.Rows.Count;
                     }
                 }
                 else
                 {
-                    num3 = table.Rows.Count;
+                    year_days = day_dt.Rows.Count;
                 }
-                table.Rows.Clear();
+                day_dt.Rows.Clear();
                 // This range uses "<" and has no lower bound, unlike the "between" used for month
                 // and year, so the end instant itself is left out.
                 this.Dbcomm.CommandText = "select DISTINCT(i_date) from inputs where i_date<cdate('" + this.make_end(time, "day") + "')";
                 this.Dbreader = this.Dbcomm.ExecuteReader();
                 while (this.Dbreader.Read())
                 {
-                    row = table.NewRow();
+                    row = day_dt.NewRow();
                     row["date"] = this.Dbreader[0];
-                    table.Rows.Add(row);
+                    day_dt.Rows.Add(row);
                 }
                 this.Dbreader.Close();
-                if (str3 != "0")
+                if (all_opening != "0")
                 {
-                    num4 = table.Rows.Count + Convert.ToInt32(str3.Split(new char[] { ',' })[0]);
+                    all_days = day_dt.Rows.Count + Convert.ToInt32(all_opening.Split(new char[] { ',' })[0]);
                 }
                 else
                 {
-                    num4 = table.Rows.Count;
+                    all_days = day_dt.Rows.Count;
                 }
                 // The day counts go in first. Each later block writes into Rows[0], so this row
                 // must exist before they run.
-                row = table2.NewRow();
-                row["aver_month_day"] = num2;
-                row["aver_year_day"] = num3;
-                row["aver_all_day"] = num4;
-                table2.Rows.Add(row);
+                row = aver_dt.NewRow();
+                row["aver_month_day"] = month_days;
+                row["aver_year_day"] = year_days;
+                row["aver_all_day"] = all_days;
+                aver_dt.Rows.Add(row);
                 // count() returns a single row. An empty value skips the assignment and leaves the
                 // column DBNull.
                 this.Dbcomm.CommandText = "select count(fire_choice) from inputs where fire_choice=1 and i_date between cdate('" + this.make_start(time, "month") + "') and cdate('" + this.make_end(time, "day") + "')";
@@ -188,25 +188,25 @@ namespace Cremation
                 {
                     if (this.Dbreader[0].ToString() != "")
                     {
-                        if (str != "0")
+                        if (month_opening != "0")
                         {
-                            if (str4.Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
+                            if (opening_date.Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
                             {
                                 // The opening burn count, part [1], is added before dividing by
                                 // the day count that already includes the opening days. Example:
                                 // (30 + 10) / 20 = 2.
-                                table2.Rows[0]["aver_month_fire"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(str.Split(new char[] { ',' })[1])) / ((double) num2));
+                                aver_dt.Rows[0]["aver_month_fire"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(month_opening.Split(new char[] { ',' })[1])) / month_days);
                             }
                             else
                             {
-                                // The division is in double. If num2 is 0 the result is Infinity
+                                // The division is in double. If month_days is 0 the result is Infinity
                                 // or NaN rather than an exception.
-                                table2.Rows[0]["aver_month_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num2;
+                                aver_dt.Rows[0]["aver_month_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / month_days;
                             }
                         }
                         else
                         {
-                            table2.Rows[0]["aver_month_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num2;
+                            aver_dt.Rows[0]["aver_month_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / month_days;
                         }
                     }
                 }
@@ -217,20 +217,20 @@ namespace Cremation
                 {
                     if (this.Dbreader[0].ToString() != "")
                     {
-                        if (str2 != "0")
+                        if (year_opening != "0")
                         {
-                            if (str4.Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
+                            if (opening_date.Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
                             {
-                                table2.Rows[0]["aver_year_fire"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(str2.Split(new char[] { ',' })[1])) / ((double) num3));
+                                aver_dt.Rows[0]["aver_year_fire"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(year_opening.Split(new char[] { ',' })[1])) / year_days);
                             }
                             else
                             {
-                                table2.Rows[0]["aver_year_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num3;
+                                aver_dt.Rows[0]["aver_year_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / year_days;
                             }
                         }
                         else
                         {
-                            table2.Rows[0]["aver_year_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num3;
+                            aver_dt.Rows[0]["aver_year_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / year_days;
                         }
                     }
                 }
@@ -241,13 +241,13 @@ namespace Cremation
                 {
                     if (this.Dbreader[0].ToString() != "")
                     {
-                        if (str3 != "0")
+                        if (all_opening != "0")
                         {
-                            table2.Rows[0]["aver_all_fire"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(str3.Split(new char[] { ',' })[1])) / ((double) num4));
+                            aver_dt.Rows[0]["aver_all_fire"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(all_opening.Split(new char[] { ',' })[1])) / all_days);
                         }
                         else
                         {
-                            table2.Rows[0]["aver_all_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num4;
+                            aver_dt.Rows[0]["aver_all_fire"] = Convert.ToDouble(this.Dbreader[0].ToString()) / all_days;
                         }
                     }
                 }
@@ -259,20 +259,20 @@ namespace Cremation
                 {
                     if (this.Dbreader[0].ToString() != "")
                     {
-                        if (str != "0")
+                        if (month_opening != "0")
                         {
-                            if (str4.Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
+                            if (opening_date.Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
                             {
-                                table2.Rows[0]["aver_month_park"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(str.Split(new char[] { ',' })[2])) / ((double) num2));
+                                aver_dt.Rows[0]["aver_month_park"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(month_opening.Split(new char[] { ',' })[2])) / month_days);
                             }
                             else
                             {
-                                table2.Rows[0]["aver_month_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num2;
+                                aver_dt.Rows[0]["aver_month_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / month_days;
                             }
                         }
                         else
                         {
-                            table2.Rows[0]["aver_month_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num2;
+                            aver_dt.Rows[0]["aver_month_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / month_days;
                         }
                     }
                 }
@@ -283,20 +283,20 @@ namespace Cremation
                 {
                     if (this.Dbreader[0].ToString() != "")
                     {
-                        if (str2 != "0")
+                        if (year_opening != "0")
                         {
-                            if (str4.Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
+                            if (opening_date.Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
                             {
-                                table2.Rows[0]["aver_year_park"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(str2.Split(new char[] { ',' })[2])) / ((double) num3));
+                                aver_dt.Rows[0]["aver_year_park"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(year_opening.Split(new char[] { ',' })[2])) / year_days);
                             }
                             else
                             {
-                                table2.Rows[0]["aver_year_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num3;
+                                aver_dt.Rows[0]["aver_year_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / year_days;
                             }
                         }
                         else
                         {
-                            table2.Rows[0]["aver_year_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num3;
+                            aver_dt.Rows[0]["aver_year_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / year_days;
                         }
                     }
                 }
@@ -307,13 +307,13 @@ namespace Cremation
                 {
                     if (this.Dbreader[0].ToString() != "")
                     {
-                        if (str3 != "0")
+                        if (all_opening != "0")
                         {
-                            table2.Rows[0]["aver_all_park"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(str3.Split(new char[] { ',' })[2])) / ((double) num4));
+                            aver_dt.Rows[0]["aver_all_park"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(all_opening.Split(new char[] { ',' })[2])) / all_days);
                         }
                         else
                         {
-                            table2.Rows[0]["aver_all_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num4;
+                            aver_dt.Rows[0]["aver_all_park"] = Convert.ToDouble(this.Dbreader[0].ToString()) / all_days;
                         }
                     }
                 }
@@ -329,21 +329,21 @@ namespace Cremation
                     // left unset.
                     if (this.Dbreader[0].ToString() != "")
                     {
-                        if (str != "0")
+                        if (month_opening != "0")
                         {
-                            if (str4.Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
+                            if (opening_date.Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
                             {
                                 // The remains use part [3] of the balance.
-                                table2.Rows[0]["aver_month_res"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(str.Split(new char[] { ',' })[3])) / ((double) Convert.ToInt64(num2.ToString())));
+                                aver_dt.Rows[0]["aver_month_res"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(month_opening.Split(new char[] { ',' })[3])) / month_days);
                             }
                             else
                             {
-                                table2.Rows[0]["aver_month_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / Convert.ToInt64(num2.ToString());
+                                aver_dt.Rows[0]["aver_month_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / month_days;
                             }
                         }
                         else
                         {
-                            table2.Rows[0]["aver_month_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / Convert.ToInt64(num2.ToString());
+                            aver_dt.Rows[0]["aver_month_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / month_days;
                         }
                     }
                 }
@@ -354,20 +354,20 @@ namespace Cremation
                 {
                     if (this.Dbreader[0].ToString() != "")
                     {
-                        if (str2 != "0")
+                        if (year_opening != "0")
                         {
-                            if (str4.Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
+                            if (opening_date.Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
                             {
-                                table2.Rows[0]["aver_year_res"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(str2.Split(new char[] { ',' })[3])) / ((double) num3));
+                                aver_dt.Rows[0]["aver_year_res"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(year_opening.Split(new char[] { ',' })[3])) / year_days);
                             }
                             else
                             {
-                                table2.Rows[0]["aver_year_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num3;
+                                aver_dt.Rows[0]["aver_year_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / year_days;
                             }
                         }
                         else
                         {
-                            table2.Rows[0]["aver_year_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num3;
+                            aver_dt.Rows[0]["aver_year_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / year_days;
                         }
                     }
                 }
@@ -378,33 +378,33 @@ namespace Cremation
                 {
                     if (this.Dbreader[0].ToString() != "")
                     {
-                        if (str3 != "0")
+                        if (all_opening != "0")
                         {
-                            table2.Rows[0]["aver_all_res"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(str3.Split(new char[] { ',' })[3])) / ((double) num4));
+                            aver_dt.Rows[0]["aver_all_res"] = ((Convert.ToDouble(this.Dbreader[0].ToString()) + Convert.ToInt64(all_opening.Split(new char[] { ',' })[3])) / all_days);
                         }
                         else
                         {
-                            table2.Rows[0]["aver_all_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / num4;
+                            aver_dt.Rows[0]["aver_all_res"] = Convert.ToDouble(this.Dbreader[0].ToString()) / all_days;
                         }
                     }
                 }
                 this.Dbreader.Close();
                 // Every column is passed through com_dot as text, including the whole-number day
                 // counts. A column left DBNull goes in as "".
-                for (i = 0; i < table2.Rows.Count; i++)
+                for (i = 0; i < aver_dt.Rows.Count; i++)
                 {
-                    table2.Rows[i]["aver_month_day"] = this.com_dot(table2.Rows[i]["aver_month_day"].ToString());
-                    table2.Rows[i]["aver_year_day"] = this.com_dot(table2.Rows[i]["aver_year_day"].ToString());
-                    table2.Rows[i]["aver_all_day"] = this.com_dot(table2.Rows[i]["aver_all_day"].ToString());
-                    table2.Rows[i]["aver_month_fire"] = this.com_dot(table2.Rows[i]["aver_month_fire"].ToString());
-                    table2.Rows[i]["aver_year_fire"] = this.com_dot(table2.Rows[i]["aver_year_fire"].ToString());
-                    table2.Rows[i]["aver_all_fire"] = this.com_dot(table2.Rows[i]["aver_all_fire"].ToString());
-                    table2.Rows[i]["aver_month_park"] = this.com_dot(table2.Rows[i]["aver_month_park"].ToString());
-                    table2.Rows[i]["aver_year_park"] = this.com_dot(table2.Rows[i]["aver_year_park"].ToString());
-                    table2.Rows[i]["aver_all_park"] = this.com_dot(table2.Rows[i]["aver_all_park"].ToString());
-                    table2.Rows[i]["aver_month_res"] = this.com_dot(table2.Rows[i]["aver_month_res"].ToString());
-                    table2.Rows[i]["aver_year_res"] = this.com_dot(table2.Rows[i]["aver_year_res"].ToString());
-                    table2.Rows[i]["aver_all_res"] = this.com_dot(table2.Rows[i]["aver_all_res"].ToString());
+                    aver_dt.Rows[i]["aver_month_day"] = this.com_dot(aver_dt.Rows[i]["aver_month_day"].ToString());
+                    aver_dt.Rows[i]["aver_year_day"] = this.com_dot(aver_dt.Rows[i]["aver_year_day"].ToString());
+                    aver_dt.Rows[i]["aver_all_day"] = this.com_dot(aver_dt.Rows[i]["aver_all_day"].ToString());
+                    aver_dt.Rows[i]["aver_month_fire"] = this.com_dot(aver_dt.Rows[i]["aver_month_fire"].ToString());
+                    aver_dt.Rows[i]["aver_year_fire"] = this.com_dot(aver_dt.Rows[i]["aver_year_fire"].ToString());
+                    aver_dt.Rows[i]["aver_all_fire"] = this.com_dot(aver_dt.Rows[i]["aver_all_fire"].ToString());
+                    aver_dt.Rows[i]["aver_month_park"] = this.com_dot(aver_dt.Rows[i]["aver_month_park"].ToString());
+                    aver_dt.Rows[i]["aver_year_park"] = this.com_dot(aver_dt.Rows[i]["aver_year_park"].ToString());
+                    aver_dt.Rows[i]["aver_all_park"] = this.com_dot(aver_dt.Rows[i]["aver_all_park"].ToString());
+                    aver_dt.Rows[i]["aver_month_res"] = this.com_dot(aver_dt.Rows[i]["aver_month_res"].ToString());
+                    aver_dt.Rows[i]["aver_year_res"] = this.com_dot(aver_dt.Rows[i]["aver_year_res"].ToString());
+                    aver_dt.Rows[i]["aver_all_res"] = this.com_dot(aver_dt.Rows[i]["aver_all_res"].ToString());
                 }
             }
             catch (Exception exception)
@@ -412,7 +412,7 @@ namespace Cremation
                 if (this.Dbreader != null) this.Dbreader.Close();
                 this.exception(exception.ToString());
             }
-            return table2;
+            return aver_dt;
         }
     }
 }
