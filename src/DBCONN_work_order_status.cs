@@ -6,11 +6,11 @@ namespace Cremation
     public partial class DBCONN
     {
         /// <summary>
-        /// Builds the one-row status table for the given date. Only the first row of refer1 and of
-        /// refer2 is read. Any exception inside the try is passed to exception(), and the table is
+        /// Builds the one-row status table for the given date. Only the first row of using_member_dt and of
+        /// fire_status_dt is read. Any exception inside the try is passed to exception(), and the table is
         /// still returned, possibly empty or only partly filled.
         /// </summary>
-        private DataTable get_order_status(String date, DataTable refer1, DataTable refer2)
+        private DataTable get_order_status(String date, DataTable using_member_dt, DataTable fire_status_dt)
         {
             long fire = 0;
             long park = 0;
@@ -62,27 +62,27 @@ namespace Cremation
                 DataRow rf = df.NewRow();
                 // Each count goes through ToString and Convert.ToInt32. A DBNull or empty cell
                 // gives "", which throws FormatException and skips the rest of the method.
-                rf["o_fire_man"] = Convert.ToInt32(refer2.Rows[0]["in_adult_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["in_kids_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_adult_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_kids_day"].ToString());
-                rf["o_fire_baby"] = Convert.ToInt32(refer2.Rows[0]["in_baby_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_baby_day"].ToString());
-                rf["o_fire_open"] = Convert.ToInt32(refer2.Rows[0]["in_open_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_open_day"].ToString());
+                rf["o_fire_man"] = Convert.ToInt32(fire_status_dt.Rows[0]["in_adult_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["in_kids_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_adult_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_kids_day"].ToString());
+                rf["o_fire_baby"] = Convert.ToInt32(fire_status_dt.Rows[0]["in_baby_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_baby_day"].ToString());
+                rf["o_fire_open"] = Convert.ToInt32(fire_status_dt.Rows[0]["in_open_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_open_day"].ToString());
                 // Total is man plus baby plus open. For example, 3 adult/kids, 1 baby and 0 open
                 // gives 4.
-                rf["o_fire_total"] = Convert.ToInt32(refer2.Rows[0]["in_adult_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["in_kids_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_adult_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_kids_day"].ToString())
-                    + (Convert.ToInt32(refer2.Rows[0]["in_baby_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_baby_day"].ToString()))
-                    + (Convert.ToInt32(refer2.Rows[0]["in_open_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_open_day"].ToString()));
+                rf["o_fire_total"] = Convert.ToInt32(fire_status_dt.Rows[0]["in_adult_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["in_kids_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_adult_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_kids_day"].ToString())
+                    + (Convert.ToInt32(fire_status_dt.Rows[0]["in_baby_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_baby_day"].ToString()))
+                    + (Convert.ToInt32(fire_status_dt.Rows[0]["in_open_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_open_day"].ToString()));
                 // These three counts are copied as they are, then formatted by com along with the
                 // others.
-                rf["o_park_fire"] = refer1.Rows[0]["um_park_fire_day"];
-                rf["o_park"] = refer1.Rows[0]["um_park_day"];
-                rf["o_res_man"] = refer1.Rows[0]["um_res_day"];              
-                // Top total is the cremation total plus the three refer1 counts. For example, 4 +
+                rf["o_park_fire"] = using_member_dt.Rows[0]["um_park_fire_day"];
+                rf["o_park"] = using_member_dt.Rows[0]["um_park_day"];
+                rf["o_res_man"] = using_member_dt.Rows[0]["um_res_day"];              
+                // Top total is the cremation total plus the three using_member_dt counts. For example, 4 +
                 // 1 + 2 + 0 = 7.
-                rf["o_result_top"] = Convert.ToInt32(refer2.Rows[0]["in_adult_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["in_kids_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_adult_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_kids_day"].ToString())
-                    + (Convert.ToInt32(refer2.Rows[0]["in_baby_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_baby_day"].ToString()))
-                    + (Convert.ToInt32(refer2.Rows[0]["in_open_day"].ToString()) + Convert.ToInt32(refer2.Rows[0]["out_open_day"].ToString()))
-                    + Convert.ToInt32(refer1.Rows[0]["um_park_fire_day"].ToString())
-                    + Convert.ToInt32(refer1.Rows[0]["um_park_day"].ToString())
-                    + Convert.ToInt32(refer1.Rows[0]["um_res_day"].ToString());
+                rf["o_result_top"] = Convert.ToInt32(fire_status_dt.Rows[0]["in_adult_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["in_kids_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_adult_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_kids_day"].ToString())
+                    + (Convert.ToInt32(fire_status_dt.Rows[0]["in_baby_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_baby_day"].ToString()))
+                    + (Convert.ToInt32(fire_status_dt.Rows[0]["in_open_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_open_day"].ToString()))
+                    + Convert.ToInt32(using_member_dt.Rows[0]["um_park_fire_day"].ToString())
+                    + Convert.ToInt32(using_member_dt.Rows[0]["um_park_day"].ToString())
+                    + Convert.ToInt32(using_member_dt.Rows[0]["um_res_day"].ToString());
                 // The row is added before the loop because the loop writes through df.Rows[0].
                 df.Rows.Add(rf);
 
