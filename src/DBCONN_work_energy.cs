@@ -15,17 +15,17 @@ namespace Cremation
         private DataTable dt_work_sublist(string date)
         {
             DateTime date_form = Convert.ToDateTime(date);
-            DataTable old_book_dt = new DataTable("work_list2");
-            old_book_dt.Columns.Add("i_num2");
-            old_book_dt.Columns.Add("work_d_name2");
-            old_book_dt.Columns.Add("work_d_sex2");
-            old_book_dt.Columns.Add("work_d_year2");
-            old_book_dt.Columns.Add("work_d_add2");
-            old_book_dt.Columns.Add("work_d_type2");
-            old_book_dt.Columns.Add("work_d_issue2");
-            old_book_dt.Columns.Add("work_d_memo2");
-            old_book_dt.Columns.Add("work_d_date2");
-            old_book_dt.Columns.Add("list_number2");
+            DataTable work_list_dt = new DataTable("work_list2");
+            work_list_dt.Columns.Add("i_num2");
+            work_list_dt.Columns.Add("work_d_name2");
+            work_list_dt.Columns.Add("work_d_sex2");
+            work_list_dt.Columns.Add("work_d_year2");
+            work_list_dt.Columns.Add("work_d_add2");
+            work_list_dt.Columns.Add("work_d_type2");
+            work_list_dt.Columns.Add("work_d_issue2");
+            work_list_dt.Columns.Add("work_d_memo2");
+            work_list_dt.Columns.Add("work_d_date2");
+            work_list_dt.Columns.Add("list_number2");
             try
             {
                 // Ordinals 13, 14 and 15 used below are p_date, g_date and o_date in this select
@@ -34,7 +34,7 @@ namespace Cremation
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
-                    DataRow row = old_book_dt.NewRow();
+                    DataRow row = work_list_dt.NewRow();
                     row["i_num2"] = Dbreader["i_num"];
                     row["work_d_issue2"] = " (" + Dbreader["issue"] + ") ";
                     // With sub_type "0", i_class alone picks the single date and type; any class
@@ -136,18 +136,18 @@ namespace Cremation
                     {
                         row["work_d_add2"] = Dbreader["d_address1"].ToString() + ",";
                     }
-                    old_book_dt.Rows.Add(row);
+                    work_list_dt.Rows.Add(row);
                     // Keeps the form responsive while a long day's list is read.
                     Application.DoEvents();
                 }
                 Dbreader.Close();
                 // Runs after the reader is closed, so the numbering follows the final row order,
                 // which is issue descending from the query.
-                for (int i = 0; i < old_book_dt.Rows.Count; i++)
+                for (int i = 0; i < work_list_dt.Rows.Count; i++)
                 {
                     // Page number for the report, 17 rows per page: rows 0 to 16 get 1, row 17
                     // gets 2.
-                    old_book_dt.Rows[i]["list_number2"] = (i / 17) + 1;
+                    work_list_dt.Rows[i]["list_number2"] = (i / 17) + 1;
                 }
             }
             catch (Exception ex)
@@ -155,7 +155,7 @@ namespace Cremation
                 if (Dbreader != null) Dbreader.Close();
                 this.exception(ex.ToString());
             }
-            return old_book_dt;
+            return work_list_dt;
         }
 
         /// <summary>
