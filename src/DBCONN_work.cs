@@ -74,7 +74,6 @@ namespace Cremation
                 dt.Columns.Add("super_result_korean");
 
 
-                OleDbCommand comm = Dbcomm;
                 DataRow row;
                 long payment_fire = 0;
                 long payment_park = 0;
@@ -82,7 +81,7 @@ namespace Cremation
 
                 // This query selects the energy rows that fall inside the given day. Each one
                 // becomes a row, but only row 0 gets the totals, the address and the stamp.
-                comm.CommandText = "select e_date,payment_date,payment_bank,res_price,super_price,machine_price,bone_price,bag_price,name_price,res_number from energy where e_date between cdate('" + make_start(Convert.ToDateTime(date), "day") + "') and cdate('" + make_end(Convert.ToDateTime(date), "day") + "')";
+                Dbcomm.CommandText = "select e_date,payment_date,payment_bank,res_price,super_price,machine_price,bone_price,bag_price,name_price,res_number from energy where e_date between cdate('" + make_start(Convert.ToDateTime(date), "day") + "') and cdate('" + make_end(Convert.ToDateTime(date), "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -129,7 +128,7 @@ namespace Cremation
                 Dbreader.Close();
 
 
-                comm.CommandText = "select sum(fire_price) from inputs where i_date between cdate('" + make_start(Convert.ToDateTime(date), "day") + "') and cdate('" + make_end(Convert.ToDateTime(date), "day") + "')";
+                Dbcomm.CommandText = "select sum(fire_price) from inputs where i_date between cdate('" + make_start(Convert.ToDateTime(date), "day") + "') and cdate('" + make_end(Convert.ToDateTime(date), "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -142,7 +141,7 @@ namespace Cremation
                 }
                 Dbreader.Close();
 
-                comm.CommandText = "select sum(p_price) from park where p_date between cdate('" + make_start(Convert.ToDateTime(date), "day") + "') and cdate('" + make_end(Convert.ToDateTime(date), "day") + "')";
+                Dbcomm.CommandText = "select sum(p_price) from park where p_date between cdate('" + make_start(Convert.ToDateTime(date), "day") + "') and cdate('" + make_end(Convert.ToDateTime(date), "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -167,7 +166,7 @@ namespace Cremation
                 // without an energy row, counts as 0.
                 foreach (string c in new string[] { "restaurant_pricess", "super_pricess", "machine_pricess", "bone_pricess", "bag_pricess", "name_pricess" })
                     if (dt.Rows[0][c].ToString() == "") dt.Rows[0][c] = 0;
-                dt.Rows[0]["super_korean"] = Number2Hangle(Convert.ToInt64((Convert.ToInt64(dt.Rows[0]["restaurant_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["super_pricess"].ToString()))));
+                dt.Rows[0]["super_korean"] = Number2Hangle(Convert.ToInt64(dt.Rows[0]["restaurant_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["super_pricess"].ToString()));
                 dt.Rows[0]["super_result"] = (Convert.ToInt64(dt.Rows[0]["restaurant_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["super_pricess"].ToString()));
                 dt.Rows[0]["super_result_korean"] = Number2Hangle(Convert.ToInt64(dt.Rows[0]["super_result"].ToString()));
                 dt.Rows[0]["super_etc"] = (Convert.ToInt64(dt.Rows[0]["machine_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["bone_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["bag_pricess"].ToString()) + Convert.ToInt64(dt.Rows[0]["name_pricess"].ToString()));

@@ -14,9 +14,6 @@ namespace Cremation
             DataTable dt = new DataTable("ex_status");
             DataRow dr;
 
-            DataTable dt_amiddle = new DataTable("middle");
-            dt_amiddle.Columns.Add("i_num");
-
             int icount = 0;
 
             // The date is parsed outside the try block, so an unparseable date string throws to

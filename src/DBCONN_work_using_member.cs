@@ -49,10 +49,6 @@ namespace Cremation
             bg.Columns.Add("um_res_all");
 
             DataRow dr;
-            // middle is never filled or returned in this method.
-            DataTable middle = new DataTable("middle");
-            middle.Columns.Add("i_num");
-            middle.Columns.Add("fire");
             // n holds the fire_choice=1 cremation count and n_n the total cremation count for the
             // current period.
             int n = 0;
