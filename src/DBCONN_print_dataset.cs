@@ -374,7 +374,7 @@ public partial class DBCONN
 	{
 	  // Both stay -1 if no users row matches, so the second query looks for i_num=-1 and
 	  // u_count=0.
-	  int n_temp = -1;
+	  int old_i_num = -1;
 	  int old_count = -1;
 
 	  DataTable dt = new DataTable("other_user");
@@ -393,7 +393,7 @@ public partial class DBCONN
 		Dbreader = Dbcomm.ExecuteReader();
 		while (Dbreader.Read())
 		{
-		  n_temp = Convert.ToInt32(Dbreader["i_num"].ToString());
+		  old_i_num = Convert.ToInt32(Dbreader["i_num"].ToString());
 		  old_count = Convert.ToInt32(Dbreader["u_count"].ToString());
 		}
 		Dbreader.Close();
@@ -401,7 +401,7 @@ public partial class DBCONN
 		// The following applicant is the row of the same application whose u_count is one higher
 		// than the current one.
 		Dbcomm.CommandText = "select u_name,u_number,u_address1,u_address2,u_phone,u_mobile,u_relation from users where i_num="
-		  + n_temp + " and u_count=" + (old_count + 1);
+		  + old_i_num + " and u_count=" + (old_count + 1);
 
 
 		Dbreader = Dbcomm.ExecuteReader();

@@ -246,7 +246,7 @@ namespace Cremation
         {
             DataTable en_dt = new DataTable("energy");
             DataRow row;
-            DateTime form = Convert.ToDateTime(date);
+            DateTime date_form = Convert.ToDateTime(date);
             string st_energy_date = "";
             try
             {
@@ -276,7 +276,7 @@ namespace Cremation
                 // An aggregate without GROUP BY returns exactly one row even when no records
                 // match, so Rows[0] exists for the later queries. With no records every sum is
                 // empty and the result is left empty with them.
-                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date between cdate('" + make_start(form, "day") + "') and cdate('" + make_end(form, "day") + "')";
+                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date between cdate('" + make_start(date_form, "day") + "') and cdate('" + make_end(date_form, "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -297,7 +297,7 @@ namespace Cremation
 
                 // Month range runs from the start of the month to the end of the given day, so it
                 // is month-to-date.
-                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date between cdate('" + make_start(form, "month") + "') and cdate('" + make_end(form, "day") + "')";
+                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date between cdate('" + make_start(date_form, "month") + "') and cdate('" + make_end(date_form, "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -314,7 +314,7 @@ namespace Cremation
 
                 // No lower bound here: this totals every record before the end of the given day,
                 // and the first_set steps below turn it into the cumulative figure.
-                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date < cdate('" + make_end(form, "day") + "')";
+                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date < cdate('" + make_end(date_form, "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -400,7 +400,7 @@ namespace Cremation
                     en_dt.Rows[0]["w_year_result"] = Convert.ToDouble(en_dt.Rows[0]["w_year_fire"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_boiler"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_air"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_gener"]);
 
                 // If several records that day carry a detail, the last non-empty one read is kept.
-                Dbcomm.CommandText = "select detail from energy where e_date between cdate('" + make_start(form, "day") + "') and cdate('" + make_end(form, "day") + "')";
+                Dbcomm.CommandText = "select detail from energy where e_date between cdate('" + make_start(date_form, "day") + "') and cdate('" + make_end(date_form, "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {

@@ -927,15 +927,15 @@ namespace Cremation
 			catch{}
 		}
 
-		private void print_go(string titles)
+		private void print_go(string title)
 		{
 			try
 			{
 				string date = Datetime_work.Value.ToShortDateString().Substring(0,10);
 				DataSet ds;
-				if(titles == "업무보고서") { ds = Dbconn.report_work_dataset(date); }
+				if(title == "업무보고서") { ds = Dbconn.report_work_dataset(date); }
 				else { ds = Dbconn.print_dataset_others(date); }
-				PRINTOUT Printout = new PRINTOUT(titles, ds);
+				PRINTOUT Printout = new PRINTOUT(title, ds);
 				Printout.ShowDialog();
 			}
 			catch{}
