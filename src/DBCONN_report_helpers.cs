@@ -398,13 +398,9 @@ namespace Cremation
 					// opened the day.
 					if(Dbreader["fire_price"].ToString() != "")
 						fire_sum += Convert.ToInt64(Dbreader["fire_price"].ToString());
-					else
-						fire_sum = fire_sum;
 					
 					if(Dbreader["p_price"].ToString() != "")
 						park_sum += Convert.ToInt64(Dbreader["p_price"].ToString());
-					else
-						park_sum = park_sum;
 				}
 				
 				Dbreader.Close();
