@@ -19,34 +19,34 @@ namespace Cremation
             // date must be parseable by Convert.ToDateTime under the current culture, otherwise a
             // FormatException is thrown before the try block and nothing catches it here.
             DateTime d = Convert.ToDateTime(date);
-            DataTable bg = new DataTable("using_member1");
+            DataTable member_dt = new DataTable("using_member1");
 
             // Column names are read by name further down, so renaming one means changing every
             // lookup that uses it.
-            bg.Columns.Add("um_total_day");
-            bg.Columns.Add("um_total_month");
-            bg.Columns.Add("um_total_year");
-            bg.Columns.Add("um_total_all");
-            bg.Columns.Add("um_park_fire_day");
-            bg.Columns.Add("um_park_fire_month");
-            bg.Columns.Add("um_park_fire_year");
-            bg.Columns.Add("um_park_fire_all");
-            bg.Columns.Add("um_park_day");
-            bg.Columns.Add("um_park_month");
-            bg.Columns.Add("um_park_year");
-            bg.Columns.Add("um_park_all");
-            bg.Columns.Add("um_out_day");
-            bg.Columns.Add("um_out_month");
-            bg.Columns.Add("um_out_year");
-            bg.Columns.Add("um_out_all");
-            bg.Columns.Add("um_grave_day");
-            bg.Columns.Add("um_grave_month");
-            bg.Columns.Add("um_grave_year");
-            bg.Columns.Add("um_grave_all");
-            bg.Columns.Add("um_res_day");
-            bg.Columns.Add("um_res_month");
-            bg.Columns.Add("um_res_year");
-            bg.Columns.Add("um_res_all");
+            member_dt.Columns.Add("um_total_day");
+            member_dt.Columns.Add("um_total_month");
+            member_dt.Columns.Add("um_total_year");
+            member_dt.Columns.Add("um_total_all");
+            member_dt.Columns.Add("um_park_fire_day");
+            member_dt.Columns.Add("um_park_fire_month");
+            member_dt.Columns.Add("um_park_fire_year");
+            member_dt.Columns.Add("um_park_fire_all");
+            member_dt.Columns.Add("um_park_day");
+            member_dt.Columns.Add("um_park_month");
+            member_dt.Columns.Add("um_park_year");
+            member_dt.Columns.Add("um_park_all");
+            member_dt.Columns.Add("um_out_day");
+            member_dt.Columns.Add("um_out_month");
+            member_dt.Columns.Add("um_out_year");
+            member_dt.Columns.Add("um_out_all");
+            member_dt.Columns.Add("um_grave_day");
+            member_dt.Columns.Add("um_grave_month");
+            member_dt.Columns.Add("um_grave_year");
+            member_dt.Columns.Add("um_grave_all");
+            member_dt.Columns.Add("um_res_day");
+            member_dt.Columns.Add("um_res_month");
+            member_dt.Columns.Add("um_res_year");
+            member_dt.Columns.Add("um_res_all");
 
             DataRow dr;
             // n holds the fire_choice=1 cremation count and n_n the total cremation count for the
@@ -56,7 +56,7 @@ namespace Cremation
 
             try
             {
-                dr = bg.NewRow();
+                dr = member_dt.NewRow();
 
                 #region 안치,분묘
                 //안치분묘 하루
@@ -327,16 +327,16 @@ namespace Cremation
                 #endregion
 
                 // The row must be added before the zero-fill and the starting-total steps, because
-                // those read it through bg.Rows[0].
-                bg.Rows.Add(dr);
+                // those read it through member_dt.Rows[0].
+                member_dt.Rows.Add(dr);
 
                 // This replaces every empty cell with "0" so the Convert.ToInt64 calls below do
                 // not fail on DBNull or unset cells.
-                for (int i = 0; i < bg.Columns.Count; i++)
+                for (int i = 0; i < member_dt.Columns.Count; i++)
                 {
-                    if (bg.Rows[0][i].ToString() == "")
+                    if (member_dt.Rows[0][i].ToString() == "")
                     {
-                        bg.Rows[0][i] = "0";
+                        member_dt.Rows[0][i] = "0";
                     }
                 }
 
@@ -361,11 +361,11 @@ namespace Cremation
                             // block.
                             if (Dbreader.GetDateTime(3).ToString("u").Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
                             {
-                                bg.Rows[0]["um_park_fire_month"] = (Convert.ToInt64(bg.Rows[0]["um_park_fire_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[1]));
-                                bg.Rows[0]["um_park_month"] = (Convert.ToInt64(bg.Rows[0]["um_park_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[2]));
-                                bg.Rows[0]["um_out_month"] = (Convert.ToInt64(bg.Rows[0]["um_out_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[3]));
-                                bg.Rows[0]["um_grave_month"] = (Convert.ToInt64(bg.Rows[0]["um_grave_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[4]));
-                                bg.Rows[0]["um_res_month"] = (Convert.ToInt64(bg.Rows[0]["um_res_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[5]));
+                                member_dt.Rows[0]["um_park_fire_month"] = (Convert.ToInt64(member_dt.Rows[0]["um_park_fire_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[1]));
+                                member_dt.Rows[0]["um_park_month"] = (Convert.ToInt64(member_dt.Rows[0]["um_park_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[2]));
+                                member_dt.Rows[0]["um_out_month"] = (Convert.ToInt64(member_dt.Rows[0]["um_out_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[3]));
+                                member_dt.Rows[0]["um_grave_month"] = (Convert.ToInt64(member_dt.Rows[0]["um_grave_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[4]));
+                                member_dt.Rows[0]["um_res_month"] = (Convert.ToInt64(member_dt.Rows[0]["um_res_month"].ToString()) + Convert.ToInt64(Dbreader["fs_total1"].ToString().Split(',')[5]));
                             }
                         }
                     }
@@ -378,11 +378,11 @@ namespace Cremation
                             // comparing the first 4 characters ("yyyy") of the "u" format.
                             if (Dbreader.GetDateTime(3).ToString("u").Substring(0, 4) == Convert.ToDateTime(date).ToString("u").Substring(0, 4))
                             {
-                                bg.Rows[0]["um_park_fire_year"] = (Convert.ToInt64(bg.Rows[0]["um_park_fire_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[1]));
-                                bg.Rows[0]["um_park_year"] = (Convert.ToInt64(bg.Rows[0]["um_park_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[2]));
-                                bg.Rows[0]["um_out_year"] = (Convert.ToInt64(bg.Rows[0]["um_out_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[3]));
-                                bg.Rows[0]["um_grave_year"] = (Convert.ToInt64(bg.Rows[0]["um_grave_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[4]));
-                                bg.Rows[0]["um_res_year"] = (Convert.ToInt64(bg.Rows[0]["um_res_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[5]));
+                                member_dt.Rows[0]["um_park_fire_year"] = (Convert.ToInt64(member_dt.Rows[0]["um_park_fire_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[1]));
+                                member_dt.Rows[0]["um_park_year"] = (Convert.ToInt64(member_dt.Rows[0]["um_park_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[2]));
+                                member_dt.Rows[0]["um_out_year"] = (Convert.ToInt64(member_dt.Rows[0]["um_out_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[3]));
+                                member_dt.Rows[0]["um_grave_year"] = (Convert.ToInt64(member_dt.Rows[0]["um_grave_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[4]));
+                                member_dt.Rows[0]["um_res_year"] = (Convert.ToInt64(member_dt.Rows[0]["um_res_year"].ToString()) + Convert.ToInt64(Dbreader["fs_total2"].ToString().Split(',')[5]));
                             }
                         }
                     }
@@ -392,11 +392,11 @@ namespace Cremation
                     {
                         if (Dbreader["fs_total3"].ToString().Split(',').Length == 6)
                         {
-                            bg.Rows[0]["um_park_fire_all"] = (Convert.ToInt64(bg.Rows[0]["um_park_fire_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[1]));
-                            bg.Rows[0]["um_park_all"] = (Convert.ToInt64(bg.Rows[0]["um_park_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[2]));
-                            bg.Rows[0]["um_out_all"] = (Convert.ToInt64(bg.Rows[0]["um_out_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[3]));
-                            bg.Rows[0]["um_grave_all"] = (Convert.ToInt64(bg.Rows[0]["um_grave_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[4]));
-                            bg.Rows[0]["um_res_all"] = (Convert.ToInt64(bg.Rows[0]["um_res_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[5]));
+                            member_dt.Rows[0]["um_park_fire_all"] = (Convert.ToInt64(member_dt.Rows[0]["um_park_fire_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[1]));
+                            member_dt.Rows[0]["um_park_all"] = (Convert.ToInt64(member_dt.Rows[0]["um_park_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[2]));
+                            member_dt.Rows[0]["um_out_all"] = (Convert.ToInt64(member_dt.Rows[0]["um_out_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[3]));
+                            member_dt.Rows[0]["um_grave_all"] = (Convert.ToInt64(member_dt.Rows[0]["um_grave_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[4]));
+                            member_dt.Rows[0]["um_res_all"] = (Convert.ToInt64(member_dt.Rows[0]["um_res_all"].ToString()) + Convert.ToInt64(Dbreader["fs_total3"].ToString().Split(',')[5]));
                         }
                     }
                 }
@@ -407,51 +407,51 @@ namespace Cremation
                 // read back with Convert.ToInt64 and would fail on formatted strings. Each total
                 // is cremations (both kinds) plus tree burials and interments; urns (res) are not
                 // included. For example, 3 + 4 + 1 + 2 gives a total of 10.
-                for (int i = 0; i < bg.Rows.Count; i++)
+                for (int i = 0; i < member_dt.Rows.Count; i++)
                 {
-                    bg.Rows[i]["um_total_day"] = (Convert.ToInt64(bg.Rows[i]["um_park_fire_day"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_park_day"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_out_day"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_grave_day"].ToString()));
-                    bg.Rows[i]["um_total_month"] = (Convert.ToInt64(bg.Rows[i]["um_park_fire_month"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_park_month"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_out_month"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_grave_month"].ToString()));
-                    bg.Rows[i]["um_total_year"] = (Convert.ToInt64(bg.Rows[i]["um_park_fire_year"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_park_year"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_out_year"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_grave_year"].ToString()));
-                    bg.Rows[i]["um_total_all"] = (Convert.ToInt64(bg.Rows[i]["um_park_fire_all"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_park_all"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_out_all"].ToString()) +
-                                                    Convert.ToInt64(bg.Rows[i]["um_grave_all"].ToString()));
+                    member_dt.Rows[i]["um_total_day"] = (Convert.ToInt64(member_dt.Rows[i]["um_park_fire_day"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_park_day"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_out_day"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_grave_day"].ToString()));
+                    member_dt.Rows[i]["um_total_month"] = (Convert.ToInt64(member_dt.Rows[i]["um_park_fire_month"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_park_month"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_out_month"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_grave_month"].ToString()));
+                    member_dt.Rows[i]["um_total_year"] = (Convert.ToInt64(member_dt.Rows[i]["um_park_fire_year"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_park_year"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_out_year"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_grave_year"].ToString()));
+                    member_dt.Rows[i]["um_total_all"] = (Convert.ToInt64(member_dt.Rows[i]["um_park_fire_all"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_park_all"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_out_all"].ToString()) +
+                                                    Convert.ToInt64(member_dt.Rows[i]["um_grave_all"].ToString()));
 
                     // After this point every cell holds formatted text from com, so no more
                     // arithmetic is possible on the row.
-                    bg.Rows[i]["um_total_day"] = com(bg.Rows[i]["um_total_day"].ToString());
-                    bg.Rows[i]["um_total_month"] = com(bg.Rows[i]["um_total_month"].ToString());
-                    bg.Rows[i]["um_total_year"] = com(bg.Rows[i]["um_total_year"].ToString());
-                    bg.Rows[i]["um_total_all"] = com(bg.Rows[i]["um_total_all"].ToString());
-                    bg.Rows[i]["um_park_fire_day"] = com(bg.Rows[i]["um_park_fire_day"].ToString());
-                    bg.Rows[i]["um_park_fire_month"] = com(bg.Rows[i]["um_park_fire_month"].ToString());
-                    bg.Rows[i]["um_park_fire_year"] = com(bg.Rows[i]["um_park_fire_year"].ToString());
-                    bg.Rows[i]["um_park_fire_all"] = com(bg.Rows[i]["um_park_fire_all"].ToString());
-                    bg.Rows[i]["um_park_day"] = com(bg.Rows[i]["um_park_day"].ToString());
-                    bg.Rows[i]["um_park_month"] = com(bg.Rows[i]["um_park_month"].ToString());
-                    bg.Rows[i]["um_park_year"] = com(bg.Rows[i]["um_park_year"].ToString());
-                    bg.Rows[i]["um_park_all"] = com(bg.Rows[i]["um_park_all"].ToString());
-                    bg.Rows[i]["um_out_day"] = com(bg.Rows[i]["um_out_day"].ToString());
-                    bg.Rows[i]["um_out_month"] = com(bg.Rows[i]["um_out_month"].ToString());
-                    bg.Rows[i]["um_out_year"] = com(bg.Rows[i]["um_out_year"].ToString());
-                    bg.Rows[i]["um_out_all"] = com(bg.Rows[i]["um_out_all"].ToString());
-                    bg.Rows[i]["um_grave_day"] = com(bg.Rows[i]["um_grave_day"].ToString());
-                    bg.Rows[i]["um_grave_month"] = com(bg.Rows[i]["um_grave_month"].ToString());
-                    bg.Rows[i]["um_grave_year"] = com(bg.Rows[i]["um_grave_year"].ToString());
-                    bg.Rows[i]["um_grave_all"] = com(bg.Rows[i]["um_grave_all"].ToString());
-                    bg.Rows[i]["um_res_day"] = com(bg.Rows[i]["um_res_day"].ToString());
-                    bg.Rows[i]["um_res_month"] = com(bg.Rows[i]["um_res_month"].ToString());
-                    bg.Rows[i]["um_res_year"] = com(bg.Rows[i]["um_res_year"].ToString());
-                    bg.Rows[i]["um_res_all"] = com(bg.Rows[i]["um_res_all"].ToString());
+                    member_dt.Rows[i]["um_total_day"] = com(member_dt.Rows[i]["um_total_day"].ToString());
+                    member_dt.Rows[i]["um_total_month"] = com(member_dt.Rows[i]["um_total_month"].ToString());
+                    member_dt.Rows[i]["um_total_year"] = com(member_dt.Rows[i]["um_total_year"].ToString());
+                    member_dt.Rows[i]["um_total_all"] = com(member_dt.Rows[i]["um_total_all"].ToString());
+                    member_dt.Rows[i]["um_park_fire_day"] = com(member_dt.Rows[i]["um_park_fire_day"].ToString());
+                    member_dt.Rows[i]["um_park_fire_month"] = com(member_dt.Rows[i]["um_park_fire_month"].ToString());
+                    member_dt.Rows[i]["um_park_fire_year"] = com(member_dt.Rows[i]["um_park_fire_year"].ToString());
+                    member_dt.Rows[i]["um_park_fire_all"] = com(member_dt.Rows[i]["um_park_fire_all"].ToString());
+                    member_dt.Rows[i]["um_park_day"] = com(member_dt.Rows[i]["um_park_day"].ToString());
+                    member_dt.Rows[i]["um_park_month"] = com(member_dt.Rows[i]["um_park_month"].ToString());
+                    member_dt.Rows[i]["um_park_year"] = com(member_dt.Rows[i]["um_park_year"].ToString());
+                    member_dt.Rows[i]["um_park_all"] = com(member_dt.Rows[i]["um_park_all"].ToString());
+                    member_dt.Rows[i]["um_out_day"] = com(member_dt.Rows[i]["um_out_day"].ToString());
+                    member_dt.Rows[i]["um_out_month"] = com(member_dt.Rows[i]["um_out_month"].ToString());
+                    member_dt.Rows[i]["um_out_year"] = com(member_dt.Rows[i]["um_out_year"].ToString());
+                    member_dt.Rows[i]["um_out_all"] = com(member_dt.Rows[i]["um_out_all"].ToString());
+                    member_dt.Rows[i]["um_grave_day"] = com(member_dt.Rows[i]["um_grave_day"].ToString());
+                    member_dt.Rows[i]["um_grave_month"] = com(member_dt.Rows[i]["um_grave_month"].ToString());
+                    member_dt.Rows[i]["um_grave_year"] = com(member_dt.Rows[i]["um_grave_year"].ToString());
+                    member_dt.Rows[i]["um_grave_all"] = com(member_dt.Rows[i]["um_grave_all"].ToString());
+                    member_dt.Rows[i]["um_res_day"] = com(member_dt.Rows[i]["um_res_day"].ToString());
+                    member_dt.Rows[i]["um_res_month"] = com(member_dt.Rows[i]["um_res_month"].ToString());
+                    member_dt.Rows[i]["um_res_year"] = com(member_dt.Rows[i]["um_res_year"].ToString());
+                    member_dt.Rows[i]["um_res_all"] = com(member_dt.Rows[i]["um_res_all"].ToString());
                 }
             }
             catch (Exception e)
@@ -460,7 +460,7 @@ namespace Cremation
                 exception(e.ToString());
             }
 
-            return bg;
+            return member_dt;
         }
         #endregion
     }
