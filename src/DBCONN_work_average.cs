@@ -23,10 +23,10 @@ namespace Cremation
             int month_days = 0;
             int year_days = 0;
             int all_days = 0;
-            // month_opening, year_opening and all_opening hold the month, year and all-time opening balances from
-            // first_set. "0" means no usable balance was found. When one is set it has four
-            // comma-separated parts: day count, burn jobs, class-1 intakes and remains, in that
-            // order.
+            // month_opening, year_opening and all_opening hold the month, year and all-time
+            // opening balances from first_set. "0" means no usable balance was found. When one is
+            // set it has four comma-separated parts: day count, burn jobs, class-1 intakes and
+            // remains, in that order.
             string month_opening = "0";
             string year_opening = "0";
             string all_opening = "0";
@@ -100,17 +100,18 @@ namespace Cremation
                             all_opening = this.Dbreader["fs_aver3"].ToString();
                         }
                     }
-                    // When several rows exist, each one overwrites opening_date. The later date checks
-                    // therefore use the last row's date, while month_opening, year_opening and all_opening keep the last
-                    // row that passed their own tests.
+                    // When several rows exist, each one overwrites opening_date. The later date
+                    // checks therefore use the last row's date, while month_opening, year_opening
+                    // and all_opening keep the last row that passed their own tests.
                     opening_date = this.Dbreader.GetDateTime(3).ToString("u").Substring(0, 10);
                 }
                 this.Dbreader.Close();
-                // The date is checked again against opening_date, since month_opening may come from an earlier row
-                // than the one opening_date was taken from.
+                // The date is checked again against opening_date, since month_opening may come
+                // from an earlier row than the one opening_date was taken from.
                 if (month_opening != "0")
                 {
-                    // If month_opening is set, opening_date must hold a date, so Substring(0, 7) is safe here.
+                    // If month_opening is set, opening_date must hold a date, so Substring(0, 7) is
+                    // safe here.
                     if (opening_date.Substring(0, 7) == Convert.ToDateTime(date).ToString("u").Substring(0, 7))
                     {
                         // Example: 12 distinct dates this month plus an opening day count of 8

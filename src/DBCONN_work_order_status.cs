@@ -6,9 +6,9 @@ namespace Cremation
     public partial class DBCONN
     {
         /// <summary>
-        /// Builds the one-row status table for the given date. Only the first row of using_member_dt and of
-        /// fire_status_dt is read. Any exception inside the try is passed to exception(), and the table is
-        /// still returned, possibly empty or only partly filled.
+        /// Builds the one-row status table for the given date. Only the first row of
+        /// using_member_dt and of fire_status_dt is read. Any exception inside the try is passed to
+        /// exception(), and the table is still returned, possibly empty or only partly filled.
         /// </summary>
         private DataTable get_order_status(String date, DataTable using_member_dt, DataTable fire_status_dt)
         {
@@ -75,8 +75,8 @@ namespace Cremation
                 rf["o_park_fire"] = using_member_dt.Rows[0]["um_park_fire_day"];
                 rf["o_park"] = using_member_dt.Rows[0]["um_park_day"];
                 rf["o_res_man"] = using_member_dt.Rows[0]["um_res_day"];              
-                // Top total is the cremation total plus the three using_member_dt counts. For example, 4 +
-                // 1 + 2 + 0 = 7.
+                // Top total is the cremation total plus the three using_member_dt counts. For
+                // example, 4 + 1 + 2 + 0 = 7.
                 rf["o_result_top"] = Convert.ToInt32(fire_status_dt.Rows[0]["in_adult_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["in_kids_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_adult_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_kids_day"].ToString())
                     + (Convert.ToInt32(fire_status_dt.Rows[0]["in_baby_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_baby_day"].ToString()))
                     + (Convert.ToInt32(fire_status_dt.Rows[0]["in_open_day"].ToString()) + Convert.ToInt32(fire_status_dt.Rows[0]["out_open_day"].ToString()))
