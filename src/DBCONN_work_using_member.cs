@@ -49,10 +49,10 @@ namespace Cremation
             member_dt.Columns.Add("um_res_all");
 
             DataRow dr;
-            // n holds the fire_choice=1 cremation count and n_n the total cremation count for the
-            // current period.
-            int n = 0;
-            int n_n = 0;
+            // fire_count holds the fire_choice=1 cremation count and total_count the total
+            // cremation count for the current period.
+            int fire_count = 0;
+            int total_count = 0;
 
             try
             {
@@ -164,9 +164,9 @@ namespace Cremation
 
                 while (Dbreader.Read())
                 {
-                    // count(*) always returns one row, so the loop runs once and n_n is set to
-                    // that count.
-                    n_n = Convert.ToInt32(Dbreader[0].ToString());
+                    // count(*) always returns one row, so the loop runs once and total_count is set
+                    // to that count.
+                    total_count = Convert.ToInt32(Dbreader[0].ToString());
                 }
 
                 Dbreader.Close();
@@ -177,7 +177,7 @@ namespace Cremation
 
                 while (Dbreader.Read())
                 {
-                    n = Convert.ToInt32(Dbreader[0].ToString());
+                    fire_count = Convert.ToInt32(Dbreader[0].ToString());
                 }
 
                 Dbreader.Close();
@@ -185,13 +185,13 @@ namespace Cremation
                 // Cremations are split by fire_choice, with um_park_fire counting fire_choice=1
                 // and um_park counting the rest. For example, 7 cremations of which 3 are
                 // fire_choice=1 give 3 and 4.
-                dr["um_park_fire_day"] = n;
-                dr["um_park_day"] = n_n - n;
+                dr["um_park_fire_day"] = fire_count;
+                dr["um_park_day"] = total_count - fire_count;
 
                 // These are reset before each period. If a query returned no row, the previous
                 // period's value would otherwise carry over.
-                n = 0;
-                n_n = 0;
+                fire_count = 0;
+                total_count = 0;
                 // 화장장 한달
                 Dbcomm.CommandText = "select count(*) from inputs where i_class=1 and i_date between cdate('" +
                 make_start(d, "month") + "') and cdate('" + make_end(d, "day") + "')";
@@ -199,7 +199,7 @@ namespace Cremation
 
                 while (Dbreader.Read())
                 {
-                    n_n = Convert.ToInt32(Dbreader[0].ToString());
+                    total_count = Convert.ToInt32(Dbreader[0].ToString());
                 }
 
                 Dbreader.Close();
@@ -210,16 +210,16 @@ namespace Cremation
 
                 while (Dbreader.Read())
                 {
-                    n = Convert.ToInt32(Dbreader[0].ToString());
+                    fire_count = Convert.ToInt32(Dbreader[0].ToString());
                 }
 
                 Dbreader.Close();
 
-                dr["um_park_fire_month"] = n;
-                dr["um_park_month"] = n_n - n;
+                dr["um_park_fire_month"] = fire_count;
+                dr["um_park_month"] = total_count - fire_count;
 
-                n = 0;
-                n_n = 0;
+                fire_count = 0;
+                total_count = 0;
                 //화장장 1년
                 Dbcomm.CommandText = "select count(*) from inputs where i_class=1 and i_date between cdate('" +
                 make_start(d, "year") + "') and cdate('" + make_end(d, "day") + "')";
@@ -227,7 +227,7 @@ namespace Cremation
 
                 while (Dbreader.Read())
                 {
-                    n_n = Convert.ToInt32(Dbreader[0].ToString());
+                    total_count = Convert.ToInt32(Dbreader[0].ToString());
                 }
 
                 Dbreader.Close();
@@ -238,16 +238,16 @@ namespace Cremation
 
                 while (Dbreader.Read())
                 {
-                    n = Convert.ToInt32(Dbreader[0].ToString());
+                    fire_count = Convert.ToInt32(Dbreader[0].ToString());
                 }
 
                 Dbreader.Close();
 
-                dr["um_park_fire_year"] = n;
-                dr["um_park_year"] = n_n - n;
+                dr["um_park_fire_year"] = fire_count;
+                dr["um_park_year"] = total_count - fire_count;
 
-                n = 0;
-                n_n = 0;
+                fire_count = 0;
+                total_count = 0;
 
                 //화장장 전체
                 Dbcomm.CommandText = "select count(*) from inputs where i_class=1 and i_date<cdate('" +
@@ -256,7 +256,7 @@ namespace Cremation
 
                 while (Dbreader.Read())
                 {
-                    n_n = Convert.ToInt32(Dbreader[0].ToString());
+                    total_count = Convert.ToInt32(Dbreader[0].ToString());
                 }
 
                 Dbreader.Close();
@@ -267,13 +267,13 @@ namespace Cremation
 
                 while (Dbreader.Read())
                 {
-                    n = Convert.ToInt32(Dbreader[0].ToString());
+                    fire_count = Convert.ToInt32(Dbreader[0].ToString());
                 }
 
                 Dbreader.Close();
 
-                dr["um_park_fire_all"] = n;
-                dr["um_park_all"] = n_n - n;
+                dr["um_park_fire_all"] = fire_count;
+                dr["um_park_all"] = total_count - fire_count;
                 #endregion
 
                 #region 유골함
