@@ -15,17 +15,17 @@ namespace Cremation
         private DataTable dt_work_sublist(string date)
         {
             DateTime date_form = Convert.ToDateTime(date);
-            DataTable old_book_dt = new DataTable("work_list2");
-            old_book_dt.Columns.Add("i_num2");
-            old_book_dt.Columns.Add("work_d_name2");
-            old_book_dt.Columns.Add("work_d_sex2");
-            old_book_dt.Columns.Add("work_d_year2");
-            old_book_dt.Columns.Add("work_d_add2");
-            old_book_dt.Columns.Add("work_d_type2");
-            old_book_dt.Columns.Add("work_d_issue2");
-            old_book_dt.Columns.Add("work_d_memo2");
-            old_book_dt.Columns.Add("work_d_date2");
-            old_book_dt.Columns.Add("list_number2");
+            DataTable work_list_dt = new DataTable("work_list2");
+            work_list_dt.Columns.Add("i_num2");
+            work_list_dt.Columns.Add("work_d_name2");
+            work_list_dt.Columns.Add("work_d_sex2");
+            work_list_dt.Columns.Add("work_d_year2");
+            work_list_dt.Columns.Add("work_d_add2");
+            work_list_dt.Columns.Add("work_d_type2");
+            work_list_dt.Columns.Add("work_d_issue2");
+            work_list_dt.Columns.Add("work_d_memo2");
+            work_list_dt.Columns.Add("work_d_date2");
+            work_list_dt.Columns.Add("list_number2");
             try
             {
                 // Ordinals 13, 14 and 15 used below are p_date, g_date and o_date in this select
@@ -34,7 +34,7 @@ namespace Cremation
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
-                    DataRow row = old_book_dt.NewRow();
+                    DataRow row = work_list_dt.NewRow();
                     row["i_num2"] = Dbreader["i_num"];
                     row["work_d_issue2"] = " (" + Dbreader["issue"] + ") ";
                     // With sub_type "0", i_class alone picks the single date and type; any class
@@ -136,18 +136,18 @@ namespace Cremation
                     {
                         row["work_d_add2"] = Dbreader["d_address1"].ToString() + ",";
                     }
-                    old_book_dt.Rows.Add(row);
+                    work_list_dt.Rows.Add(row);
                     // Keeps the form responsive while a long day's list is read.
                     Application.DoEvents();
                 }
                 Dbreader.Close();
                 // Runs after the reader is closed, so the numbering follows the final row order,
                 // which is issue descending from the query.
-                for (int i = 0; i < old_book_dt.Rows.Count; i++)
+                for (int i = 0; i < work_list_dt.Rows.Count; i++)
                 {
                     // Page number for the report, 17 rows per page: rows 0 to 16 get 1, row 17
                     // gets 2.
-                    old_book_dt.Rows[i]["list_number2"] = (i / 17) + 1;
+                    work_list_dt.Rows[i]["list_number2"] = (i / 17) + 1;
                 }
             }
             catch (Exception ex)
@@ -155,7 +155,7 @@ namespace Cremation
                 if (Dbreader != null) Dbreader.Close();
                 this.exception(ex.ToString());
             }
-            return old_book_dt;
+            return work_list_dt;
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace Cremation
         {
             DataTable en_dt = new DataTable("energy");
             DataRow row;
-            DateTime form = Convert.ToDateTime(date);
+            DateTime date_form = Convert.ToDateTime(date);
             string st_energy_date = "";
             try
             {
@@ -276,7 +276,7 @@ namespace Cremation
                 // An aggregate without GROUP BY returns exactly one row even when no records
                 // match, so Rows[0] exists for the later queries. With no records every sum is
                 // empty and the result is left empty with them.
-                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date between cdate('" + make_start(form, "day") + "') and cdate('" + make_end(form, "day") + "')";
+                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date between cdate('" + make_start(date_form, "day") + "') and cdate('" + make_end(date_form, "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -297,7 +297,7 @@ namespace Cremation
 
                 // Month range runs from the start of the month to the end of the given day, so it
                 // is month-to-date.
-                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date between cdate('" + make_start(form, "month") + "') and cdate('" + make_end(form, "day") + "')";
+                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date between cdate('" + make_start(date_form, "month") + "') and cdate('" + make_end(date_form, "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -314,7 +314,7 @@ namespace Cremation
 
                 // No lower bound here: this totals every record before the end of the given day,
                 // and the first_set steps below turn it into the cumulative figure.
-                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date < cdate('" + make_end(form, "day") + "')";
+                Dbcomm.CommandText = "select sum(e_fire),sum(e_boiler),sum(e_corn_worm),sum(e_generator),sum(e_electric),sum(e_water) from energy where e_date < cdate('" + make_end(date_form, "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
@@ -400,7 +400,7 @@ namespace Cremation
                     en_dt.Rows[0]["w_year_result"] = Convert.ToDouble(en_dt.Rows[0]["w_year_fire"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_boiler"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_air"]) + Convert.ToDouble(en_dt.Rows[0]["w_year_gener"]);
 
                 // If several records that day carry a detail, the last non-empty one read is kept.
-                Dbcomm.CommandText = "select detail from energy where e_date between cdate('" + make_start(form, "day") + "') and cdate('" + make_end(form, "day") + "')";
+                Dbcomm.CommandText = "select detail from energy where e_date between cdate('" + make_start(date_form, "day") + "') and cdate('" + make_end(date_form, "day") + "')";
                 Dbreader = Dbcomm.ExecuteReader();
                 while (Dbreader.Read())
                 {
