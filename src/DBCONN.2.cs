@@ -188,7 +188,7 @@ namespace Cremation
                         }
                         else if (datas[1] == "2")
                         {
-                            cl_num = gravbe_input(datas, in_num, d_num, s_number);
+                            cl_num = grave_input(datas, in_num, d_num, s_number);
                         }
                         else if (datas[1] == "3")
                         {
@@ -370,7 +370,7 @@ namespace Cremation
                     Dbcomm.ExecuteNonQuery();
                     // datas[14] is reset to "0" before the class row is written again.
                     datas[14] = "0";
-                    gravbe_input(datas, input_num, user_in, origin);
+                    grave_input(datas, input_num, user_in, origin);
 
                 }
                 else if (datas[1] == "3")

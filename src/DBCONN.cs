@@ -32,8 +32,8 @@ namespace Cremation
 			try
 			{
 				System.IO.FileInfo FI;
-				FI=new System.IO.FileInfo(Application.StartupPath.ToString()+@"\config.xml");
-				XmlTextReader ReadXml = new XmlTextReader(Application.StartupPath.ToString()+@"\config.xml");
+				FI=new System.IO.FileInfo(Application.StartupPath+@"\config.xml");
+				XmlTextReader ReadXml = new XmlTextReader(Application.StartupPath+@"\config.xml");
 				if(FI.Exists)
 				{
 					//파일이 존재합니다.
@@ -42,9 +42,9 @@ namespace Cremation
 						if((ReadXml.NodeType == System.Xml.XmlNodeType.Element) && (ReadXml.Name == "stamp"))
 						{
 							ReadXml.Read();
-							if(ReadXml.Value.ToString().Trim()!="")
+							if(ReadXml.Value.Trim()!="")
 							{
-								stamp=ReadXml.Value.ToString();
+								stamp=ReadXml.Value;
 							}
 						}
 					}
@@ -565,7 +565,7 @@ namespace Cremation
 			try
 			{   
 				// When [11] is blank, the issue argument becomes p_issue and is written straight
-				// into the SQL, 1 when there is none (-1), as gravbe_input does. When [11] is
+				// into the SQL, 1 when there is none (-1), as grave_input does. When [11] is
 				// filled it is bound as a parameter.
 				if(datas[11]=="")
 				{
@@ -719,7 +719,7 @@ namespace Cremation
 		/// <summary> /// 매장정보 입력하기</summary>
 		/// <param name="datas">[0]=발생일[2]=설치장소[9]=화장건수연배[10]=면제사유[12]=비고[14]=d_num</param>
 		/// <returns>입력된 매장정보의 id값을 int로 반환</returns>
-		private int gravbe_input(string[] datas,int i_num,int d_num,int issue)
+		private int grave_input(string[] datas,int i_num,int d_num,int issue)
 		{      
 			int g_num=-1;                             
 			string q="";
@@ -783,7 +783,7 @@ namespace Cremation
 			return i_num;
 		}
 		/// <summary>
-		/// Mirrors gravbe_input for the outputs table, with the same index rules and the same swap
+		/// Mirrors grave_input for the outputs table, with the same index rules and the same swap
 		/// of [0] and [12].
 		/// </summary>
 		private int output_input(string[] datas,int i_num,int d_num,int issue)
@@ -856,9 +856,7 @@ namespace Cremation
 		private string[] fire_input()
 		{      
 			int f_issue=0;                             
-			string[] reval = new string[2];
-			string[] begin = {"",""};
-			reval = begin; 
+			string[] reval = {"",""};
 			try
 			{   
 				//발행인
