@@ -15,7 +15,7 @@ namespace Cremation
 	{
 		private DBCONN Dbconn;
 		private string[] config;
-		private string str;
+		private string startup_path;
 		private string[] company_datas;
 		private System.Xml.XmlTextWriter tw;
 		private bool form_exit;
@@ -63,7 +63,7 @@ namespace Cremation
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.TextBox Textbox_fax;
 		private System.Windows.Forms.TextBox Textbox_address2;
-		private System.Windows.Forms.TextBox Textbox_orner;
+		private System.Windows.Forms.TextBox Textbox_owner;
 		private System.Windows.Forms.TextBox Textbox_state;
 		private System.Windows.Forms.TextBox Textbox_phone;
 		private System.Windows.Forms.TextBox Textbox_place;
@@ -108,9 +108,9 @@ namespace Cremation
 			form_exit=false;
 			// Needs Dbconn, assigned on the line above.
 			company_setting();
-			// str must be set before config_other_data_set, which builds the config.xml path from
+			// startup_path must be set before config_other_data_set, which builds the config.xml path from
 			// it.
-			str=Application.StartupPath.ToString();
+			startup_path=Application.StartupPath;
 			config_other_data_set();
 		}
 
@@ -186,7 +186,7 @@ namespace Cremation
 			this.Textbox_fax = new System.Windows.Forms.TextBox();
 			this.label5 = new System.Windows.Forms.Label();
 			this.label4 = new System.Windows.Forms.Label();
-			this.Textbox_orner = new System.Windows.Forms.TextBox();
+			this.Textbox_owner = new System.Windows.Forms.TextBox();
 			this.label3 = new System.Windows.Forms.Label();
 			this.Textbox_state = new System.Windows.Forms.TextBox();
 			this.Textbox_phone = new System.Windows.Forms.TextBox();
@@ -659,7 +659,7 @@ namespace Cremation
 			this.groupBox5.Controls.Add(this.Textbox_fax);
 			this.groupBox5.Controls.Add(this.label5);
 			this.groupBox5.Controls.Add(this.label4);
-			this.groupBox5.Controls.Add(this.Textbox_orner);
+			this.groupBox5.Controls.Add(this.Textbox_owner);
 			this.groupBox5.Controls.Add(this.label3);
 			this.groupBox5.Controls.Add(this.Textbox_state);
 			this.groupBox5.Controls.Add(this.Textbox_phone);
@@ -737,14 +737,14 @@ namespace Cremation
 			this.label4.Text = "전화번호:";
 			this.label4.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
-			// Textbox_orner
+			// Textbox_owner
 			// 
-			this.Textbox_orner.Location = new System.Drawing.Point(80, 48);
-			this.Textbox_orner.MaxLength = 6;
-			this.Textbox_orner.Name = "Textbox_orner";
-			this.Textbox_orner.Size = new System.Drawing.Size(120, 21);
-			this.Textbox_orner.TabIndex = 2;
-			this.Textbox_orner.Text = "";
+			this.Textbox_owner.Location = new System.Drawing.Point(80, 48);
+			this.Textbox_owner.MaxLength = 6;
+			this.Textbox_owner.Name = "Textbox_owner";
+			this.Textbox_owner.Size = new System.Drawing.Size(120, 21);
+			this.Textbox_owner.TabIndex = 2;
+			this.Textbox_owner.Text = "";
 			// 
 			// label3
 			// 
@@ -967,7 +967,7 @@ namespace Cremation
 		private void config_other_data_set()
 		{
 			config=new string[4];
-			XmlTextReader reader = new XmlTextReader(str + "\\config.xml");
+			XmlTextReader reader = new XmlTextReader(startup_path + "\\config.xml");
 			// No external resources such as DTDs are resolved while reading.
 			reader.XmlResolver=null;
 			while(reader.Read())
@@ -1017,7 +1017,7 @@ namespace Cremation
 			Textbox_fax.Text=data[6];
 			Textbox_state.Text=data[0];
 			Textbox_place.Text=data[1];
-			Textbox_orner.Text=data[2];
+			Textbox_owner.Text=data[2];
 			Textbox_address1.Text=data[3];
 			Textbox_address2.Text=data[4];
 			Textbox_position.Text=data[7];
@@ -1029,7 +1029,7 @@ namespace Cremation
 			FolderBrowserDialog dlg=new FolderBrowserDialog();
 			if(dlg.ShowDialog()==DialogResult.OK)
 			{
-				tb_backup.Text=dlg.SelectedPath.ToString();
+				tb_backup.Text=dlg.SelectedPath;
 			}
 		}
 
@@ -1085,7 +1085,7 @@ namespace Cremation
 				company_datas[1]=Textbox_place.Text;
 				company_datas[2]=Textbox_address1.Text;
 				company_datas[3]=Textbox_address2.Text;
-				company_datas[4]=Textbox_orner.Text;
+				company_datas[4]=Textbox_owner.Text;
 				company_datas[5]=Textbox_phone.Text;
 				company_datas[6]=Textbox_fax.Text;
 				company_datas[7]=Textbox_position.Text;
@@ -1106,7 +1106,7 @@ namespace Cremation
 			try
 			{
 				// The whole file is rewritten from the controls. A null encoding writes UTF-8.
-				tw = new XmlTextWriter(str + "\\config.xml",null);
+				tw = new XmlTextWriter(startup_path + "\\config.xml",null);
 				tw.Formatting=Formatting.Indented;
 				tw.WriteStartDocument();
 				tw.WriteStartElement("config");
