@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using System.Data.SqlClient;
 
 namespace Cremation
 {
@@ -152,16 +151,16 @@ namespace Cremation
 				foreach (System.Windows.Forms.Control child in parent.Controls)
 				{
 					System.Windows.Forms.Button ctl_b = child as System.Windows.Forms.Button;
-					System.Windows.Forms.GroupBox ctl_grop = child as System.Windows.Forms.GroupBox;
+					System.Windows.Forms.GroupBox ctl_group = child as System.Windows.Forms.GroupBox;
 					System.Windows.Forms.Label ctl_lbl = child as System.Windows.Forms.Label;
 
 					if( ctl_b != null )
 					{
 						ctl_b.FlatStyle = System.Windows.Forms.FlatStyle.System;
 					}
-					else if( ctl_grop != null )
+					else if( ctl_group != null )
 					{
-						ctl_grop.FlatStyle = System.Windows.Forms.FlatStyle.System;
+						ctl_group.FlatStyle = System.Windows.Forms.FlatStyle.System;
 					}
 					
 					else if( ctl_lbl != null )
@@ -194,8 +193,7 @@ namespace Cremation
 					// no rows the list stays empty.
 					cb_zip.Items.Clear();
 
-					DataTable dt = new DataTable();
-					dt = Dbconn.dbzip(tb_input.Text.Trim());
+					DataTable dt = Dbconn.dbzip(tb_input.Text.Trim());
 
 					if(dt.Rows.Count != 0)
 					{
