@@ -98,7 +98,7 @@ namespace Cremation
 				// and align values, plus a "form" table of window sizes. If reading it fails,
 				// ds_regi is dropped: Fill_listview throws later, that throw is caught, the list
 				// stays empty, and save_form writes nothing over the file.
-				ds_regi.ReadXml(Application.StartupPath.ToString() + "\\register.xml");
+				ds_regi.ReadXml(Application.StartupPath + "\\register.xml");
 			}
 			catch
 			{
@@ -971,23 +971,23 @@ namespace Cremation
 				{
 					if(type == "유택사용신청" || type == "유골반출신청")
 					{
-						data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["num"].ToString());
+						data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["num"].ToString());
 					}
 					else if(type == "일일업무현황")
 					{
-						data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["w_num"].ToString());
+						data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["w_num"].ToString());
 					}
 					else if(type == "일일판매현황")
 					{
 						// The sales screen keys rows by the first displayed column rather than by
 						// a query column.
-						data_fix_rus(Listview_data.SelectedItems[0].SubItems[0].Text);
+						data_fix_run(Listview_data.SelectedItems[0].SubItems[0].Text);
 					}
 					else if(type == "사용허가신청")
 					{
-						// Composite key "i_num,p_num,sub_type,regi_u_class", which data_fix_rus
+						// Composite key "i_num,p_num,sub_type,regi_u_class", which data_fix_run
 						// splits on ','. A comma inside any of these values shifts the fields.
-						data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["i_num"].ToString() + ","
+						data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["i_num"].ToString() + ","
 							+ dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["p_num"].ToString() + ","
 							+ dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["sub_type"].ToString() + ","
 							+ dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["regi_u_class"].ToString());
@@ -995,7 +995,7 @@ namespace Cremation
 					else
 					{
 						// The other ledger types keep their record number in query column 6.
-						data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index][6].ToString());
+						data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index][6].ToString());
 					}
 				}
 			}
@@ -1098,7 +1098,7 @@ namespace Cremation
 			{}
 		}
 		//html 표 형식으로 엑셀 저장
-		private void excel_out11()
+		private void excel_out_html()
 		{
 			try
 			{
@@ -1163,7 +1163,7 @@ namespace Cremation
 				{
 					if(type == "사용허가신청")
 					{
-						data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["i_num"].ToString() + ","
+						data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["i_num"].ToString() + ","
 							+ dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["p_num"].ToString() + ","
 							+ dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["sub_type"].ToString() + ","
 							+ dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["regi_u_class"].ToString());
@@ -1172,25 +1172,25 @@ namespace Cremation
 					{
 						if(type == "유택사용신청" || type == "유골반출신청")
 						{
-							data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["num"].ToString());
+							data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["num"].ToString());
 						}
 						else if(type == "일일업무현황")
 						{
-							data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["w_num"].ToString());
+							data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["w_num"].ToString());
 						}
 						else if(type == "일일판매현황")
 						{
-							data_fix_rus(Listview_data.SelectedItems[0].SubItems[0].Text);
+							data_fix_run(Listview_data.SelectedItems[0].SubItems[0].Text);
 						}
 						else if(type == "수익내역현황")
 						{
-							// For the revenue screen data_fix_rus opens no dialog and only reloads
+							// For the revenue screen data_fix_run opens no dialog and only reloads
 							// the list.
-							data_fix_rus(Listview_data.SelectedItems[0].SubItems[0].Text);
+							data_fix_run(Listview_data.SelectedItems[0].SubItems[0].Text);
 						}
 						else
 						{
-							data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index][6].ToString());
+							data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index][6].ToString());
 						}
 					}
 				}
@@ -1229,7 +1229,7 @@ namespace Cremation
 			Main.main_refresh();
 		}
 		//수정할때 수정창 열기
-		private void data_fix_rus(string num)
+		private void data_fix_run(string num)
 		{
 			try
 			{
@@ -1360,19 +1360,19 @@ namespace Cremation
 			{
 				if(type == "유택사용신청" || type == "유골반출신청")
 				{
-					data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["num"].ToString());
+					data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["num"].ToString());
 				}
 				else if(type == "일일업무현황")
 				{
-					data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["w_num"].ToString());
+					data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index]["w_num"].ToString());
 				}
 				else if(type == "일일판매현황")
 				{
-					data_fix_rus(Listview_data.SelectedItems[0].SubItems[0].Text);
+					data_fix_run(Listview_data.SelectedItems[0].SubItems[0].Text);
 				}
 				else
 				{
-					data_fix_rus(dt_datas1.Rows[Listview_data.SelectedItems[0].Index][6].ToString());
+					data_fix_run(dt_datas1.Rows[Listview_data.SelectedItems[0].Index][6].ToString());
 				}
 			}
 		}
@@ -1411,8 +1411,7 @@ namespace Cremation
 			{
 				// Looks for icon\<code>.ico under the startup folder. If the file is missing, the
 				// form keeps its default icon.
-				System.Drawing.Icon icons = new System.Drawing.Icon(Application.StartupPath + "\\icon\\" + icon + ".ico");
-				this.Icon = icons;
+				this.Icon = new System.Drawing.Icon(Application.StartupPath + "\\icon\\" + icon + ".ico");
 			}
 			catch
 			{}
@@ -1760,7 +1759,7 @@ namespace Cremation
 				}
 				// Column visibility and widths changed during this session persist only through
 				// this write at close.
-				ds_regi.WriteXml(Application.StartupPath.ToString() + "\\register.xml");
+				ds_regi.WriteXml(Application.StartupPath + "\\register.xml");
 			}
 			catch
 			{}
