@@ -9,7 +9,7 @@ namespace Cremation {
     public class CrystalPayment1 : global::CrystalDecisions.CrystalReports.Engine.ReportClass {
         
         /// <summary>
-        /// Made by CachedCrystalPayment1.CreateReport (CrystalReport5.cs).
+        /// Made by CachedCrystalPayment1.CreateReport (CrystalPayment.cs).
         /// </summary>
         public CrystalPayment1() {
         }

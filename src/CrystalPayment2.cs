@@ -9,7 +9,7 @@ namespace Cremation {
     public class CrystalPayment2 : global::CrystalDecisions.CrystalReports.Engine.ReportClass {
         
         /// <summary>
-        /// Made by CachedCrystalPayment2.CreateReport (CrystalReport5.cs).
+        /// Made by CachedCrystalPayment2.CreateReport (CrystalPayment.cs).
         /// </summary>
         public CrystalPayment2() {
         }

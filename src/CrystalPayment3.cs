@@ -9,7 +9,7 @@ namespace Cremation {
     public class CrystalPayment3 : global::CrystalDecisions.CrystalReports.Engine.ReportClass {
         
         /// <summary>
-        /// Made by CachedCrystalPayment3.CreateReport (CrystalReport5.cs).
+        /// Made by CachedCrystalPayment3.CreateReport (CrystalPayment.cs).
         /// </summary>
         public CrystalPayment3() {
         }
